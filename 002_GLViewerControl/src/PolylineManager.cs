@@ -1,0 +1,78 @@
+using System.Collections.Generic;
+using System.Drawing;
+using DrawObject = GLViewerControl.DrawObject;
+using DrawObjectManager = GLViewerControl.DrawObjectManager;
+using System.Diagnostics;
+using System.Runtime.InteropServices;
+
+namespace GLViewerControl
+{
+    public class PolylineManager : DrawObjectManager
+    {
+        public PolylineManager()
+        {
+        }
+
+        /// <summary>
+        /// Returns the new display list ID, or 0 if glGenLists fails. The points are drawn as
+        /// GL_LINES, so each consecutive pair is one segment and an odd last point is ignored.
+        /// </summary>
+        public uint AddPolyLineDummy(List<Coordinate> cods, Color color)
+        {
+            DrawObject drawObject;
+            uint id = NativeMethods.glGenLists(1);
+
+            if (id == 0)
+            {
+                Debug.Assert(true, "cant make new display list");
+                return 0;
+            }
+
+            // Compiles the list without executing it. Drawing happens later in Render through
+            // glCallList.
+            NativeMethods.glNewList(id, NativeMethods.GL_COMPILE);
+            NativeMethods.glBegin(NativeMethods.GL_LINES);
+
+            drawObject = new DrawObject();
+            foreach (Coordinate cord in cods)
+            {
+                NativeMethods.glVertex3d(cord.x, cord.y, cord.z);
+                // The object's box grows with every vertex. An empty cods list leaves the box
+                // uninitialized.
+                drawObject.m_3DBox.Update3DBox(cord.x, cord.y, cord.z);
+            }
+            NativeMethods.glEnd();
+            NativeMethods.glEndList();
+
+            drawObject.m_ID = id;
+            drawObject.m_Color = color;
+            drawObject.m_bVisible = true;
+            drawObject.m_bIsHighlight = false;
+
+            m_DrawObjects.Add(drawObject);
+            // The manager-wide box is refreshed after the new object is added, so it includes this
+            // object.
+            Update3DBox();
+
+            return id;
+        }
+
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)]bool bDisposing)
+        {
+            if (!bDisposing)
+            {
+                base.Dispose(false);
+                return;
+            }
+
+            try
+            {
+            }
+            finally
+            {
+                base.Dispose(true);
+            }
+        }
+    }
+
+}

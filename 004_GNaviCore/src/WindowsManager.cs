@@ -1,0 +1,17 @@
+using System.Windows.Forms;
+
+namespace GNavi.Core
+{
+	/// <summary>
+	/// ウィンドウを管理するクラスです。
+	/// </summary>
+	public class WindowsManager
+	{
+		/// <summary>
+		/// <see cref="WindowsManager"/> クラスの新しいインスタンスを初期化します。
+		/// </summary>
+		private WindowsManager()
+		{
+		}
+	}
+}

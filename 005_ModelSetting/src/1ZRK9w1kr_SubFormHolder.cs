@@ -1,0 +1,79 @@
+using System;
+using System.Windows.Forms;
+
+namespace ModelSetting
+{
+	/// <summary>
+	/// Holds a panel and an IFormBinderCd sub-form. Nothing shown assigns m_sub_form, so GetSubForm
+	/// returns null until it is set.
+	/// </summary>
+	public class SubFormHolder : IDisposable
+	{
+		private Panel			m_panel;
+		private IFormBinderCd	m_sub_form;
+
+		#region IDisposable
+		protected virtual void Dispose(bool disposing)
+		{
+		}
+		public void Dispose()
+		{
+			Dispose(true);
+			System.GC.SuppressFinalize(this);
+		}
+		#endregion
+		#region Constructor
+		public SubFormHolder(Panel panel)
+		{
+			this.m_panel	= panel;
+		}
+		#endregion
+		#region Method
+		private void Initialize()
+		{
+		}
+
+		public IFormBinderCd GetSubForm()
+		{
+			return m_sub_form;
+		}
+		#endregion
+	}
+
+	/// <summary>
+	/// Same shape as SubFormHolder but typed to IFormBinderJc. Callers such as HolderParameter use
+	/// its result without a null check.
+	/// </summary>
+	public class ShankSubFormManager : IDisposable
+	{
+		private Panel			m_panel;
+		private IFormBinderJc	m_sub_form;
+
+		#region IDisposable
+		protected virtual void Dispose(bool disposing)
+		{
+		}
+		public void Dispose()
+		{
+			Dispose(true);
+			System.GC.SuppressFinalize(this);
+		}
+		#endregion
+		#region Constructor
+		public ShankSubFormManager(Panel panel)
+		{
+			this.m_panel	= panel;
+		}
+		#endregion
+		#region Method
+		private void Initialize()
+		{
+		}
+
+		public IFormBinderJc GetSubForm()
+		{
+			return m_sub_form;
+		}
+		#endregion
+	}
+}

@@ -1,0 +1,302 @@
+namespace ModelSetting
+{
+	using System;
+	using System.Collections;
+	using System.ComponentModel;
+	using System.Drawing;
+	using System.Windows.Forms;
+	
+	public partial class InsideDiameter90a : Form, IFormBinderGb
+	{
+		private PictureBox pctMain;
+		
+		private TextBox txtL2;
+		
+		private TextBox txtL1;
+		
+		private Label lbld;
+		
+		private Label lblF;
+		
+		private TextBox txtd;
+		
+		private TextBox txtF;
+		
+		private Label lblL2;
+		
+		private Label lblL1;
+		
+		private Label lblW;
+		
+		private TextBox txtW;
+		
+		private Label lblb;
+		
+		private TextBox txtb;
+		
+		private PictureBox pctd;
+		
+		private PictureBox pctF;
+		
+		private PictureBox pctL2;
+		
+		private PictureBox pctL1;
+		
+		private PictureBox pctb;
+		
+		private PictureBox pctW;
+		
+		private GroupBox grpTipShift;
+		
+		private RadioButton radPos1;
+		
+		private RadioButton radPos0;
+		
+		private PictureBox pctPos0;
+		
+		private PictureBox pctPos1;
+		
+		private Container components;
+		
+		/// <summary>
+		/// TopLevel is cleared so the form can sit inside another control instead of opening as a
+		/// window. radPos0 starts checked so a tip position is selected from the start.
+		/// </summary>
+		public InsideDiameter90a(IDutyMessenger parent)
+		{
+			bool initialized = false;
+			try
+			{
+				this.InitializeComponent();
+				this.TopLevel = false;
+				this.GrpBoxSetEvent(parent, this.Controls);
+				this.ActiveControl = this.txtL1;
+				this.radPos0.Checked = true;
+				initialized = true;
+			}
+			finally
+			{
+				// If any setup step throws, the half-built form is disposed before the exception
+				// leaves the constructor.
+				if (!initialized)
+				{
+					base.Dispose(true);
+				}
+			}
+		}
+		
+		/// <summary>
+		/// Each text box and radio button gets the picture box for its own field as its Tag.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			ComponentResourceManager resources = new ComponentResourceManager(typeof(InsideDiameter90a));
+			this.pctMain = new PictureBox();
+			this.txtL2 = new TextBox();
+			this.pctL2 = new PictureBox();
+			this.txtL1 = new TextBox();
+			this.pctL1 = new PictureBox();
+			this.lbld = new Label();
+			this.lblF = new Label();
+			this.txtd = new TextBox();
+			this.pctd = new PictureBox();
+			this.txtF = new TextBox();
+			this.pctF = new PictureBox();
+			this.lblL2 = new Label();
+			this.lblL1 = new Label();
+			this.lblW = new Label();
+			this.txtW = new TextBox();
+			this.pctW = new PictureBox();
+			this.lblb = new Label();
+			this.txtb = new TextBox();
+			this.pctb = new PictureBox();
+			this.grpTipShift = new GroupBox();
+			this.radPos1 = new RadioButton();
+			this.radPos0 = new RadioButton();
+			this.pctPos0 = new PictureBox();
+			this.pctPos1 = new PictureBox();
+			this.pctMain.BeginInit();
+			this.pctL2.BeginInit();
+			this.pctL1.BeginInit();
+			this.pctd.BeginInit();
+			this.pctF.BeginInit();
+			this.pctW.BeginInit();
+			this.pctb.BeginInit();
+			this.grpTipShift.SuspendLayout();
+			this.pctPos0.BeginInit();
+			this.pctPos1.BeginInit();
+			this.SuspendLayout();
+			Color transparent = Color.Transparent;
+			this.pctMain.BackColor = transparent;
+			resources.ApplyResources(this.pctMain, "pctMain");
+			this.pctMain.Name = "pctMain";
+			this.pctMain.TabStop = false;
+			resources.ApplyResources(this.txtL2, "txtL2");
+			this.txtL2.Name = "txtL2";
+			this.txtL2.Tag = this.pctL2;
+			resources.ApplyResources(this.pctL2, "pctL2");
+			this.pctL2.Name = "pctL2";
+			this.pctL2.TabStop = false;
+			resources.ApplyResources(this.txtL1, "txtL1");
+			this.txtL1.Name = "txtL1";
+			this.txtL1.Tag = this.pctL1;
+			resources.ApplyResources(this.pctL1, "pctL1");
+			this.pctL1.Name = "pctL1";
+			this.pctL1.TabStop = false;
+			resources.ApplyResources(this.lbld, "lbld");
+			this.lbld.Name = "lbld";
+			resources.ApplyResources(this.lblF, "lblF");
+			this.lblF.Name = "lblF";
+			resources.ApplyResources(this.txtd, "txtd");
+			this.txtd.Name = "txtd";
+			this.txtd.Tag = this.pctd;
+			resources.ApplyResources(this.pctd, "pctd");
+			this.pctd.Name = "pctd";
+			this.pctd.TabStop = false;
+			resources.ApplyResources(this.txtF, "txtF");
+			this.txtF.Name = "txtF";
+			this.txtF.Tag = this.pctF;
+			resources.ApplyResources(this.pctF, "pctF");
+			this.pctF.Name = "pctF";
+			this.pctF.TabStop = false;
+			resources.ApplyResources(this.lblL2, "lblL2");
+			this.lblL2.Name = "lblL2";
+			resources.ApplyResources(this.lblL1, "lblL1");
+			this.lblL1.Name = "lblL1";
+			resources.ApplyResources(this.lblW, "lblW");
+			this.lblW.Name = "lblW";
+			resources.ApplyResources(this.txtW, "txtW");
+			this.txtW.Name = "txtW";
+			this.txtW.Tag = this.pctW;
+			resources.ApplyResources(this.pctW, "pctW");
+			this.pctW.Name = "pctW";
+			this.pctW.TabStop = false;
+			resources.ApplyResources(this.lblb, "lblb");
+			this.lblb.Name = "lblb";
+			resources.ApplyResources(this.txtb, "txtb");
+			this.txtb.Name = "txtb";
+			this.txtb.Tag = this.pctb;
+			resources.ApplyResources(this.pctb, "pctb");
+			this.pctb.Name = "pctb";
+			this.pctb.TabStop = false;
+			this.grpTipShift.Controls.Add(this.radPos1);
+			this.grpTipShift.Controls.Add(this.radPos0);
+			resources.ApplyResources(this.grpTipShift, "grpTipShift");
+			this.grpTipShift.Name = "grpTipShift";
+			this.grpTipShift.TabStop = false;
+			resources.ApplyResources(this.radPos1, "radPos1");
+			this.radPos1.Name = "radPos1";
+			this.radPos1.TabStop = true;
+			this.radPos1.Tag = this.pctPos1;
+			this.radPos1.UseVisualStyleBackColor = true;
+			resources.ApplyResources(this.radPos0, "radPos0");
+			this.radPos0.Name = "radPos0";
+			this.radPos0.TabStop = true;
+			this.radPos0.Tag = this.pctPos0;
+			this.radPos0.UseVisualStyleBackColor = true;
+			resources.ApplyResources(this.pctPos0, "pctPos0");
+			this.pctPos0.Name = "pctPos0";
+			this.pctPos0.TabStop = false;
+			resources.ApplyResources(this.pctPos1, "pctPos1");
+			this.pctPos1.Name = "pctPos1";
+			this.pctPos1.TabStop = false;
+			resources.ApplyResources(this, "$this");
+			this.AutoScaleMode = AutoScaleMode.Font;
+			this.ControlBox = false;
+			this.Controls.Add(this.grpTipShift);
+			this.Controls.Add(this.pctPos1);
+			this.Controls.Add(this.pctPos0);
+			this.Controls.Add(this.pctW);
+			this.Controls.Add(this.pctd);
+			this.Controls.Add(this.pctF);
+			this.Controls.Add(this.pctL2);
+			this.Controls.Add(this.pctL1);
+			this.Controls.Add(this.pctb);
+			this.Controls.Add(this.txtb);
+			this.Controls.Add(this.lblb);
+			this.Controls.Add(this.txtW);
+			this.Controls.Add(this.lblW);
+			this.Controls.Add(this.txtL2);
+			this.Controls.Add(this.txtL1);
+			this.Controls.Add(this.lbld);
+			this.Controls.Add(this.lblF);
+			this.Controls.Add(this.txtd);
+			this.Controls.Add(this.txtF);
+			this.Controls.Add(this.lblL2);
+			this.Controls.Add(this.lblL1);
+			this.Controls.Add(this.pctMain);
+			this.FormBorderStyle = FormBorderStyle.None;
+			this.Name = "InsideDiameter90a";
+			this.pctMain.EndInit();
+			this.pctL2.EndInit();
+			this.pctL1.EndInit();
+			this.pctd.EndInit();
+			this.pctF.EndInit();
+			this.pctW.EndInit();
+			this.pctb.EndInit();
+			this.grpTipShift.ResumeLayout(false);
+			this.grpTipShift.PerformLayout();
+			this.pctPos0.EndInit();
+			this.pctPos1.EndInit();
+			this.ResumeLayout(false);
+			this.PerformLayout();
+		}
+		
+		/// <summary>
+		/// Returns true only when focus is on a direct child with TabStop set. The picture boxes
+		/// have TabStop cleared, and controls inside the group box are not visited.
+		/// </summary>
+		public virtual bool IsActiveControl()
+		{
+			IEnumerator enumerator = this.Controls.GetEnumerator();
+			try
+			{
+				while (enumerator.MoveNext())
+				{
+					Control control = (Control)enumerator.Current;
+					if (control.TabStop && this.ActiveControl == control)
+					{
+						return true;
+					}
+				}
+			}
+			finally
+			{
+				IDisposable disposable = enumerator as IDisposable;
+				if (disposable != null)
+				{
+					disposable.Dispose();
+				}
+			}
+			return false;
+		}
+		
+		protected override void Dispose(bool disposing)
+		{
+			if (disposing)
+			{
+				try
+				{
+					this.DisposeComponents();
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			else
+			{
+				base.Dispose(false);
+			}
+		}
+		
+		private void DisposeComponents()
+		{
+			Container container = this.components;
+			if (container != null)
+			{
+				container.Dispose();
+			}
+		}
+	}
+}

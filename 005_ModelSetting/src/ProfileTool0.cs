@@ -1,0 +1,61 @@
+using System.Data.SqlTypes;
+using System.Windows.Forms;
+
+using ModelSetting.Util;
+
+namespace ModelSetting
+{
+  /// <summary>
+  /// 段付、ステップ工具プロファイル設定画面
+  /// </summary>
+  public partial class ProfileTool0 : Form, IFormBinderGb
+  {
+    /// <summary>
+    /// コンストラクタ
+    /// </summary>
+    public ProfileTool0( IDutyMessenger parent )
+    {
+      InitializeComponent();
+
+      // Must be false so this form can be embedded in a parent container as a child control.
+      TopLevel = false;
+
+      this.GrpBoxSetEvent( parent, Controls );
+
+      ActiveControl = txtL1;
+    }
+
+    #region IFormBinderGb メンバ
+
+    /// <summary>
+    /// アクティブコントロールの有無を取得
+    /// </summary>
+    public virtual bool IsActiveControl()
+    {
+      // Only direct children with TabStop are compared; controls nested in a group box never
+      // match.
+      foreach( Control a_Control in Controls )
+      {
+        if( a_Control.TabStop == true )
+        {
+          if( ActiveControl == a_Control )
+          {
+            return true;
+          }
+        }
+      }
+
+      return false;
+    }
+
+    /// <summary>
+    /// 文字列入力が可能な項目が存在するか確認、存在しなかったら現在アクティブな項目を返します
+    /// </summary>
+    public Control CheckExistTxtColumn()
+    {
+      return ActiveControl;
+    }
+
+    #endregion
+  }
+}

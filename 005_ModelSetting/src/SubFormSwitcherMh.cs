@@ -1,0 +1,39 @@
+namespace ModelSetting
+{
+    using System;
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// Holds the host panel and its current IFormBinderGc sub-form. m_sub_form starts null, so
+    /// GetSubForm can return null.
+    /// </summary>
+    public class SubFormSwitcherMh : IDisposable
+    {
+        private Panel m_panel;
+        private IFormBinderGc m_sub_form;
+        
+        public SubFormSwitcherMh(Panel panel)
+        {
+            this.m_panel = panel;
+        }
+
+        private void ReleaseResources()
+        {
+        }
+
+        public IFormBinderGc GetSubForm()
+        {
+            return this.m_sub_form;
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,39 @@
+namespace ModelSetting
+{
+    using System;
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// Same as the Mh switcher, but typed to IFormBinderGb. m_sub_form starts null, so GetSubForm
+    /// can return null.
+    /// </summary>
+    public class SubFormSwitcherMi : IDisposable
+    {
+        private Panel m_panel;
+        private IFormBinderGb m_sub_form;
+        
+        public SubFormSwitcherMi(Panel panel)
+        {
+            this.m_panel = panel;
+        }
+
+        private void ReleaseResources()
+        {
+        }
+
+        public IFormBinderGb GetSubForm()
+        {
+            return this.m_sub_form;
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}

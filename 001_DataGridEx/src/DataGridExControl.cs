@@ -3,8 +3,6 @@ using System.Collections;
 using System.Windows.Forms;
 using System.Drawing;
 
-using ProfileEditor;
-
 namespace DataGridEx
 {
     public partial class DataGridExControl : System.Windows.Forms.UserControl
@@ -238,7 +236,7 @@ namespace DataGridEx
         /// </summary>
         public void SetColumnHeaderText(string Text, int Index)
         {
-            if( m_ColInfo.Count < Index ){
+            if( m_ColInfo.Count <= Index ){
                 return;
             }
             GridExColumnHeaderInfo colInfo;
@@ -272,7 +270,7 @@ namespace DataGridEx
         /// </summary>
         public void ReplaceRow(DataGridViewRow zRowItem, int iRow)
         {
-            if( grdEx.Rows.Count >= iRow ){
+            if( grdEx.Rows.Count > iRow ){
                 for( int i=0;i<grdEx.Rows[iRow].Cells.Count;i++ ){
                     ( grdEx.Rows[iRow].Cells[i] ).Value = zRowItem.Cells[i].Value;
                 }
@@ -307,7 +305,7 @@ namespace DataGridEx
             // Returns -1 for a column past the end. With no match the loop runs out and the row
             // count is returned, e.g. 5 for a 5-row grid, so callers test result <
             // GetMaxRowCount().
-            if( iCol > GetMaxColCount() ){
+            if( iCol >= GetMaxColCount() ){
                 return -1;
             }
 
@@ -328,7 +326,7 @@ namespace DataGridEx
         {
             // Same rules as the row search: -1 for a row past the end, and the column count when
             // no column matches.
-            if( iRaw > GetMaxRowCount() ){
+            if( iRaw >= GetMaxRowCount() ){
                 return -1;
             }
 
@@ -355,6 +353,14 @@ namespace DataGridEx
         public int GetMaxRowCount()
         {
             return grdEx.Rows.Count;
+        }
+        /// <summary>
+        /// Cell text; "" for an empty cell.
+        /// </summary>
+        public string GetText(int col, int row)
+        {
+            object value = grdEx[col, row].Value;
+            return ( value == null ) ? "" : value.ToString();
         }
         /// <summary>
         /// 列数を返す

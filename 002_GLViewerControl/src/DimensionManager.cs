@@ -3,6 +3,7 @@ using System.Drawing;
 using TextObjectManager = GLViewerControl.TextObjectManager;
 using DrawObjectWithText = GLViewerControl.DrawObjectWithText;
 using System.Runtime.InteropServices;
+using Base.Polygon;
 
 namespace GLViewerControl
 {
@@ -19,6 +20,43 @@ namespace GLViewerControl
         public DimensionManager(uint idFontBmp)
         {
             m_FontBmpListID = idFontBmp;
+        }
+
+        /// <summary>
+        /// Compiles the dimension line strip and keeps the label at pntStr. margin leaves room
+        /// around the label in the bounding box. Returns the display list ID, or 0.
+        /// </summary>
+        public unsafe uint AddDimension(Polyline* cods, Coordinate pntStr, string sStr, Color color, double margin)
+        {
+            uint id = NativeMethods.glGenLists(1);
+            if (id == 0)
+            {
+                return 0;
+            }
+
+            DrawObjectWithText drawObject = new DrawObjectWithText();
+            NativeMethods.glNewList(id, NativeMethods.GL_COMPILE);
+            NativeMethods.glBegin(NativeMethods.GL_LINE_STRIP);
+            for (int i = 0; i < cods->m_iCount; i++)
+            {
+                Coordinate cord = cods->m_pPoints[i];
+                NativeMethods.glVertex3d(cord.x, cord.y, cord.z);
+                drawObject.m_3DBox.Update3DBox(cord.x, cord.y, cord.z);
+            }
+            NativeMethods.glEnd();
+            NativeMethods.glEndList();
+
+            drawObject.m_3DBox.Update3DBox(pntStr.x - margin, pntStr.y - margin, pntStr.z - margin);
+            drawObject.m_3DBox.Update3DBox(pntStr.x + margin, pntStr.y + margin, pntStr.z + margin);
+
+            drawObject.m_ID = id;
+            drawObject.m_Color = color;
+            drawObject.m_sText = sStr;
+            drawObject.m_TextPos = pntStr;
+            m_DrawObjects.Add(drawObject);
+            Update3DBox();
+
+            return id;
         }
 
         /// <summary>

@@ -29,7 +29,15 @@ namespace GLViewerControl {
 
         // isometric views
         ISOMETRIC_1 = 14,
-        ISOMETRIC_2 = 15
+        ISOMETRIC_2 = 15,
+
+        // names used by ModelSetting
+        XY = X_Y_PLANE,
+        Top = X_Y_PLANE,
+        FrontView = X_Z_PLANE,
+        Isometric = ISOMETRIC_1,
+        DIR_DIAG = ISOMETRIC_1,
+        DIR_NEG_X = Z_MINUS_X_PLANE     // DIR_DIAG | DIR_NEG_X is ISOMETRIC_1
     }
     
     /// <summary>

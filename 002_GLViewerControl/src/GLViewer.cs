@@ -176,7 +176,7 @@ namespace GLViewerControl
 		bool			m_bShowAxis;
 		bool			m_bSmoothPolygon;
 		Color			m_PolygonHighlightColor;
-		int				m_AxisLength;
+		double			m_AxisLength;
 
 		ushort m_iViewType;
 		#endregion
@@ -1446,7 +1446,7 @@ namespace GLViewerControl
 		}
 
 		[Browsable(true), Category("Appearance"), Description("AxisLength")]
-		public virtual int	AxisLength
+		public virtual double	AxisLength
 		{
 			get {return m_AxisLength;}
 			set

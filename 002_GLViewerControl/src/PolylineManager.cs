@@ -4,6 +4,7 @@ using DrawObject = GLViewerControl.DrawObject;
 using DrawObjectManager = GLViewerControl.DrawObjectManager;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
+using Base.Polygon;
 
 namespace GLViewerControl
 {
@@ -52,6 +53,37 @@ namespace GLViewerControl
             m_DrawObjects.Add(drawObject);
             // The manager-wide box is refreshed after the new object is added, so it includes this
             // object.
+            Update3DBox();
+
+            return id;
+        }
+
+        /// <summary>
+        /// The native points are drawn as one line strip. Returns the display list ID, or 0.
+        /// </summary>
+        public unsafe uint AddPolyLineBase(Polyline* cods, Color color)
+        {
+            uint id = NativeMethods.glGenLists(1);
+            if (id == 0)
+            {
+                return 0;
+            }
+
+            DrawObject drawObject = new DrawObject();
+            NativeMethods.glNewList(id, NativeMethods.GL_COMPILE);
+            NativeMethods.glBegin(NativeMethods.GL_LINE_STRIP);
+            for (int i = 0; i < cods->m_iCount; i++)
+            {
+                Coordinate cord = cods->m_pPoints[i];
+                NativeMethods.glVertex3d(cord.x, cord.y, cord.z);
+                drawObject.m_3DBox.Update3DBox(cord.x, cord.y, cord.z);
+            }
+            NativeMethods.glEnd();
+            NativeMethods.glEndList();
+
+            drawObject.m_ID = id;
+            drawObject.m_Color = color;
+            m_DrawObjects.Add(drawObject);
             Update3DBox();
 
             return id;

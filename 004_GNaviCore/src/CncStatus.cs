@@ -145,5 +145,13 @@ namespace GNavi.Core
 		/// HANDLE エラーを表します。
 		/// </summary>
 		Handle = -8,
+		/// <summary>
+		/// 正常終了 (no error status) を表します。
+		/// </summary>
+		NormalTermination = Ok,
+		PositionOverflow = Overflow,
+		MemoryProtected = Prot,
+		PrgNotSelect = 18,
+		ExceptionOccurs = 19,
 	}
 }

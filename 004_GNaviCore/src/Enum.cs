@@ -17,6 +17,9 @@ namespace GNavi.Core
         Auto = 2,
         Manual = 1,
         None = 0,
+        Automatic = Auto,
+        Status = 4,
+        Test = 5,
     }
 
     /// <summary>
@@ -34,6 +37,11 @@ namespace GNavi.Core
         Enabled = 2,
         Disabled = 1,
         None = 0,
+        Over = WorkStopped,
+        Stop = Stopped,
+        Execute = Enabled,
+        Disable = Disabled,
+        Waiting = 8,
     }
 
     /// <summary>
@@ -101,5 +109,8 @@ namespace GNavi.Core
         Buffer = 10,
         Version = -7,
         Handle = -8,
+        AddressError = Range,
+        DataErorr = Data,
+        Overflow = 8,
     }
 }

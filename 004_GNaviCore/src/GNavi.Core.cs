@@ -22,6 +22,20 @@ namespace GNavi.Core {
         public GNaviException() {
         }
         
+        // Method
+        unsafe internal static GNaviException Create(global::std.exception* e) {
+            // A native CNC or PMC error becomes its managed exception, any other a GNaviException.
+            string message = System.Runtime.InteropServices.Marshal.PtrToStringAnsi(((System.IntPtr)(e->what)));
+            if ((e->kind == global::std.exception.Pmc)) {
+                return new PmcException(((gnsim.pmc_error*)(e)));
+            }
+            if ((e->kind == global::std.exception.Cnc)) {
+                gnsim.cnc_error* cncError = ((gnsim.cnc_error*)(e));
+                return new CncException(message, ((CncStatus)(cncError->status)), cncError->detailError, System.Runtime.InteropServices.Marshal.PtrToStringAnsi(((System.IntPtr)(cncError->function.c_str()))), message);
+            }
+            return new GNaviException(message);
+        }
+        
         [System.Security.Permissions.SecurityPermissionAttribute(System.Security.Permissions.SecurityAction.Demand, SerializationFormatter=true)]
         public override void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) {
             // Only the base exception state is written here. Derived types that add fields must

@@ -7,7 +7,7 @@ namespace GNavi.Core
     /// <summary>
     /// Defines the interface a managed controller must fulfil.
     /// </summary>
-    public interface IController
+    public interface IController : IDisposable
     {
         /// <summary>
         /// Accessor to the controller object.

@@ -8,7 +8,7 @@ namespace GNavi.Core
     /// <summary>
     /// Defines the interface to a simulator.
     /// </summary>
-    public interface ISimulator
+    public interface ISimulator : System.IDisposable
     {
         /// <summary>
         /// Gets a Simulator precede sampling time.

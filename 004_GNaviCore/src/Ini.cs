@@ -21,7 +21,7 @@ namespace GNavi.Core
 		{
 			// Allocates the raw block first, then constructs in place; if construction throws, the
 			// finally block frees the block so it does not leak.
-			gnsim.Ini* memory = (gnsim.Ini*)NativeMethods.@new(56u);
+			gnsim.Ini* memory = (gnsim.Ini*)NativeMethods.@new((uint)sizeof(gnsim.Ini));
 			gnsim.Ini* constructed = null;
 			bool succeeded = false;
 			try

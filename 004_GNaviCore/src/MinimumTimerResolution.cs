@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace GNavi.Core
 {
-	public class MinimumTimerResolution : IDisposable
+	public partial class MinimumTimerResolution : IDisposable
 	{
 		private uint minimumPeriod;
 
@@ -13,11 +13,9 @@ namespace GNavi.Core
 		/// </summary>
 		private bool periodChanged;
 
-		[DllImport("winmm.dll")]
-		private static extern uint timeBeginPeriod(uint uPeriod);
+		private static uint timeBeginPeriod(uint uPeriod) { return Stubs.Win32.Winmm.timeBeginPeriod(uPeriod); }
 
-		[DllImport("winmm.dll")]
-		private static extern uint timeEndPeriod(uint uPeriod);
+		private static uint timeEndPeriod(uint uPeriod) { return Stubs.Win32.Winmm.timeEndPeriod(uPeriod); }
 
 		private void DisposeManaged()
 		{

@@ -284,21 +284,20 @@ namespace GNavi.Core
             // The pointer is stored before the slot wrappers are built from it.
             native = iniNative;
 
-            // Each wrapper is built from the address value of the native item already in the slot,
-            // cast to int.
-            _ZRF = new RelayItem((int)iniNative->ZRF);
-            _FRS = new RelayItem((int)native->FRS);
-            _FRF = new RelayItem((int)native->FRF);
-            _ECC = new RelayItem((int)native->ECC);
-            _GRS = new RelayItem((int)native->GRS);
-            _GRF = new RelayItem((int)native->GRF);
-            _MDM = new RelayItem((int)native->MDM);
-            _MDA = new RelayItem((int)native->MDA);
-            _MDS = new RelayItem((int)native->MDS);
-            _MDF = new RelayItem((int)native->MDF);
-            _PRT = new RelayItem((int)native->PRT);
-            _SMP = new RelayItem((int)native->SMP);
-            _STL = new RelayItem((int)native->STL);
+            // Each wrapper is built from the pointer of the native item already in the slot.
+            _ZRF = new RelayItem(iniNative->ZRF);
+            _FRS = new RelayItem(native->FRS);
+            _FRF = new RelayItem(native->FRF);
+            _ECC = new RelayItem(native->ECC);
+            _GRS = new RelayItem(native->GRS);
+            _GRF = new RelayItem(native->GRF);
+            _MDM = new RelayItem(native->MDM);
+            _MDA = new RelayItem(native->MDA);
+            _MDS = new RelayItem(native->MDS);
+            _MDF = new RelayItem(native->MDF);
+            _PRT = new RelayItem(native->PRT);
+            _SMP = new RelayItem(native->SMP);
+            _STL = new RelayItem(native->STL);
         }
 
         /// <summary>環状線発インタロック継電器[ZRF]</summary>
@@ -780,8 +779,8 @@ namespace GNavi.Core
                 // the first null start or at the end.
                 if(sOn->getptr() == null || i >= sOn->pLast() - sOn->getptr()) { break; }
 
-                // Each entry is wrapped by its address value. The native items stay in the vector.
-                result[i] = new RelayItem((int)sOn->getptr()[i]);
+                // Each entry is wrapped by its pointer. The native items stay in the vector.
+                result[i] = new RelayItem(sOn->getptr()[i]);
             }
             return result;
         }
@@ -799,7 +798,7 @@ namespace GNavi.Core
             {
                 std.RelayItemVector* pPn = &native->pPn;
                 if(pPn->getptr() == null || i >= pPn->pLast() - pPn->getptr()) { break; }
-                result[i] = new RelayItem((int)pPn->getptr()[i]);
+                result[i] = new RelayItem(pPn->getptr()[i]);
             }
             return result;
         }

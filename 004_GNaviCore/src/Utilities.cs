@@ -9,7 +9,7 @@ namespace GNavi.Core {
 /// <summary>
 /// Sealed and has no members, so it holds no state.
 /// </summary>
-public sealed class Utilities
+public sealed partial class Utilities
 {
 }
 

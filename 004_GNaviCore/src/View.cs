@@ -7,7 +7,7 @@ using global::System.Runtime.InteropServices;
 
 namespace GNavi.Core {
 
-public class View : IView
+public partial class View : IView
 {
 	/// <summary>
 	/// Each getter reads the native view at a fixed byte offset and returns a default when no

@@ -5,7 +5,7 @@ namespace GNavi.Core
 	/// <summary>
 	/// ウィンドウを管理するクラスです。
 	/// </summary>
-	public class WindowsManager
+	public partial class WindowsManager
 	{
 		/// <summary>
 		/// <see cref="WindowsManager"/> クラスの新しいインスタンスを初期化します。

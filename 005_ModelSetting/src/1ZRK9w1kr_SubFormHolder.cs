@@ -7,7 +7,7 @@ namespace ModelSetting
 	/// Holds a panel and an IFormBinderCd sub-form. Nothing shown assigns m_sub_form, so GetSubForm
 	/// returns null until it is set.
 	/// </summary>
-	public class SubFormHolder : IDisposable
+	public partial class SubFormHolder : IDisposable
 	{
 		private Panel			m_panel;
 		private IFormBinderCd	m_sub_form;
@@ -44,7 +44,7 @@ namespace ModelSetting
 	/// Same shape as SubFormHolder but typed to IFormBinderJc. Callers such as HolderParameter use
 	/// its result without a null check.
 	/// </summary>
-	public class ShankSubFormManager : IDisposable
+	public partial class ShankSubFormManager : IDisposable
 	{
 		private Panel			m_panel;
 		private IFormBinderJc	m_sub_form;

@@ -244,6 +244,19 @@ namespace ModelSetting
     }
 
     /// <summary>
+    /// Hides each control in the group box whose own text is "INVISIBLE" and the inputs they label.
+    /// </summary>
+    private void GrpBoxVisible(GroupBox grp)
+    {
+      foreach (Control ctrl in grp.Controls)
+      {
+        if (ctrl.Text == "INVISIBLE")
+          ctrl.Visible = false;
+        CtrlVisible(ctrl);
+      }
+    }
+
+    /// <summary>
     /// Controls directly on the form are hidden by their own "INVISIBLE" text; grpShape's contents
     /// are left to GrpBoxVisible.
     /// </summary>

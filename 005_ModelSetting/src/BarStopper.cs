@@ -189,6 +189,19 @@ namespace ModelSetting
 		}
 
 		/// <summary>
+		/// Hides each control in the group box whose own text is "INVISIBLE" and the inputs they label.
+		/// </summary>
+		private void GrpBoxVisible(GroupBox grp)
+		{
+			foreach (Control ctrl in grp.Controls)
+			{
+				if (ctrl.Text == "INVISIBLE")
+					ctrl.Visible = false;
+				CtrlVisible(ctrl);
+			}
+		}
+
+		/// <summary>
 		/// KW Assyバージョン切り替え時に備え、整理しておく
 		/// </summary>
 		private void CtrlVisible()

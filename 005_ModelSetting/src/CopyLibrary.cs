@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Common;
 
 namespace ModelSetting {
 	public partial class CopyLibrary : Form {

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace ModelSetting
 {
     // フォームマネージャ 
-    public class CutterSubFormManager : IDisposable
+    public partial class CutterSubFormManager : IDisposable
     {
         // フォーム宣言
         private Panel						m_panel;

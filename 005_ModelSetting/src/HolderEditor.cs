@@ -1,10 +1,6 @@
 using System;
 using System.Windows.Forms;
-using GLViewer;
 using ModelSettingDoc;
-using ProjectManagerUtility;
-using ProjectManagerUtility.TokuSet;
-using ProjectManagerUtility.UserInterface;
 
 namespace ModelSetting
 {

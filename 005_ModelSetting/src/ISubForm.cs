@@ -2,99 +2,93 @@ namespace ModelSetting
 {
 	using System.Windows.Forms;
 
-	using ProfileLib;
-	using boost;
 
 	/// <summary>
-	/// Each binder pairs one form with one native record type: SetToForm copies record to controls,
+	/// Each binder pairs one form with one document record type: SetToForm copies record to controls,
 	/// GetFromForm copies controls back and returns a success flag.
 	/// </summary>
 	public interface IFormBinderCe{
-		/// <summary>
-		/// The pointer must stay valid and pinned for the whole call, since the form reads it
-		/// directly.
-		/// </summary>
-		unsafe void SetToForm( boost.ChuckLibEntry* p );
+		void SetToForm( ModelSettingDoc.Chuck p );
 
 		/// <summary>
 		/// On false the caller should not treat the record as fully written.
 		/// </summary>
-		unsafe bool GetFromForm( boost.ChuckLibEntry* p );
+		bool GetFromForm( ModelSettingDoc.Chuck p );
 
 		bool IsActiveControl();
 	}
 
 	public interface IFormBinderCd{
-		unsafe void SetToForm( boost.FixtureData* p );
+		void SetToForm( ModelSettingDoc.Holder p );
 
-		unsafe bool GetFromForm( boost.FixtureData* p );
+		bool GetFromForm( ModelSettingDoc.Holder p );
 
 		bool IsActiveControl();
 	}
 
 	public interface IFormBinderCf{
-		unsafe void SetToForm( boost.JoeLibEntry* p );
+		void SetToForm( ModelSettingDoc.Joe p );
 
-		unsafe bool GetFromForm( boost.JoeLibEntry* p );
+		bool GetFromForm( ModelSettingDoc.Joe p );
 
 		bool IsActiveControl();
 	}
 
 	/// <summary>
-	/// QuillParamTool implements this binder, so its data travels through HolderData.
+	/// QuillParamTool implements this binder, so its data travels through OtherTool.
 	/// </summary>
 	public interface IFormBinderCc{
-		unsafe void SetToForm( boost.HolderData* p );
+		void SetToForm( ModelSettingDoc.OtherTool p );
 
-		unsafe bool GetFromForm( boost.HolderData* p );
+		bool GetFromForm( ModelSettingDoc.OtherTool p );
 
 		bool IsActiveControl();
 	}
 
 	public interface IFormBinderCg{
-		unsafe void SetToForm( boost.ChuckData* p );
+		void SetToForm( ModelSettingDoc.Quill p );
 
-		unsafe bool GetFromForm( boost.ChuckData* p );
+		bool GetFromForm( ModelSettingDoc.Quill p );
 
 		bool IsActiveControl();
 	}
 
 	public interface IFormBinderJc{
-		unsafe void SetToForm( boost.NativeBlock* p );
+		void SetToForm( ModelSettingDoc.ShankHolder p );
 
-		unsafe bool GetFromForm( boost.NativeBlock* p );
+		bool GetFromForm( ModelSettingDoc.ShankHolder p );
 
 		bool IsActiveControl();
 	}
 
 	public interface IFormBinderGc{
-		unsafe void SetToForm( boost.gc* p );
+		void SetToForm( ModelSettingDoc.TurningTip p );
 
-		unsafe bool GetFromForm( boost.gc* p );
+		bool GetFromForm( ModelSettingDoc.TurningTip p );
 
 		bool IsActiveControl();
 	}
 
 	public interface IFormBinderGb{
-		unsafe void SetToForm( boost.gb* p );
+		void SetToForm( ModelSettingDoc.TurningToolWithoutTip p );
 
-		unsafe bool GetFromForm( boost.gb* p );
+		bool GetFromForm( ModelSettingDoc.TurningToolWithoutTip p );
 
 		bool IsActiveControl();
 	}
 
 	public interface IFormBinderGa{
-		unsafe void SetToForm( boost.ga* p );
+		void SetToForm( ModelSettingDoc.Cutter p );
 
-		unsafe bool GetFromForm( boost.ga* p );
+		bool GetFromForm( ModelSettingDoc.Cutter p );
 
 		bool IsActiveControl();
 	}
 
 	public interface IFormBinderCh{
-		unsafe void SetToForm( boost.SelectedItemRecord* p );
+		void SetToForm( ModelSettingDoc.Workpiece p );
 
-		unsafe bool GetFromForm( boost.SelectedItemRecord* p );
+		bool GetFromForm( ModelSettingDoc.Workpiece p );
 
 		bool IsActiveControl();
 	}

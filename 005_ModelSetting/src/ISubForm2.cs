@@ -1,6 +1,5 @@
 namespace ModelSetting
 {
-	using boost;
 
 	/// <summary>
 	/// Updaters refresh an already shown form from a record, without the two-way contract of the
@@ -8,37 +7,34 @@ namespace ModelSetting
 	/// </summary>
 	public interface IFormDataUpdaterCe
 	{
-		/// <summary>
-		/// The record pointer must stay valid for the length of the call.
-		/// </summary>
-		unsafe void UpdateFormData(ChuckLibEntry* sp);
+		void UpdateFormData(ModelSettingDoc.Chuck sp);
 	}
 	public interface IFormDataUpdaterCd
 	{
-		unsafe void UpdateFormData(FixtureData* sp);
+		void UpdateFormData(ModelSettingDoc.Holder sp);
 	}
 	public interface IFormDataUpdaterCf
 	{
-		unsafe void UpdateFormData(JoeLibEntry* sp);
+		void UpdateFormData(ModelSettingDoc.Joe sp);
 	}
 	public interface IFormDataUpdaterCa
 	{
-		unsafe void UpdateFormData(ProgramData* sp);
+		void UpdateFormData(ModelSettingDoc.MillingTool sp);
 	}
 	public interface IFormDataUpdaterCc
 	{
-		unsafe void UpdateFormData(HolderData* sp);
+		void UpdateFormData(ModelSettingDoc.OtherTool sp);
 	}
 	public interface IFormDataUpdaterCg
 	{
-		unsafe void UpdateFormData(ChuckData* sp);
+		void UpdateFormData(ModelSettingDoc.Quill sp);
 	}
 	public interface IFormDataUpdaterCb
 	{
-		unsafe void UpdateFormData(SelectedDataSink* sp);
+		void UpdateFormData(ModelSettingDoc.TurningTool sp);
 	}
 	public interface IFormDataUpdaterCh
 	{
-		unsafe void UpdateFormData(SelectedItemRecord* sp);
+		void UpdateFormData(ModelSettingDoc.Workpiece sp);
 	}
 }

@@ -74,12 +74,12 @@ namespace ModelSetting
 			this.pctF = new PictureBox();
 			this.lblL2 = new Label();
 			this.lblL1 = new Label();
-			this.pctMain.BeginInit();
-			this.pctb.BeginInit();
-			this.pctL2.BeginInit();
-			this.pctL1.BeginInit();
-			this.pctd.BeginInit();
-			this.pctF.BeginInit();
+			((System.ComponentModel.ISupportInitialize)this.pctMain).BeginInit();
+			((System.ComponentModel.ISupportInitialize)this.pctb).BeginInit();
+			((System.ComponentModel.ISupportInitialize)this.pctL2).BeginInit();
+			((System.ComponentModel.ISupportInitialize)this.pctL1).BeginInit();
+			((System.ComponentModel.ISupportInitialize)this.pctd).BeginInit();
+			((System.ComponentModel.ISupportInitialize)this.pctF).BeginInit();
 			this.SuspendLayout();
 			Color transparent = Color.Transparent;
 			this.pctMain.BackColor = transparent;
@@ -147,12 +147,12 @@ namespace ModelSetting
 			this.Controls.Add(this.pctMain);
 			this.FormBorderStyle = FormBorderStyle.None;
 			this.Name = "InsideDiameter90b";
-			this.pctMain.EndInit();
-			this.pctb.EndInit();
-			this.pctL2.EndInit();
-			this.pctL1.EndInit();
-			this.pctd.EndInit();
-			this.pctF.EndInit();
+			((System.ComponentModel.ISupportInitialize)this.pctMain).EndInit();
+			((System.ComponentModel.ISupportInitialize)this.pctb).EndInit();
+			((System.ComponentModel.ISupportInitialize)this.pctL2).EndInit();
+			((System.ComponentModel.ISupportInitialize)this.pctL1).EndInit();
+			((System.ComponentModel.ISupportInitialize)this.pctd).EndInit();
+			((System.ComponentModel.ISupportInitialize)this.pctF).EndInit();
 			this.ResumeLayout(false);
 			this.PerformLayout();
 		}

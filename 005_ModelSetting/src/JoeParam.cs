@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using v2.ModelSetting.Setting;
 
 namespace ModelSetting
 {
@@ -1044,6 +1043,18 @@ namespace ModelSetting
                     #endregion
                 }
             }
+
+        /// <summary>
+        /// Shows only the grasp face label of the given index (0-4 = lblFace1-5).
+        /// </summary>
+        private void ChangeLblGraspVisible(int index)
+        {
+            Label[] labels = { lblFace1, lblFace2, lblFace3, lblFace4, lblFace5 };
+            for (int i = 0; i < labels.Length; i++)
+            {
+                labels[i].Visible = (i == index);
+            }
+        }
 
         private void lblgrasp_Click(object sender, EventArgs e)
         {

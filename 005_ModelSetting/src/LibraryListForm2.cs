@@ -1,7 +1,6 @@
 using System.Resources;
 using System.Windows.Forms;
 using ModelSetting.Util;
-using Base.Util;
 namespace ModelSetting
 {
     /// <summary>
@@ -31,10 +30,10 @@ namespace ModelSetting
         private System.ComponentModel.Container components = null;
 
         /// <summary>
-        /// Raw pointer to the item collection, owned by the caller; it must stay valid for as long
-        /// as this form can refresh its data.
+        /// The caller's turning tool library, shared rather than copied, so that
+        /// this form refreshes its data from it.
         /// </summary>
-        private unsafe Base.Util.LibraryItemCollection* m_pList;	// 型ごとのワークフェイスIDリスト
+        private ModelSettingDoc.Library<ModelSettingDoc.TurningTool> m_pList;	// 型ごとのワークフェイスIDリスト
         private string m_sDefaultID;			// 検索ウィンドウ表示(一覧表示)時に選択されているワークフェイスID
 
 
@@ -51,7 +50,7 @@ namespace ModelSetting
         /// <summary>
         /// コンストラクタ
         /// </summary>
-        public unsafe LibraryListForm2(Base.Util.LibraryItemCollection* pList, string sDefaultID)
+        public LibraryListForm2(ModelSettingDoc.Library<ModelSettingDoc.TurningTool> pList, string sDefaultID)
         {
             m_pList = pList;
             m_sDefaultID = sDefaultID;
@@ -345,7 +344,7 @@ namespace ModelSetting
         /// <summary>
         /// アイテム名から、リストビュー上で選択状態にする
         /// </summary>
-        public unsafe void SetSelectedData(boost.SelectedDataSink* sp, string itemName)
+        public void SetSelectedData(ModelSettingDoc.TurningTool sp, string itemName)
         {
             // A null or empty name leaves the current selection unchanged.
             if (null == itemName ||
@@ -386,7 +385,7 @@ namespace ModelSetting
 		/// <summary>
 		/// コンストラクタ(プログラム稼働軸数指定)
 		/// </summary>
-		public unsafe LibraryListForm2(Base.Util.LibraryItemCollection* pList, string sDefaultID, ushort NumProgram)
+		public LibraryListForm2(ModelSettingDoc.Library<ModelSettingDoc.TurningTool> pList, string sDefaultID, ushort NumProgram)
 		{
 			m_pList = pList;
 			m_sDefaultID = sDefaultID;

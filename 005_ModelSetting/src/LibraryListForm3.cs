@@ -37,14 +37,14 @@ namespace ModelSetting
         private System.Windows.Forms.TableLayoutPanel table;
         public System.Windows.Forms.Button btnFind;
         private System.ComponentModel.Container components;
-        private unsafe Base.Util.ToolLibraryList* m_pList;
+        private ModelSettingDoc.Library<ModelSettingDoc.Holder> m_pList;
         private string m_sDefaultID;
         private ushort mNumProgram;
 
         //========================================================================================
-        public unsafe LibraryListForm3(Base.Util.ToolLibraryList* pList, string sDefaultID)
+        public LibraryListForm3(ModelSettingDoc.Library<ModelSettingDoc.Holder> pList, string sDefaultID)
         {
-            // The list pointer and the default ID are stored before InitializeComponent and
+            // The list and the default ID are stored before InitializeComponent and
             // UpdateFormData run, so they are already set when the list is first filled.
             m_pList = pList;
             m_sDefaultID = sDefaultID;
@@ -383,7 +383,7 @@ namespace ModelSetting
         // 機能：選択されているデータを設定する
         // 入力：sp ライブラリパラメータ、itemName 項目名
         //========================================================================================
-        public unsafe void SetSelectedData(boost.FixtureData* sp, string itemName)
+        public void SetSelectedData(ModelSettingDoc.Holder sp, string itemName)
         {
             // データがない
             if (itemName == null || itemName.Length == 0)

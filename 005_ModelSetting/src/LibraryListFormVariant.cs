@@ -1,7 +1,6 @@
 using System.Resources;
 using System.Windows.Forms;
 using ModelSetting.Util;
-using Base.Util;
 namespace ModelSetting
 {
     /// <summary>
@@ -31,10 +30,10 @@ namespace ModelSetting
         private System.ComponentModel.Container components = null;
 
         /// <summary>
-        /// Raw pointer to the item store, owned by the caller; it must stay valid for as long as
-        /// this form can refresh its data.
+        /// The caller's other tool library, shared rather than copied, so that
+        /// this form refreshes its data from it.
         /// </summary>
-        private unsafe Base.Util.LibraryItemStore* m_pList;	// 型ごとのワークフェイスIDリスト
+        private ModelSettingDoc.Library<ModelSettingDoc.OtherTool> m_pList;	// 型ごとのワークフェイスIDリスト
         private string m_sDefaultID;			// 検索ウィンドウ表示(一覧表示)時に選択されているワークフェイスID
 
 
@@ -51,7 +50,7 @@ namespace ModelSetting
         /// <summary>
         /// コンストラクタ
         /// </summary>
-        public unsafe LibraryListFormVariant(Base.Util.LibraryItemStore* pList, string sDefaultID)
+        public LibraryListFormVariant(ModelSettingDoc.Library<ModelSettingDoc.OtherTool> pList, string sDefaultID)
         {
             m_pList = pList;
             m_sDefaultID = sDefaultID;
@@ -345,7 +344,7 @@ namespace ModelSetting
         /// <summary>
         /// アイテム名から、リストビュー上で選択状態にする
         /// </summary>
-        public unsafe void SetSelectedData(boost.HolderData* sp, string itemName)
+        public void SetSelectedData(ModelSettingDoc.OtherTool sp, string itemName)
         {
             // A null or empty name leaves the current selection unchanged.
             if (null == itemName ||
@@ -386,7 +385,7 @@ namespace ModelSetting
 		/// <summary>
 		/// コンストラクタ(プログラム稼働軸数指定)
 		/// </summary>
-		public unsafe LibraryListFormVariant(Base.Util.LibraryItemStore* pList, string sDefaultID, ushort NumProgram)
+		public LibraryListFormVariant(ModelSettingDoc.Library<ModelSettingDoc.OtherTool> pList, string sDefaultID, ushort NumProgram)
 		{
 			m_pList = pList;
 			m_sDefaultID = sDefaultID;

@@ -37,14 +37,14 @@ namespace ModelSetting
         private System.Windows.Forms.TableLayoutPanel table;
         public System.Windows.Forms.Button btnFind;
         private System.ComponentModel.Container components;
-        private unsafe Base.Util.ToolLibraryCatalog* m_pList;
+        private ModelSettingDoc.Library<ModelSettingDoc.Workpiece> m_pList;
         private string m_sDefaultID;
         private ushort mNumProgram;
 
         //========================================================================================
-        public unsafe LibraryListPickerForm(Base.Util.ToolLibraryCatalog* pList, string sDefaultID)
+        public LibraryListPickerForm(ModelSettingDoc.Library<ModelSettingDoc.Workpiece> pList, string sDefaultID)
         {
-            // The catalog pointer and the default ID are stored before InitializeComponent and
+            // The library and the default ID are stored before InitializeComponent and
             // UpdateFormData run, so they are already set when the list is first filled.
             m_pList = pList;
             m_sDefaultID = sDefaultID;
@@ -379,7 +379,7 @@ namespace ModelSetting
         // 機能：選択されているデータを設定する
         // 入力：sp ライブラリパラメータ、itemName 項目名
         //========================================================================================
-        public unsafe void SetSelectedData(boost.SelectedItemRecord* sp, string itemName)
+        public void SetSelectedData(ModelSettingDoc.Workpiece sp, string itemName)
         {
             // データがない
             if (itemName == null || itemName.Length == 0)

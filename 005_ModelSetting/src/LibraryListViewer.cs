@@ -1,6 +1,5 @@
 namespace ModelSetting
 {
-    using boost;
     using GLViewerControl;
     using System;
     using System.ComponentModel;
@@ -257,7 +256,7 @@ namespace ModelSetting
         /// Refreshes every page holding this list type from its own data source. Pages of other
         /// types are skipped by the failed cast.
         /// </summary>
-        public unsafe void UpdateProgramPanels(ProgramData* sp)
+        public void UpdateProgramPanels(ModelSettingDoc.MillingTool sp)
         {
             foreach (TabPage page in this.tabLibrary.TabPages)
             {
@@ -269,7 +268,7 @@ namespace ModelSetting
             }
         }
 
-        public unsafe void UpdateToolPanels(SelectedDataSink* sp)
+        public void UpdateToolPanels(ModelSettingDoc.TurningTool sp)
         {
             foreach (TabPage page in this.tabLibrary.TabPages)
             {
@@ -281,7 +280,7 @@ namespace ModelSetting
             }
         }
 
-        public unsafe void UpdateHolderPanels(HolderData* sp)
+        public void UpdateHolderPanels(ModelSettingDoc.OtherTool sp)
         {
             foreach (TabPage page in this.tabLibrary.TabPages)
             {
@@ -293,7 +292,7 @@ namespace ModelSetting
             }
         }
 
-        public unsafe void UpdateFixturePanels(FixtureData* sp)
+        public void UpdateFixturePanels(ModelSettingDoc.Holder sp)
         {
             foreach (TabPage page in this.tabLibrary.TabPages)
             {
@@ -305,7 +304,7 @@ namespace ModelSetting
             }
         }
 
-        public unsafe void UpdateInsertPanels(ChuckLibEntry* sp)
+        public void UpdateInsertPanels(ModelSettingDoc.Chuck sp)
         {
             foreach (TabPage page in this.tabLibrary.TabPages)
             {
@@ -317,7 +316,7 @@ namespace ModelSetting
             }
         }
 
-        public unsafe void UpdateShapePanels(JoeLibEntry* sp)
+        public void UpdateShapePanels(ModelSettingDoc.Joe sp)
         {
             foreach (TabPage page in this.tabLibrary.TabPages)
             {
@@ -329,7 +328,7 @@ namespace ModelSetting
             }
         }
 
-        public unsafe void UpdateChuckPanels(ChuckData* sp)
+        public void UpdateChuckPanels(ModelSettingDoc.Quill sp)
         {
             foreach (TabPage page in this.tabLibrary.TabPages)
             {
@@ -341,7 +340,7 @@ namespace ModelSetting
             }
         }
 
-        public unsafe void UpdateSpindlePanels(SelectedItemRecord* sp)
+        public void UpdateSpindlePanels(ModelSettingDoc.Workpiece sp)
         {
             foreach (TabPage page in this.tabLibrary.TabPages)
             {
@@ -626,11 +625,11 @@ namespace ModelSetting
         }
 
         /// <summary>
-        /// Reads the entry selected on the current tab into the native buffer. Returns false
-        /// without touching the buffer when the current tab holds another list type. Otherwise the
+        /// Reads the entry selected on the current tab into the given record. Returns false
+        /// without touching the record when the current tab holds another list type. Otherwise the
         /// result comes from the list.
         /// </summary>
-        public unsafe bool GetSelectedShapeData(JoeLibEntry* sp)
+        public bool GetSelectedShapeData(ModelSettingDoc.Joe sp)
         {
             LibraryListFormAlt list = this.tabLibrary.TabPages[this.tabLibrary.SelectedIndex].Controls[0] as LibraryListFormAlt;
             if (list == null)
@@ -640,7 +639,7 @@ namespace ModelSetting
             return list.GetSelectedData(sp);
         }
 
-        public unsafe bool GetSelectedInsertData(ChuckLibEntry* sp)
+        public bool GetSelectedInsertData(ModelSettingDoc.Chuck sp)
         {
             LibraryListForm4 list = this.tabLibrary.TabPages[this.tabLibrary.SelectedIndex].Controls[0] as LibraryListForm4;
             if (list == null)
@@ -650,7 +649,7 @@ namespace ModelSetting
             return list.GetSelectedData(sp);
         }
 
-        public unsafe bool GetSelectedFixtureData(FixtureData* sp)
+        public bool GetSelectedFixtureData(ModelSettingDoc.Holder sp)
         {
             LibraryListForm3 list = this.tabLibrary.TabPages[this.tabLibrary.SelectedIndex].Controls[0] as LibraryListForm3;
             if (list == null)
@@ -660,7 +659,7 @@ namespace ModelSetting
             return list.GetSelectedData(sp);
         }
 
-        public unsafe bool GetSelectedSpindleData(SelectedItemRecord* sp)
+        public bool GetSelectedSpindleData(ModelSettingDoc.Workpiece sp)
         {
             LibraryListPickerForm list = this.tabLibrary.TabPages[this.tabLibrary.SelectedIndex].Controls[0] as LibraryListPickerForm;
             if (list == null)
@@ -670,7 +669,7 @@ namespace ModelSetting
             return list.GetSelectedData(sp);
         }
 
-        public unsafe bool GetSelectedProgramData(ProgramData* sp)
+        public bool GetSelectedProgramData(ModelSettingDoc.MillingTool sp)
         {
             LibraryListForm list = this.tabLibrary.TabPages[this.tabLibrary.SelectedIndex].Controls[0] as LibraryListForm;
             if (list == null)
@@ -680,7 +679,7 @@ namespace ModelSetting
             return list.GetSelectedData(sp);
         }
 
-        public unsafe bool GetSelectedToolData(SelectedDataSink* sp)
+        public bool GetSelectedToolData(ModelSettingDoc.TurningTool sp)
         {
             LibraryListForm2 list = this.tabLibrary.TabPages[this.tabLibrary.SelectedIndex].Controls[0] as LibraryListForm2;
             if (list == null)
@@ -690,7 +689,7 @@ namespace ModelSetting
             return list.GetSelectedData(sp);
         }
 
-        public unsafe bool GetSelectedHolderData(HolderData* sp)
+        public bool GetSelectedHolderData(ModelSettingDoc.OtherTool sp)
         {
             LibraryListFormVariant list = this.tabLibrary.TabPages[this.tabLibrary.SelectedIndex].Controls[0] as LibraryListFormVariant;
             if (list == null)
@@ -700,7 +699,7 @@ namespace ModelSetting
             return list.GetSelectedData(sp);
         }
 
-        public unsafe bool GetSelectedChuckData(ChuckData* sp)
+        public bool GetSelectedChuckData(ModelSettingDoc.Quill sp)
         {
             ChuckLibraryPanel list = this.tabLibrary.TabPages[this.tabLibrary.SelectedIndex].Controls[0] as ChuckLibraryPanel;
             if (list == null)
@@ -714,7 +713,7 @@ namespace ModelSetting
         /// Writes only when the current tab holds the matching list type. Otherwise the call does
         /// nothing and reports nothing.
         /// </summary>
-        public unsafe void SetSelectedProgramData(ProgramData* sp, string itemName)
+        public void SetSelectedProgramData(ModelSettingDoc.MillingTool sp, string itemName)
         {
             LibraryListForm list = this.tabLibrary.TabPages[this.tabLibrary.SelectedIndex].Controls[0] as LibraryListForm;
             if (list != null)
@@ -723,7 +722,7 @@ namespace ModelSetting
             }
         }
 
-        public unsafe void SetSelectedToolData(SelectedDataSink* sp, string itemName)
+        public void SetSelectedToolData(ModelSettingDoc.TurningTool sp, string itemName)
         {
             LibraryListForm2 list = this.tabLibrary.TabPages[this.tabLibrary.SelectedIndex].Controls[0] as LibraryListForm2;
             if (list != null)
@@ -732,7 +731,7 @@ namespace ModelSetting
             }
         }
 
-        public unsafe void SetSelectedHolderData(HolderData* sp, string itemName)
+        public void SetSelectedHolderData(ModelSettingDoc.OtherTool sp, string itemName)
         {
             LibraryListFormVariant list = this.tabLibrary.TabPages[this.tabLibrary.SelectedIndex].Controls[0] as LibraryListFormVariant;
             if (list != null)
@@ -741,7 +740,7 @@ namespace ModelSetting
             }
         }
 
-        public unsafe void SetSelectedFixtureData(FixtureData* sp, string itemName)
+        public void SetSelectedFixtureData(ModelSettingDoc.Holder sp, string itemName)
         {
             LibraryListForm3 list = this.tabLibrary.TabPages[this.tabLibrary.SelectedIndex].Controls[0] as LibraryListForm3;
             if (list != null)
@@ -750,7 +749,7 @@ namespace ModelSetting
             }
         }
 
-        public unsafe void SetSelectedSpindleData(SelectedItemRecord* sp, string itemName)
+        public void SetSelectedSpindleData(ModelSettingDoc.Workpiece sp, string itemName)
         {
             LibraryListPickerForm list = this.tabLibrary.TabPages[this.tabLibrary.SelectedIndex].Controls[0] as LibraryListPickerForm;
             if (list != null)
@@ -759,7 +758,7 @@ namespace ModelSetting
             }
         }
 
-        public unsafe void SetSelectedInsertData(ChuckLibEntry* sp, string itemName)
+        public void SetSelectedInsertData(ModelSettingDoc.Chuck sp, string itemName)
         {
             LibraryListForm4 list = this.tabLibrary.TabPages[this.tabLibrary.SelectedIndex].Controls[0] as LibraryListForm4;
             if (list != null)
@@ -768,7 +767,7 @@ namespace ModelSetting
             }
         }
 
-        public unsafe void SetSelectedChuckData(ChuckData* sp, string itemName)
+        public void SetSelectedChuckData(ModelSettingDoc.Quill sp, string itemName)
         {
             ChuckLibraryPanel list = this.tabLibrary.TabPages[this.tabLibrary.SelectedIndex].Controls[0] as ChuckLibraryPanel;
             if (list != null)
@@ -777,7 +776,7 @@ namespace ModelSetting
             }
         }
 
-        public unsafe void SetSelectedShapeData(JoeLibEntry* sp, string itemName)
+        public void SetSelectedShapeData(ModelSettingDoc.Joe sp, string itemName)
         {
             LibraryListFormAlt list = this.tabLibrary.TabPages[this.tabLibrary.SelectedIndex].Controls[0] as LibraryListFormAlt;
             if (list != null)

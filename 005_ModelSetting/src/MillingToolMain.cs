@@ -688,6 +688,18 @@ namespace ModelSetting
             return false;
         }
         
+        /// <summary>
+        /// Hides each control in the group box whose own text is "INVISIBLE".
+        /// </summary>
+        private void GrpBoxVisible(System.Windows.Forms.GroupBox grp)
+        {
+            foreach (System.Windows.Forms.Control ctrl in grp.Controls)
+            {
+                if (ctrl.Text == "INVISIBLE")
+                    ctrl.Visible = false;
+            }
+        }
+
         private void CtrlVisible()
         {
             foreach (System.Windows.Forms.Control ctrl in this.Controls)

@@ -1,13 +1,7 @@
 using System;
 using System.Windows.Forms;
-using boost;
-using GLViewer;
 using Microsoft.VisualC;
 using ModelSettingDoc;
-using ProjectManagerUtility;
-using ProjectManagerUtility.TokuSet;
-using ProjectManagerUtility.UserInterface;
-using ProjectManagerUtility.WindowInteraction;
 
 
 namespace ModelSetting
@@ -22,7 +16,7 @@ namespace ModelSetting
 
 		private bool m_Copy;
 
-		public unsafe Station* m_pStation;
+		public ModelSettingDoc.Station m_pStation;
 
 		private MillingTurningToolSettingMain.OperateType m_OperateType;
 
@@ -163,7 +157,7 @@ namespace ModelSetting
 			return MillingTurningToolSettingMain.MillingTurningType.UNKNOWN;
 		}
 
-		public unsafe bool GetTurningToolData(SelectedDataSink* pTurning)
+		public bool GetTurningToolData(ModelSettingDoc.TurningTool pTurning)
 		{
 			// Relies on the tool editor being the first child of the page; any other first control
 			// makes this return false.
@@ -175,7 +169,7 @@ namespace ModelSetting
 			return turningToolMain.GetTurningTool(pTurning);
 		}
 
-		public unsafe bool GetOtherToolData(HolderData* pOther)
+		public bool GetOtherToolData(ModelSettingDoc.OtherTool pOther)
 		{
 			OtherToolMain otherToolMain = this.tabPageOther.Controls[0] as OtherToolMain;
 			if (otherToolMain == null)

@@ -1,8 +1,5 @@
 using System;
 using System.Windows.Forms;
-using boost;
-using std;
-using Microsoft.VisualC.StlClr;
 
 namespace ModelSetting
 {
@@ -505,17 +502,17 @@ namespace ModelSetting
         /// The milling, turning and other-tool checks all go to the same IsUseTool; the id alone
         /// decides the result.
         /// </summary>
-        public unsafe bool IsUseMillingTool(NativeValue* id)
+        public bool IsUseMillingTool(string id)
         {
             return IsUseTool(id);
         }
 
-        public unsafe bool IsUseTurningTool(NativeValue* id)
+        public bool IsUseTurningTool(string id)
         {
             return IsUseTool(id);
         }
 
-        public unsafe bool IsUseOtherTool(NativeValue* id)
+        public bool IsUseOtherTool(string id)
         {
             return IsUseTool(id);
         }
@@ -523,52 +520,52 @@ namespace ModelSetting
         #region IsActiveDataInLibraryForm()
 
         #region 공구
-        public unsafe bool IsActiveDataInToolLibraryForm(ProgramData* sp)
+        public bool IsActiveDataInToolLibraryForm(ModelSettingDoc.MillingTool sp)
         {
             return CheckToolLibItem(sp, ref m_frmLibTool);
         }
 
-        public unsafe bool IsActiveDataInToolLibraryForm(SelectedDataSink* sp)
+        public bool IsActiveDataInToolLibraryForm(ModelSettingDoc.TurningTool sp)
         {
             return CheckToolLibRecord(sp, ref m_frmLibTool);
         }
 
-        public unsafe bool IsActiveDataInToolLibraryForm(HolderData* sp)
+        public bool IsActiveDataInToolLibraryForm(ModelSettingDoc.OtherTool sp)
         {
             return CheckToolLibEntry(sp, ref m_frmLibTool);
         }
         #endregion
 
         #region 홀더
-        public unsafe bool IsActiveDataInHolderLibraryForm(FixtureData* sp)
+        public bool IsActiveDataInHolderLibraryForm(ModelSettingDoc.Holder sp)
         {
             return CheckHolderLibEntry(sp, ref m_frmLibHolder);
         }
         #endregion
 
         #region 공작물
-        public unsafe bool IsActiveDataInWorkpieceLibraryForm(SelectedItemRecord* sp)
+        public bool IsActiveDataInWorkpieceLibraryForm(ModelSettingDoc.Workpiece sp)
         {
             return CheckWorkpieceLibEntry(sp, ref m_frmLibWork);
         }
         #endregion
 
         #region 척
-        public unsafe bool IsActiveDataInChuckLibraryForm(ChuckLibEntry* sp)
+        public bool IsActiveDataInChuckLibraryForm(ModelSettingDoc.Chuck sp)
         {
             return CheckChuckLibEntry(sp, ref m_frmLibChuck);
         }
         #endregion
 
         #region Joe
-        public unsafe bool IsActiveDataInJoeLibraryForm(JoeLibEntry* sp)
+        public bool IsActiveDataInJoeLibraryForm(ModelSettingDoc.Joe sp)
         {
             return CheckJoeLibEntry(sp, ref m_frmLibJoe);
         }
         #endregion
 
         #region Quill
-        public unsafe bool IsActiveDataInQuillLibraryForm(ChuckData* sp)
+        public bool IsActiveDataInQuillLibraryForm(ModelSettingDoc.Quill sp)
         {
             return CheckQuillLibEntry(sp, ref m_frmLibQuill);
         }
@@ -617,6 +614,20 @@ namespace ModelSetting
                 {
                     pctLibQuill.Visible = false;
                 }
+            }
+        }
+
+        /// <summary>
+        /// Hides each control in the group box whose own text is "INVISIBLE" and the inputs they label.
+        /// </summary>
+        private void GrpBoxVisible(GroupBox grp)
+        {
+            GrpCtrlVisible(grp);
+            foreach (Control ctrl in grp.Controls)
+            {
+                if (ctrl.Text == "INVISIBLE")
+                    ctrl.Visible = false;
+                CtrlVisible(ctrl);
             }
         }
 
@@ -707,23 +718,23 @@ namespace ModelSetting
         // 리스트를 갱신하려 하였으나 새로 생성하므로 소용이 없지만
         // 메시지 처리하는 곳이므로 그냥 뼈대만 세워둔다.
         #region 공구 
-        public unsafe bool CheckToolLibItem(ProgramData* sp, ref LibraryListViewer frm)
+        public bool CheckToolLibItem(ModelSettingDoc.MillingTool sp, ref LibraryListViewer frm)
         {
-            // The result is discarded. Every Check…Lib method returns false whatever the pointer
+            // The result is discarded. Every Check…Lib method returns false whatever the record
             // or form state.
             IsActiveForm(ref frm);
 
             return false;
         }
 
-        public unsafe bool CheckToolLibRecord(SelectedDataSink* sp, ref LibraryListViewer frm)
+        public bool CheckToolLibRecord(ModelSettingDoc.TurningTool sp, ref LibraryListViewer frm)
         {
             IsActiveForm(ref frm);
 
             return false;
         }
 
-        public unsafe bool CheckToolLibEntry(HolderData* sp, ref LibraryListViewer frm)
+        public bool CheckToolLibEntry(ModelSettingDoc.OtherTool sp, ref LibraryListViewer frm)
         {
             IsActiveForm(ref frm);
 
@@ -734,7 +745,7 @@ namespace ModelSetting
         #endregion
 
         #region 홀더
-        public unsafe bool CheckHolderLibEntry(FixtureData* sp, ref LibraryListViewer frm)
+        public bool CheckHolderLibEntry(ModelSettingDoc.Holder sp, ref LibraryListViewer frm)
         {
             IsActiveForm(ref frm);
 
@@ -743,7 +754,7 @@ namespace ModelSetting
         #endregion
 
         #region 공작물
-        public unsafe bool CheckWorkpieceLibEntry(SelectedItemRecord* sp, ref LibraryListViewer frm)
+        public bool CheckWorkpieceLibEntry(ModelSettingDoc.Workpiece sp, ref LibraryListViewer frm)
         {
             IsActiveForm(ref frm);
 
@@ -752,7 +763,7 @@ namespace ModelSetting
         #endregion
 
         #region 척
-        public unsafe bool CheckChuckLibEntry(ChuckLibEntry* sp, ref LibraryListViewer frm)
+        public bool CheckChuckLibEntry(ModelSettingDoc.Chuck sp, ref LibraryListViewer frm)
         {
             IsActiveForm(ref frm);
 
@@ -761,7 +772,7 @@ namespace ModelSetting
         #endregion
 
         #region Joe
-        public unsafe bool CheckJoeLibEntry(JoeLibEntry* sp, ref LibraryListViewer frm)
+        public bool CheckJoeLibEntry(ModelSettingDoc.Joe sp, ref LibraryListViewer frm)
         {
             IsActiveForm(ref frm);
 
@@ -770,7 +781,7 @@ namespace ModelSetting
         #endregion
 
         #region Quill
-        public unsafe bool CheckQuillLibEntry(ChuckData* sp, ref LibraryListViewer frm)
+        public bool CheckQuillLibEntry(ModelSettingDoc.Quill sp, ref LibraryListViewer frm)
         {
             IsActiveForm(ref frm);
 

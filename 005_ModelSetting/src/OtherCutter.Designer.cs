@@ -130,9 +130,9 @@ namespace ModelSetting
 			InitializeComponent();
 
 			this.TopLevel = false;
-			this.m_Convertor = new ProfileDataConvertor(ModelSettingDoc.Profile.ProfileType.Other);
+			this.m_Convertor = new ProfileDataConvertor(ModelSettingDoc.Profile.ProfileType.OTHER);
 			this.m_frmMessenger = parent;
-			this.profileEditor.SetRotateAxis(ProfileEditor.ProfileEditorControl.RotateAxis.X);
+			this.profileEditor.SetRotateAxis(ProfileEditor.ProfileEditorControl.RotateAxis.X_AXIS);
 		}
 
 		public virtual bool IsActiveControl()
@@ -145,6 +145,18 @@ namespace ModelSetting
 				}
 			}
 			return false;
+		}
+
+		/// <summary>
+		/// Hides each control in the group box whose own text is "INVISIBLE".
+		/// </summary>
+		private void GrpBoxVisible(GroupBox grp)
+		{
+			foreach (Control ctrl in grp.Controls)
+			{
+				if (ctrl.Text == "INVISIBLE")
+					ctrl.Visible = false;
+			}
 		}
 
 		private void CtrlVisible()

@@ -64,6 +64,18 @@ namespace ModelSetting
         }
 
         //そのチップに必要な部品だけ表示するメソッド
+        /// <summary>
+        /// Hides each control in the group box whose own text is "INVISIBLE".
+        /// </summary>
+        private void GrpBoxVisible(GroupBox grp)
+        {
+            foreach (Control ctrl in grp.Controls)
+            {
+                if (ctrl.Text == "INVISIBLE")
+                    ctrl.Visible = false;
+            }
+        }
+
         private void CtrlVisible()
         {
             foreach (Control c in this.Controls)

@@ -1,6 +1,6 @@
 namespace ModelSetting
 {
-    using ModelSettingDoc.Profile;
+    using static ModelSettingDoc.Profile;
     using System;
     using System.Collections;
     using System.ComponentModel;
@@ -166,7 +166,7 @@ namespace ModelSetting
         /// The editor is filled first and the viewer is then built from the editor, so swapping the
         /// two calls would draw the previous profile. pProfile must stay valid for the whole call.
         /// </summary>
-        private unsafe void ShowProfileData(boost.NativeBuffer* pProfile)
+        private void ShowProfileData(ModelSettingDoc.Profile pProfile)
         {
             // The fields are passed by ref, so the converter can replace the control references
             // themselves.

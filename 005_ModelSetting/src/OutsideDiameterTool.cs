@@ -232,6 +232,30 @@ namespace ModelSetting
         }
 
         /// <summary>
+        /// Hides each control in the group box whose own text is "INVISIBLE".
+        /// </summary>
+        private void GrpBoxVisible(GroupBox grp)
+        {
+            foreach (Control ctrl in grp.Controls)
+            {
+                if (ctrl.Text == "INVISIBLE")
+                    ctrl.Visible = false;
+            }
+        }
+
+        /// <summary>
+        /// Hides each control in the panel whose own text is "INVISIBLE".
+        /// </summary>
+        private void PanelVisible(Panel pnl)
+        {
+            foreach (Control ctrl in pnl.Controls)
+            {
+                if (ctrl.Text == "INVISIBLE")
+                    ctrl.Visible = false;
+            }
+        }
+
+        /// <summary>
         /// Hides top-level controls whose Text is exactly "INVISIBLE", compared case-sensitively.
         /// Controls inside grpShape and pnl are passed to GrpBoxVisible and PanelVisible.
         /// </summary>

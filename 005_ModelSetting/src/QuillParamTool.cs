@@ -7,8 +7,6 @@ namespace ModelSetting
 	using System.ComponentModel;
 	using System.Windows.Forms;
 
-	using boost;
-	using GLViewer;
 
 
 

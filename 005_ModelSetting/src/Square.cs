@@ -275,6 +275,19 @@ namespace ModelSetting
     }
 
     /// <summary>
+    /// Hides each control in the group box whose own text is "INVISIBLE" and the inputs they label.
+    /// </summary>
+    private void GrpBoxVisible(GroupBox grp)
+    {
+      foreach (Control ctrl in grp.Controls)
+      {
+        if (ctrl.Text == "INVISIBLE")
+          ctrl.Visible = false;
+        CtrlVisible(ctrl);
+      }
+    }
+
+    /// <summary>
     /// Only the form's direct children are scanned here; controls nested inside grpShape are
     /// handled by GrpBoxVisible.
     /// </summary>

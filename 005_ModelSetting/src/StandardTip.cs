@@ -1089,6 +1089,30 @@ namespace ModelSetting
         }
 
         /// <summary>
+        /// Hides each control in the group box whose own text is "INVISIBLE".
+        /// </summary>
+        private void GrpBoxVisible(GroupBox grp)
+        {
+            foreach (Control ctrl in grp.Controls)
+            {
+                if (ctrl.Text == "INVISIBLE")
+                    ctrl.Visible = false;
+            }
+        }
+
+        /// <summary>
+        /// Hides each control in the panel whose own text is "INVISIBLE".
+        /// </summary>
+        private void PanelVisible(Panel pnl)
+        {
+            foreach (Control ctrl in pnl.Controls)
+            {
+                if (ctrl.Text == "INVISIBLE")
+                    ctrl.Visible = false;
+            }
+        }
+
+        /// <summary>
         /// Only the form's direct children are tested against the "INVISIBLE" text here; controls
         /// nested in the group box and panels are handled by the calls below.
         /// </summary>

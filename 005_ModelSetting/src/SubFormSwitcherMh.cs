@@ -7,7 +7,7 @@ namespace ModelSetting
     /// Holds the host panel and its current IFormBinderGc sub-form. m_sub_form starts null, so
     /// GetSubForm can return null.
     /// </summary>
-    public class SubFormSwitcherMh : IDisposable
+    public partial class SubFormSwitcherMh : IDisposable
     {
         private Panel m_panel;
         private IFormBinderGc m_sub_form;

@@ -7,7 +7,7 @@ namespace ModelSetting
     /// Same as the Mh switcher, but typed to IFormBinderGb. m_sub_form starts null, so GetSubForm
     /// can return null.
     /// </summary>
-    public class SubFormSwitcherMi : IDisposable
+    public partial class SubFormSwitcherMi : IDisposable
     {
         private Panel m_panel;
         private IFormBinderGb m_sub_form;

@@ -13,7 +13,11 @@ namespace ModelSetting
 	{
 		LIBRARY,
 		TOOLING,
-		SPINDLE
+		SPINDLE,
+		// LIBRARY as the library browser (PROGRAM) and the editors (NORMAL) name it
+		PROGRAM = LIBRARY,
+		NORMAL = LIBRARY,
+		MODE_INTERACTIVE
 	}
 
 	/// <summary>

@@ -10,7 +10,6 @@ using System.Resources;
 using DataGridEx;
 
 
-using ModelSetting.Properties;
 using ProfileEditor;
 
 namespace ModelSetting

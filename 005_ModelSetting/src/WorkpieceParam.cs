@@ -111,7 +111,7 @@ namespace ModelSetting
         #endregion
         #region IFormBinderCh メンバ            
         //----------------------------------
-        public virtual unsafe bool GetFromForm(boost.SelectedItemRecord* p)
+        public virtual bool GetFromForm(ModelSettingDoc.Workpiece p)
         //----------------------------------
         {
             // With no sub-form selected nothing is written through p and the result is false.

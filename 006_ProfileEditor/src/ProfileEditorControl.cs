@@ -337,6 +337,28 @@ namespace ProfileEditor
 
         # region コントロールイベント処理メソッド
 
+        private void btnAdd_Click(object sender, EventArgs e)
+        {
+            ProfileData sData;
+            if (GetInputData(out sData))
+            {
+                AddData(sData);
+                RaiseListUpdatedEvent(UpdatedMode.ADDED, listView.Items.Count - 1);
+            }
+        }
+
+        private void btnUpdate_Click(object sender, EventArgs e)
+        {
+            // Replaces the selected row; with nothing selected the click does nothing.
+            ProfileData sData;
+            if (listView.SelectedItems.Count > 0 && GetInputData(out sData))
+            {
+                ListViewItem item = listView.SelectedItems[0];
+                SetListViewItem(item, sData);
+                RaiseListUpdatedEvent(UpdatedMode.UPDATED, item.Index);
+            }
+        }
+
         private void btnDel_Click(object sender, EventArgs e)
         {
             // With nothing selected the click does nothing and no event is raised.
@@ -447,16 +469,55 @@ namespace ProfileEditor
         private bool IsValidLineData()
 		{
 			bool bResult = true;
-			
-			
+			double d;
+			if( !double.TryParse( txtLineU.Text, out d ) || !double.TryParse( txtLineV.Text, out d ) )
+				bResult = false;
 			return bResult;
 		}
 		private bool IsValidArcData()
 		{
 			bool bResult= true;
-			
-			
+			double d;
+			if( !double.TryParse( txtArcU.Text, out d ) || !double.TryParse( txtArcV.Text, out d ) || !double.TryParse( txtArcAngle.Text, out d ) )
+				bResult = false;
 			return bResult;
+		}
+
+		// Reads the entry of the checked type; false when a field does not hold a number.
+		private bool GetInputData( out ProfileData sData )
+		{
+			sData = new ProfileData();
+			if( radioLine.Checked && IsValidLineData() )
+			{
+				sData.m_type = DataType.TYPE_LINE;
+				sData.m_u = double.Parse( txtLineU.Text );
+				sData.m_v = double.Parse( txtLineV.Text );
+				return true;
+			}
+			if( radioArc.Checked && IsValidArcData() )
+			{
+				sData.m_type = DataType.TYPE_ARC;
+				sData.m_u = double.Parse( txtArcU.Text );
+				sData.m_v = double.Parse( txtArcV.Text );
+				sData.m_angle = double.Parse( txtArcAngle.Text );
+				return true;
+			}
+			return false;
+		}
+
+		// Writes the type caption, U, V and angle into the row's four columns and keeps the data in Tag.
+		private void SetListViewItem( ListViewItem item, ProfileData sData )
+		{
+			bool bArc = ( sData.m_type == DataType.TYPE_ARC );
+			while( item.SubItems.Count < 4 )
+			{
+				item.SubItems.Add( "" );
+			}
+			item.SubItems[0].Text = bArc ? lblArc.Text : lblLine.Text;
+			item.SubItems[1].Text = sData.m_u.ToString();
+			item.SubItems[2].Text = sData.m_v.ToString();
+			item.SubItems[3].Text = bArc ? sData.m_angle.ToString() : "";
+			item.Tag = sData;
 		}
 
 		private void RaiseListUpdatedEvent( UpdatedMode mode, int iUpdatedRow )
@@ -614,6 +675,16 @@ namespace ProfileEditor
 		public RotateAxis GetRotateAxis()
 		{
 			return m_rotateaxis;
+		}
+
+		/// <summary>
+		/// Appends a row for the given segment without raising ListUpdated.
+		/// </summary>
+		public void AddData( ProfileData sData )
+		{
+			ListViewItem item = new ListViewItem();
+			SetListViewItem( item, sData );
+			listView.Items.Add( item );
 		}
 
 		public void ClearAllItem()

@@ -5,28 +5,6 @@ using System.Reflection;
 using System.Security.Permissions;
 using System.Windows.Forms;
 namespace GNavi.Gui {
-  ///<summary>Defines how the mouse should move the view.</summary>
-  public enum ViewMoveType {
-    ///<summary>The mouse can not move the view.</summary>
-    Inactive,
-    ///<summary>The mouse moving tracks the view.</summary>
-    Track,
-    ///<summary>The mouse moving zooms the view.</summary>
-    Zoom,
-    ///<summary>The mouse moving orbits the view.</summary>
-    Orbit,
-    ///<summary>The mouse moving draws zoom rectangle.</summary>
-    ZoomRectangle } // ViewMoveType
-  ///<summary>The zoom rectangle type.</summary>
-  public enum ViewZoomRectangleType {
-    ///<summary>Start to draw zoom rectangle.</summary>
-    Start,
-    ///<summary>Change the zoom rectangle size.</summary>
-    ChangeSize,
-    ///<summary>Fix the zoom rectangle size.</summary>
-    Fixed,
-    ///<summary>End to draw zoom rectangle.</summary>
-    End } // ViewZoomRectangleType
   ///<summary>Represents a MDI child form contained within the MainForm.</summary>
   public class ViewForm : Form {
     #region Fields
@@ -100,7 +78,7 @@ namespace GNavi.Gui {
     private void ViewForm_MouseDown(object sender, MouseEventArgs e) {
       switch(e.Button) {
         case MouseButtons.Left:
-          if(moveType!=ViewMoveType.Inactive) {
+          if(moveType!=ViewMoveType.None) {
             // With mouse capture, moves and the release outside the window still arrive here.
             Capture = true;
             previousMouseLocation = e.Location;
@@ -134,12 +112,12 @@ namespace GNavi.Gui {
               break; }
           // The stored location advances on every move, so each call gets only the delta since the
           // previous event.
-          if(moveType!=ViewMoveType.Inactive) previousMouseLocation = e.Location;
+          if(moveType!=ViewMoveType.None) previousMouseLocation = e.Location;
           break; } } // ViewForm_MouseMove
     private void ViewForm_MouseUp(object sender, MouseEventArgs e) {
       switch(e.Button) {
         case MouseButtons.Left:
-          if(moveType!=ViewMoveType.Inactive) {
+          if(moveType!=ViewMoveType.None) {
             Capture = false;
             if(moveType==ViewMoveType.ZoomRectangle) ZoomRectangle(ViewZoomRectangleType.Fixed); }
           break; } } // ViewForm_MouseUp

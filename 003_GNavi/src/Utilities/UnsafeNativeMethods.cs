@@ -15,14 +15,12 @@ namespace GNavi.Utilities
         /// <summary>
         /// GetWindowLong
         /// </summary>
-        [DllImport("user32.dll", CharSet = CharSet.Auto)]
-        public static extern IntPtr GetWindowLong(HandleRef hWnd, int nIndex);
+        public static IntPtr GetWindowLong(HandleRef hWnd, int nIndex) { return Stubs.Win32.User32.GetWindowLong(hWnd, nIndex); }
 
         /// <summary>
         /// PostMessage
         /// </summary>
-        [DllImport("user32.dll", CharSet = CharSet.Auto)]
-        public static extern bool PostMessage(HandleRef hwnd, int msg, IntPtr wparam, IntPtr lparam);
+        public static bool PostMessage(HandleRef hwnd, int msg, IntPtr wparam, IntPtr lparam) { return Stubs.Win32.User32.PostMessage(hwnd, msg, wparam, lparam); }
         #endregion
     }
 }

@@ -5,7 +5,7 @@ namespace GNavi.Core.Journals.Animation
 	/// <summary>
 	/// Forwards each call to a native log it does not own; there is no Dispose or finalizer here.
 	/// </summary>
-	public class Log
+	public partial class Log
 	{
 		private unsafe gnsim.journals.animation.Log* native;
 

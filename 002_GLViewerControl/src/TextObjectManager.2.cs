@@ -1,0 +1,23 @@
+using DrawObjectWithText = GLViewerControl.DrawObjectWithText;
+
+namespace GLViewerControl
+{
+    public partial class TextObjectManager
+    {
+        /// <summary>
+        /// Rebuilds the manager's box from the boxes of all objects.
+        /// </summary>
+        public unsafe void Update3DBox()
+        {
+            double x, y, z;
+            m_3DBox.Clear();
+            foreach (DrawObjectWithText drawObject in m_DrawObjects)
+            {
+                if (drawObject.m_3DBox.GetMin(&x, &y, &z))
+                    m_3DBox.Update3DBox(x, y, z);
+                if (drawObject.m_3DBox.GetMax(&x, &y, &z))
+                    m_3DBox.Update3DBox(x, y, z);
+            }
+        }
+    }
+}

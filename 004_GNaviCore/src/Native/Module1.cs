@@ -1,0 +1,48 @@
+namespace GNavi.Core
+{
+	/// <summary>
+	/// Module functions of the native half that the relay and directory wrappers call.
+	/// </summary>
+	internal static unsafe class Module1
+	{
+		public static void* @new(uint size)
+		{
+			return NativeMethods.@new(size);
+		}
+
+		public static void delete(void* memory)
+		{
+			NativeMethods.delete(memory);
+		}
+
+		/// <summary>c_str()</summary>
+		public static sbyte* aqk(NativeFilePath* text)
+		{
+			return text->c_str();
+		}
+
+		/// <summary>assign()</summary>
+		public static void aqp(NativeFilePath* text, sbyte* value)
+		{
+			text->assign(value);
+		}
+
+		/// <summary>operator!=</summary>
+		public static bool aqs(NativeFilePath* text, sbyte* value)
+		{
+			return text->compare(value) != 0;
+		}
+
+		/// <summary>~basic_string()</summary>
+		public static void aqm(NativeFilePath* text)
+		{
+			text->destroy();
+		}
+
+		/// <summary>RelayItem constructor (memory comes zeroed from new).</summary>
+		public static gnsim.RelayItem* asd(gnsim.RelayItem* item)
+		{
+			return item;
+		}
+	}
+}

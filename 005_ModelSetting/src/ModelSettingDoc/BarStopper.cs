@@ -1,0 +1,8 @@
+namespace ModelSettingDoc
+{
+	public class BarStopper : Shape
+	{
+		public double D { get; set; }
+		public double L { get; set; }
+	}
+}

@@ -1,0 +1,8 @@
+namespace ModelSettingDoc
+{
+	public class Extension : Shape
+	{
+		public double D { get; set; }
+		public double L { get; set; }
+	}
+}

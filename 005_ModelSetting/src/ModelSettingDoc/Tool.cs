@@ -1,0 +1,9 @@
+namespace ModelSettingDoc
+{
+	/// <summary>
+	/// Common base of the milling, turning and other tools.
+	/// </summary>
+	public class Tool : Shape
+	{
+	}
+}

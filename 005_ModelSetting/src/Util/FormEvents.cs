@@ -1,0 +1,34 @@
+using System.Windows.Forms;
+using ModelSetting.Util;
+
+namespace ModelSetting
+{
+	public static class FormEvents
+	{
+		/// <summary>
+		/// Wires the inputs inside the controls, group boxes, panels and user controls: entering one shows
+		/// its help picture (Tag) in the form's pctMain, changing one asks the parent to activate the form.
+		/// </summary>
+		public static void GrpBoxSetEvent(this Form form, IDutyMessenger parent, Control.ControlCollection controls)
+		{
+			ImageChanger ic = new ImageChanger(form.Controls.Find("pctMain", true)[0] as PictureBox);
+			foreach (Control ctrl in controls)
+			{
+				if (ctrl is TextBox)
+				{
+					ctrl.Enter += ic.Do;
+					ctrl.TextChanged += parent.SetDuty;
+				}
+				else if (ctrl is RadioButton)
+				{
+					ctrl.Enter += ic.Do;
+					((RadioButton)ctrl).CheckedChanged += parent.SetDuty;
+				}
+				else if (ctrl is GroupBox || ctrl is Panel || ctrl is UserControl)
+				{
+					form.GrpBoxSetEvent(parent, ctrl.Controls);
+				}
+			}
+		}
+	}
+}

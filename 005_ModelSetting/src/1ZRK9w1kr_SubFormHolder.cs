@@ -4,8 +4,8 @@ using System.Windows.Forms;
 namespace ModelSetting
 {
 	/// <summary>
-	/// Holds a panel and an IFormBinderCd sub-form. Nothing shown assigns m_sub_form, so GetSubForm
-	/// returns null until it is set.
+	/// Holds a panel and an IFormBinderCd sub-form. ShowSubForm (MessengerForms.cs) sets m_sub_form,
+	/// so GetSubForm returns null until a form is shown.
 	/// </summary>
 	public partial class SubFormHolder : IDisposable
 	{

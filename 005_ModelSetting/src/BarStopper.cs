@@ -224,8 +224,8 @@ namespace ModelSetting
 		[return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
 		public virtual bool IsActiveControl()
 		{
-			// Only controls inside grpShape are checked, not those placed directly on the form.
-			foreach (Control ctrl in this.grpShape.Controls)
+			// The fields sit on the form itself; grpShape only frames them.
+			foreach (Control ctrl in this.Controls)
 			{
 				if ((ctrl.TabStop) && (this.ActiveControl == ctrl))
 				{
@@ -233,6 +233,37 @@ namespace ModelSetting
 				}
 			}
 			return false;
+		}
+
+		/// <summary>
+		/// Bar stopper panel (L, D) hosted by the other-tool page; changes mark parent's editor.
+		/// </summary>
+		public BarStopper(IDutyMessenger parent)
+		{
+			InitializeComponent();
+			this.TopLevel = false;
+			this.txtL.TextChanged += parent.SetDuty;
+			this.txtD.TextChanged += parent.SetDuty;
+			CtrlVisible();
+		}
+
+		public virtual void SetToForm(ModelSettingDoc.OtherTool p)
+		{
+			this.txtL.Text = p.L.ToString();
+			this.txtD.Text = p.D.ToString();
+		}
+
+		public virtual bool GetFromForm(ModelSettingDoc.OtherTool p)
+		{
+			double[] v;
+			if (!PanelInput.TryGetDoubles(out v, this.txtL, this.txtD))
+			{
+				return false;
+			}
+			p.Type = ModelSettingDoc.OtherTool.OtherToolType.BarStopper;
+			p.L = v[0];
+			p.D = v[1];
+			return true;
 		}
 	}
 }

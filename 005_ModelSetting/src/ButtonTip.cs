@@ -139,6 +139,36 @@ namespace ModelSetting
 			return false;
 		}
 
+		public ButtonTip(IDutyMessenger parent)
+		{
+			InitializeComponent();
+			this.TopLevel = false;
+			this.GrpBoxSetEvent(parent, this.Controls);
+			this.ActiveControl = this.txts;
+		}
+
+		public virtual void SetToForm(ModelSettingDoc.TurningTip p)
+		{
+			this.txts.Text = p.s.ToString();
+			this.txtL.Text = p.L.ToString();
+		}
+
+		/// <summary>
+		/// An empty or non-numeric field is refused and p is left as it was.
+		/// </summary>
+		public virtual bool GetFromForm(ModelSettingDoc.TurningTip p)
+		{
+			double[] v;
+			if (!PanelInput.TryGetDoubles(out v, this.txts, this.txtL))
+			{
+				return false;
+			}
+			p.Type = ModelSettingDoc.TurningTipType.Type.Round1;
+			p.s = v[0];
+			p.L = v[1];
+			return true;
+		}
+
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing)

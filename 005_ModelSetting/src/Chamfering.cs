@@ -361,5 +361,40 @@ namespace ModelSetting {
 				}
 			}
 		}
+
+		public Chamfering()
+		{
+			InitializeComponent();
+			this.TopLevel = false;
+			this.txtD.Leave += new System.EventHandler(this.Chamfering_TextLeave);
+			this.txtSmallD.Leave += new System.EventHandler(this.Chamfering_TextLeave);
+		}
+
+		public virtual void SetToForm(ModelSettingDoc.Cutter p)
+		{
+			this.txtD.Text = p.LargeD.ToString();
+			this.txtSmallD.Text = p.SmallD.ToString();
+			this.txtL.Text = p.L.ToString();
+			this.txtLC.Text = p.LC.ToString();
+			this.txtAlpha.Text = p.Alpha.ToString();
+			this.txtDs.Text = p.Ds.ToString();
+		}
+
+		public virtual bool GetFromForm(ModelSettingDoc.Cutter p)
+		{
+			double[] v;
+			if (!PanelInput.TryGetDoubles(out v, this.txtD, this.txtSmallD, this.txtL, this.txtLC, this.txtAlpha, this.txtDs))
+			{
+				return false;
+			}
+			p.Type = ModelSettingDoc.Cutter.CutterType.Chamfering;
+			p.LargeD = v[0];
+			p.SmallD = v[1];
+			p.L = v[2];
+			p.LC = v[3];
+			p.Alpha = v[4];
+			p.Ds = v[5];
+			return true;
+		}
 	}
 }

@@ -270,6 +270,69 @@ namespace ModelSetting {
 
 
 		/// <summary>
+		/// Texts from the string table.
+		/// </summary>
+		private void InitializeGuiText()
+		{
+			Util.StringTable.Apply(this);
+		}
+
+		/// <summary>
+		/// OK: the new ID must be given, without double quotes, and must not be an ID of the library already.
+		/// </summary>
+		private void btnOK_Click(object sender, EventArgs e)
+		{
+			string id = txtID.Text;
+			if (id.Length == 0 || !Module1.ValidateNoQuote(txtID)) {
+				txtID.Focus();
+				return;
+			}
+			if (IsUsedID(id)) {
+				MessageBox.Show(this, "ID " + id + " は既に登録されています。", this.Text, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				txtID.Focus();
+				txtID.SelectAll();
+				return;
+			}
+			isOK = true;
+			this.Close();
+		}
+
+		private bool IsUsedID(string id)
+		{
+			switch (mLibType) {
+			case LibraryType.Milling:
+				return ModelSettingDoc.Libraries.MillingTools.Exists(x => x.ID == id);
+			case LibraryType.Turning:
+				return ModelSettingDoc.Libraries.TurningTools.Exists(x => x.ID == id);
+			case LibraryType.Other:
+				return ModelSettingDoc.Libraries.OtherTools.Exists(x => x.ID == id);
+			case LibraryType.Holder:
+				return ModelSettingDoc.Libraries.Holders.Exists(x => x.ID == id);
+			case LibraryType.Work:
+				return ModelSettingDoc.Libraries.Workpieces.Exists(x => x.ID == id);
+			case LibraryType.Chuck:
+				return ModelSettingDoc.Libraries.Chucks.Exists(x => x.ID == id);
+			case LibraryType.Joe:
+				return ModelSettingDoc.Libraries.Joes.Exists(x => x.ID == id);
+			case LibraryType.Quill:
+				return ModelSettingDoc.Libraries.Quills.Exists(x => x.ID == id);
+			}
+			return false;
+		}
+
+		/// <summary>
+		/// Enter clicks OK, Esc goes to Cancel.
+		/// </summary>
+		private void CopyLibrary_KeyDown(object sender, KeyEventArgs e)
+		{
+			if (e.KeyCode == Keys.Enter) {
+				SetKeyAction("btnOK");
+			} else if (e.KeyCode == Keys.Escape) {
+				SetKeyAction("btnCancel");
+			}
+		}
+
+		/// <summary>
 		/// Cancel ボタンを押したとき（実際には、Cancel）
 		/// </summary>
 		/// <param name="sender"></param>

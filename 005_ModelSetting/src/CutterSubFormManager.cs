@@ -9,8 +9,7 @@ namespace ModelSetting
         // フォーム宣言
         private Panel						m_panel;
         /// <summary>
-        /// Never assigned in this class, so GetSubForm returns null unless a subclass or reflection
-        /// sets it.
+        /// Set by ShowSubForm (MessengerForms.cs); null until a form is shown.
         /// </summary>
         private IFormBinderGa		        m_sub_form;
 

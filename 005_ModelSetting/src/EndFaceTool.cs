@@ -176,6 +176,47 @@ namespace ModelSetting
             return false;
         }
 
+        /// <summary>
+        /// Each shape radio carries its panel in Tag and shows it in pnl when checked.
+        /// </summary>
+        public EndFaceTool(IDutyMessenger parent)
+        {
+            InitializeComponent();
+            this.TopLevel = false;
+            this.m_SubFormManager = new SubFormSwitcherMi(this.pnl);
+            this.rad91.Tag = new EndFace91(parent);
+            this.radAngle.Tag = new EndFaceAngle(parent);
+            foreach (Control ctrl in this.pnlAngle.Controls)
+            {
+                RadioButton rad = ctrl as RadioButton;
+                if (rad != null)
+                {
+                    rad.CheckedChanged += this.m_SubFormManager.ShowSubForm;
+                    rad.CheckedChanged += parent.SetDuty;
+                }
+            }
+            this.rad91.Checked = true;
+        }
+
+        public virtual void SetToForm(ModelSettingDoc.TurningToolWithoutTip p)
+        {
+            switch (p.Type)
+            {
+                case ModelSettingDoc.TurningToolWithoutTip.BodyType.EndFaceAngle:
+                    this.radAngle.Checked = true;
+                    break;
+                default:
+                    this.rad91.Checked = true;
+                    break;
+            }
+            this.m_SubFormManager.GetSubForm().SetToForm(p);
+        }
+
+        public virtual bool GetFromForm(ModelSettingDoc.TurningToolWithoutTip p)
+        {
+            return this.m_SubFormManager.GetSubForm().GetFromForm(p);
+        }
+
         private System.Windows.Forms.GroupBox grpShape;
         private System.Windows.Forms.Label lblBladeAngle;
         public System.Windows.Forms.Panel pnlAngle;

@@ -199,6 +199,40 @@ namespace ModelSetting
 			return false;
 		}
 
+		public GroovingTip(IDutyMessenger parent)
+		{
+			InitializeComponent();
+			this.TopLevel = false;
+			this.GrpBoxSetEvent(parent, this.Controls);
+			this.ActiveControl = this.txtW;
+		}
+
+		public virtual void SetToForm(ModelSettingDoc.TurningTip p)
+		{
+			this.txtW.Text = p.W.ToString();
+			this.txtR.Text = p.R.ToString();
+			this.txtd.Text = p.d.ToString();
+			this.txtL.Text = p.L.ToString();
+		}
+
+		/// <summary>
+		/// An empty or non-numeric field is refused and p is left as it was.
+		/// </summary>
+		public virtual bool GetFromForm(ModelSettingDoc.TurningTip p)
+		{
+			double[] v;
+			if (!PanelInput.TryGetDoubles(out v, this.txtW, this.txtR, this.txtd, this.txtL))
+			{
+				return false;
+			}
+			p.Type = ModelSettingDoc.TurningTipType.Type.Angle1;
+			p.W = v[0];
+			p.R = v[1];
+			p.d = v[2];
+			p.L = v[3];
+			return true;
+		}
+
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing)

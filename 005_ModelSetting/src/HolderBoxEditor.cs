@@ -250,5 +250,36 @@ namespace ModelSetting
             }
             return false;
         }
+
+        // Entering a field shows its picture; a change marks the editor.
+        private void HolderBoxEditor_Load(object sender, EventArgs e)
+        {
+            this.GrpBoxSetEvent(m_frmMessenger, this.Controls);
+        }
+
+        public virtual void SetToForm(ModelSettingDoc.Holder p)
+        {
+            txtHolderID.Text = p.ID;
+            txtHolderName.Text = p.Name;
+            txtHolderW.Text = p.W.ToString();
+            txtHolderH.Text = p.H.ToString();
+            txtT.Text = p.T.ToString();
+        }
+
+        public virtual bool GetFromForm(ModelSettingDoc.Holder p)
+        {
+            double[] v;
+            if (!Module1.ValidateNoQuote(txtHolderName) || !PanelInput.TryGetDoubles(out v, txtHolderW, txtHolderH, txtT))
+            {
+                return false;
+            }
+            p.Kind = ModelSettingDoc.Holder.HolderShape.Box;
+            p.Definition = ModelSettingDoc.Shape.ShapeDefinition.PARAMETER;
+            p.Name = txtHolderName.Text;
+            p.W = v[0];
+            p.H = v[1];
+            p.T = v[2];
+            return true;
+        }
     }
 }

@@ -379,5 +379,104 @@ namespace ModelSetting
 		}
 		#endregion
 		#endregion
+
+		/// <summary>
+		/// Milling holder page: the step radios switch MillingHolderStep0-3 in pnlHolderStep.
+		/// </summary>
+		public HolderParameter(IDutyMessenger parent)
+		{
+			InitializeComponent();
+			this.TopLevel = false;
+			m_frmMessenger = parent;
+			m_ShankHolderSubFormManager = new ShankSubFormManager(pnlHolderStep);
+			radStep0.Tag = new MillingHolderStep0();
+			radStep1.Tag = new MillingHolderStep1();
+			radStep2.Tag = new MillingHolderStep2();
+			radStep3.Tag = new MillingHolderStep3();
+			foreach (RadioButton rad in StepRadios())
+			{
+				rad.CheckedChanged += m_ShankHolderSubFormManager.ShowSubForm;
+			}
+			radStep0.Checked = true;
+			foreach (RadioButton rad in StepRadios())
+			{
+				SetDutyEvent(((Form)rad.Tag).Controls);
+			}
+			SetDutyEvent(this.Controls);
+		}
+
+		private RadioButton[] StepRadios()
+		{
+			return new RadioButton[] { radStep0, radStep1, radStep2, radStep3 };
+		}
+
+		// In ModelSettingDoc.HolderType order.
+		private RadioButton[] HolderRadios()
+		{
+			return new RadioButton[] { radBT30, radBT40, radBT50, radNT40UM, radNT50UM, radHSKE25, radHSKE32, radHSKE40, radHSKE50, radHSKF63, radHSKA40, radHSKA50, radHSKA63, radHSKA100, radHolderNone };
+		}
+
+		// A change of a field or radio marks the editor (this page has no pctMain for GrpBoxSetEvent).
+		private void SetDutyEvent(Control.ControlCollection controls)
+		{
+			foreach (Control ctrl in controls)
+			{
+				if (ctrl is TextBox)
+				{
+					ctrl.TextChanged += m_frmMessenger.SetDuty;
+				}
+				else if (ctrl is RadioButton)
+				{
+					((RadioButton)ctrl).CheckedChanged += m_frmMessenger.SetDuty;
+				}
+				else if (ctrl is GroupBox)
+				{
+					SetDutyEvent(ctrl.Controls);
+				}
+			}
+		}
+
+		public virtual void SetToForm(ModelSettingDoc.Holder p)
+		{
+			txtHolderID.Text = p.ID;
+			txtHolderName.Text = p.Name;
+			HolderRadios()[(int)p.HolderType].Checked = true;
+			ModelSettingDoc.ShankHolder shank = p.ShankHolders.Count > 0 ? p.ShankHolders[0] : new ModelSettingDoc.ShankHolder();
+			foreach (RadioButton rad in StepRadios())
+			{
+				((IFormBinderJc)rad.Tag).SetToForm(shank);
+			}
+			StepRadios()[shank.Steps].Checked = true;
+		}
+
+		/// <summary>
+		/// The shank is read into a copy first, so a refused entry leaves p as it was.
+		/// </summary>
+		public virtual bool GetFromForm(ModelSettingDoc.Holder p)
+		{
+			int type = System.Array.FindIndex(HolderRadios(), r => r.Checked);
+			if (type < 0 || !Module1.ValidateNoQuote(txtHolderName))
+			{
+				return false;
+			}
+			ModelSettingDoc.ShankHolder shank = p.ShankHolders.Count > 0 ? ModelSettingDoc.DocCopy.Clone(p.ShankHolders[0]) : new ModelSettingDoc.ShankHolder();
+			if (!m_ShankHolderSubFormManager.GetSubForm().GetFromForm(shank))
+			{
+				return false;
+			}
+			p.Kind = ModelSettingDoc.Holder.HolderShape.Mill;
+			p.Definition = ModelSettingDoc.Shape.ShapeDefinition.PARAMETER;
+			p.Name = txtHolderName.Text;
+			p.HolderType = (ModelSettingDoc.HolderType)type;
+			if (p.ShankHolders.Count > 0)
+			{
+				p.ShankHolders[0] = shank;
+			}
+			else
+			{
+				p.ShankHolders.Add(shank);
+			}
+			return true;
+		}
 	}
 }

@@ -29,6 +29,31 @@ namespace ModelSetting {
         private System.Windows.Forms.RadioButton radXDirect;
         private System.Windows.Forms.RadioButton radXmDirect;
         private System.ComponentModel.Container components;
+        private double m_D;
+        private double m_L;
+        private double m_X;
+        private double m_Y;
+        private double m_Z;
+
+        /// <summary>
+        /// Shows the bush's values; a null bush opens blank.
+        /// </summary>
+        public InputBushDimension(ModelSettingDoc.Bush bush) {
+            InitializeComponent();
+            if(bush != null) {
+                txtD.Text = bush.D.ToString();
+                txtL.Text = bush.L.ToString();
+                txtX.Text = bush.X.ToString();
+                txtY.Text = bush.Y.ToString();
+                txtZ.Text = bush.Z.ToString();
+                chkDirPos.Checked = bush.DirPos;
+                radXDirect.Checked = bush.Direction == ModelSettingDoc.Bush.BushDirection.XDirect;
+                radXmDirect.Checked = bush.Direction == ModelSettingDoc.Bush.BushDirection.XmDirect;
+                radZDirect.Checked = bush.Direction == ModelSettingDoc.Bush.BushDirection.ZDirect;
+                radZmDirect.Checked = bush.Direction == ModelSettingDoc.Bush.BushDirection.ZmDirect;
+            }
+            chkDirPos_CheckedChanged(this, EventArgs.Empty);
+        }
 
         private void DisposeComponents() {
             System.ComponentModel.Container container = components;
@@ -148,8 +173,70 @@ namespace ModelSetting {
         public bool IsOK() {
             return m_bOK;
         }
+        public double GetD() {
+            return m_D;
+        }
+        public double GetL() {
+            return m_L;
+        }
+        public double GetX() {
+            return m_X;
+        }
+        public double GetY() {
+            return m_Y;
+        }
+        public double GetZ() {
+            return m_Z;
+        }
+        public bool IsDirPos() {
+            return chkDirPos.Checked;
+        }
+        public ModelSettingDoc.Bush.BushDirection GetDirection() {
+            if(radXDirect.Checked) {
+                return ModelSettingDoc.Bush.BushDirection.XDirect;
+            }
+            if(radZDirect.Checked) {
+                return ModelSettingDoc.Bush.BushDirection.ZDirect;
+            }
+            if(radZmDirect.Checked) {
+                return ModelSettingDoc.Bush.BushDirection.ZmDirect;
+            }
+            return ModelSettingDoc.Bush.BushDirection.XmDirect;
+        }
         #endregion
         #region Action Menu
+        /// <summary>
+        /// An empty or non-numeric field keeps the dialog open with that field selected; the
+        /// position fields count only while chkDirPos is checked.
+        /// </summary>
+        private void btnOK_Click(object sender, EventArgs e) {
+            if(!ReadValue(txtD, out m_D) || !ReadValue(txtL, out m_L)) {
+                return;
+            }
+            if(chkDirPos.Checked && (!ReadValue(txtX, out m_X) || !ReadValue(txtY, out m_Y) || !ReadValue(txtZ, out m_Z))) {
+                return;
+            }
+            m_bOK = true;
+            Close();
+        }
+
+        private static bool ReadValue(TextBox box, out double value) {
+            if(double.TryParse(box.Text, out value)) {
+                return true;
+            }
+            box.Focus();
+            box.SelectAll();
+            return false;
+        }
+
+        private void InputBushDimension_KeyDown(object sender, KeyEventArgs e) {
+            if(e.KeyCode == Keys.F12) {
+                SetKeyAction("btnOK");
+            }
+            else if(e.KeyCode == Keys.Escape) {
+                SetKeyAction("btnCancel");
+            }
+        }
         private void btnCancel_Click(object sender, EventArgs e) {
             m_bOK = false;
             Close();

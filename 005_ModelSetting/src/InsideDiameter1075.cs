@@ -145,6 +145,40 @@ namespace ModelSetting
             return false;
         }
 
+        public InsideDiameter1075(IDutyMessenger parent)
+        {
+            InitializeComponent();
+            this.TopLevel = false;
+            this.GrpBoxSetEvent(parent, this.Controls);
+            this.ActiveControl = this.txtL1;
+        }
+
+        public virtual void SetToForm(ModelSettingDoc.TurningToolWithoutTip p)
+        {
+            this.txtL1.Text = p.L1.ToString();
+            this.txtL2.Text = p.L2.ToString();
+            this.txtd.Text = p.d.ToString();
+            this.txtF.Text = p.F.ToString();
+        }
+
+        /// <summary>
+        /// An empty or non-numeric field is refused and p is left as it was.
+        /// </summary>
+        public virtual bool GetFromForm(ModelSettingDoc.TurningToolWithoutTip p)
+        {
+            double[] v;
+            if (!PanelInput.TryGetDoubles(out v, this.txtL1, this.txtL2, this.txtd, this.txtF))
+            {
+                return false;
+            }
+            p.Type = ModelSettingDoc.TurningToolWithoutTip.BodyType.InsideDiameter1075;
+            p.L1 = v[0];
+            p.L2 = v[1];
+            p.d = v[2];
+            p.F = v[3];
+            return true;
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)

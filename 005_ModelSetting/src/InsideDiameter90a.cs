@@ -270,6 +270,39 @@ namespace ModelSetting
 			}
 			return false;
 		}
+
+		public virtual void SetToForm(ModelSettingDoc.TurningToolWithoutTip p)
+		{
+			this.txtL1.Text = p.L1.ToString();
+			this.txtL2.Text = p.L2.ToString();
+			this.txtd.Text = p.d.ToString();
+			this.txtF.Text = p.F.ToString();
+			this.txtb.Text = p.b.ToString();
+			this.txtW.Text = p.W.ToString();
+			this.radPos1.Checked = p.Position == 1;
+			this.radPos0.Checked = p.Position != 1;
+		}
+
+		/// <summary>
+		/// An empty or non-numeric field is refused and p is left as it was.
+		/// </summary>
+		public virtual bool GetFromForm(ModelSettingDoc.TurningToolWithoutTip p)
+		{
+			double[] v;
+			if (!PanelInput.TryGetDoubles(out v, this.txtL1, this.txtL2, this.txtd, this.txtF, this.txtb, this.txtW))
+			{
+				return false;
+			}
+			p.Type = ModelSettingDoc.TurningToolWithoutTip.BodyType.InsideDiameter90a;
+			p.L1 = v[0];
+			p.L2 = v[1];
+			p.d = v[2];
+			p.F = v[3];
+			p.b = v[4];
+			p.W = v[5];
+			p.Position = this.radPos1.Checked ? 1 : 0;
+			return true;
+		}
 		
 		protected override void Dispose(bool disposing)
 		{

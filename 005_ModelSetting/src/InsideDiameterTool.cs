@@ -167,6 +167,55 @@ namespace ModelSetting
             return ((m_SubFormManager.GetSubForm().IsActiveControl()) ? true : false);
         }
 
+        /// <summary>
+        /// Each shape radio carries its panel in Tag and shows it in pnl when checked.
+        /// </summary>
+        public InsideDiameterTool(IDutyMessenger parent)
+        {
+            InitializeComponent();
+            this.TopLevel = false;
+            this.m_SubFormManager = new SubFormSwitcherMi(this.pnl);
+            this.rad90a.Tag = new InsideDiameter90a(parent);
+            this.rad90b.Tag = new InsideDiameter90b(parent);
+            this.radAngle.Tag = new InsideDiameterAngle(parent);
+            this.rad1075.Tag = new InsideDiameter1075(parent);
+            foreach (Control ctrl in this.pnlAngle.Controls)
+            {
+                RadioButton rad = ctrl as RadioButton;
+                if (rad != null)
+                {
+                    rad.CheckedChanged += this.m_SubFormManager.ShowSubForm;
+                    rad.CheckedChanged += parent.SetDuty;
+                }
+            }
+            this.rad90a.Checked = true;
+        }
+
+        public virtual void SetToForm(ModelSettingDoc.TurningToolWithoutTip p)
+        {
+            switch (p.Type)
+            {
+                case ModelSettingDoc.TurningToolWithoutTip.BodyType.InsideDiameter90b:
+                    this.rad90b.Checked = true;
+                    break;
+                case ModelSettingDoc.TurningToolWithoutTip.BodyType.InsideDiameterAngle:
+                    this.radAngle.Checked = true;
+                    break;
+                case ModelSettingDoc.TurningToolWithoutTip.BodyType.InsideDiameter1075:
+                    this.rad1075.Checked = true;
+                    break;
+                default:
+                    this.rad90a.Checked = true;
+                    break;
+            }
+            this.m_SubFormManager.GetSubForm().SetToForm(p);
+        }
+
+        public virtual bool GetFromForm(ModelSettingDoc.TurningToolWithoutTip p)
+        {
+            return this.m_SubFormManager.GetSubForm().GetFromForm(p);
+        }
+
         private System.Windows.Forms.GroupBox grpShape;
         private System.Windows.Forms.Label lblBladeAngle;
         public System.Windows.Forms.Panel pnlAngle;

@@ -1044,6 +1044,80 @@ namespace ModelSetting
                 }
             }
 
+        public JoeParam(IDutyMessenger parent)
+        {
+            InitializeComponent();
+            this.TopLevel = false;
+            this.m_frmMessenger = parent;
+            // Every choice rebuilds the diagram and the fields shown
+            RadioButton[] rads = { radStep0, radStep1, radStep2, radTypeA, radTypeB, radExternal, radInternal, radGraspA, radGraspB };
+            foreach (RadioButton rad in rads)
+            {
+                rad.CheckedChanged += new EventHandler(this.RadioStepCheckEvent);
+            }
+            this.GrpBoxSetEvent(parent, this.Controls);
+        }
+
+        public virtual void SetToForm(ModelSettingDoc.Joe p)
+        {
+            this.txtID.Text = p.ID;
+            this.txtName.Text = p.Name;
+            this.txtD1.Text = p.D1.ToString();
+            this.txtD2.Text = p.D2.ToString();
+            this.txtD3.Text = p.D3.ToString();
+            this.txtL1.Text = p.L1.ToString();
+            this.txtL2.Text = p.L2.ToString();
+            this.txtL3.Text = p.L3.ToString();
+            this.txtW.Text = p.W.ToString();
+            (p.Type == ModelSettingDoc.Joe.JoeType.B ? this.radTypeB : this.radTypeA).Checked = true;
+            (p.Internal ? this.radInternal : this.radExternal).Checked = true;
+            (p.Grasp == ModelSettingDoc.Joe.GraspType.B ? this.radGraspB : this.radGraspA).Checked = true;
+            // The step last, so the diagram follows all the choices
+            RadioButton[] steps = { radStep0, radStep1, radStep2 };
+            steps[p.Step].Checked = true;
+        }
+
+        public virtual bool GetFromForm(ModelSettingDoc.Joe p)
+        {
+            // Only the dimensions the chosen step shows are read
+            TextBox[] boxes;
+            if (this.radStep0.Checked)
+            {
+                boxes = new TextBox[] { txtD3, txtL3, txtW };
+            }
+            else if (this.radStep1.Checked)
+            {
+                boxes = new TextBox[] { txtD1, txtD3, txtL1, txtL3, txtW };
+            }
+            else
+            {
+                boxes = new TextBox[] { txtD1, txtD2, txtD3, txtL1, txtL2, txtL3, txtW };
+            }
+            double[] v;
+            if (!Module1.ValidateNoQuote(this.txtName) || !PanelInput.TryGetDoubles(out v, boxes))
+            {
+                return false;
+            }
+            p.Name = this.txtName.Text;
+            p.Definition = ModelSettingDoc.Shape.ShapeDefinition.PARAMETER;
+            p.Step = this.radStep0.Checked ? 0 : (this.radStep1.Checked ? 1 : 2);
+            p.Type = this.radTypeB.Checked ? ModelSettingDoc.Joe.JoeType.B : ModelSettingDoc.Joe.JoeType.A;
+            p.Internal = this.radInternal.Checked;
+            p.Grasp = this.radGraspB.Checked ? ModelSettingDoc.Joe.GraspType.B : ModelSettingDoc.Joe.GraspType.A;
+            for (int i = 0; i < boxes.Length; i++)
+            {
+                TextBox box = boxes[i];
+                if (box == txtD1) p.D1 = v[i];
+                else if (box == txtD2) p.D2 = v[i];
+                else if (box == txtD3) p.D3 = v[i];
+                else if (box == txtL1) p.L1 = v[i];
+                else if (box == txtL2) p.L2 = v[i];
+                else if (box == txtL3) p.L3 = v[i];
+                else p.W = v[i];
+            }
+            return true;
+        }
+
         /// <summary>
         /// Shows only the grasp face label of the given index (0-4 = lblFace1-5).
         /// </summary>

@@ -14,6 +14,10 @@ namespace ModelSetting {
         private System.Windows.Forms.Button btnOK;
         private System.Windows.Forms.Button btnCancel;
         private System.ComponentModel.Container components;
+
+        public MgiSpindleMessageWrite() {
+            InitializeComponent();
+        }
         
         private void DisposeComponents() {
             System.ComponentModel.Container container = components;
@@ -162,6 +166,15 @@ namespace ModelSetting {
             }
             else if(strKeyCode == "btnCancel") {
                 btnCancel.PerformClick();
+            }
+        }
+
+        private void MgiSpindleMessageWrite_KeyDown(object sender, KeyEventArgs e) {
+            if(e.KeyCode == Keys.F12) {
+                SetKeyAction("btnOK");
+            }
+            else if(e.KeyCode == Keys.Escape) {
+                SetKeyAction("btnCancel");
             }
         }
 

@@ -155,6 +155,47 @@ namespace ModelSetting
             return true;
         }
 
+        /// <summary>
+        /// Each shape radio carries its panel in Tag and shows it in pnl when checked.
+        /// </summary>
+        public MgiTool(IDutyMessenger parent)
+        {
+            InitializeComponent();
+            this.TopLevel = false;
+            this.m_SubFormManager = new SubFormSwitcherMi(this.pnl);
+            this.radType1.Tag = new MgiToolType1(parent);
+            this.radType2.Tag = new MgiToolType2(parent);
+            foreach (Control ctrl in this.grpShape.Controls)
+            {
+                RadioButton rad = ctrl as RadioButton;
+                if (rad != null)
+                {
+                    rad.CheckedChanged += this.m_SubFormManager.ShowSubForm;
+                    rad.CheckedChanged += parent.SetDuty;
+                }
+            }
+            this.radType1.Checked = true;
+        }
+
+        public virtual void SetToForm(ModelSettingDoc.TurningToolWithoutTip p)
+        {
+            switch (p.Type)
+            {
+                case ModelSettingDoc.TurningToolWithoutTip.BodyType.MgiType2:
+                    this.radType2.Checked = true;
+                    break;
+                default:
+                    this.radType1.Checked = true;
+                    break;
+            }
+            this.m_SubFormManager.GetSubForm().SetToForm(p);
+        }
+
+        public virtual bool GetFromForm(ModelSettingDoc.TurningToolWithoutTip p)
+        {
+            return this.m_SubFormManager.GetSubForm().GetFromForm(p);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)

@@ -93,6 +93,33 @@ namespace ModelSetting
       return false;
     }
 
+    public virtual void SetToForm(ModelSettingDoc.TurningToolWithoutTip p)
+    {
+      this.txtL1.Text = p.L1.ToString();
+      this.txtL2.Text = p.L2.ToString();
+      this.txth.Text = p.h.ToString();
+      this.radPos1.Checked = p.Position == 1;
+      this.radPos0.Checked = p.Position != 1;
+    }
+
+    /// <summary>
+    /// An empty or non-numeric field is refused and p is left as it was.
+    /// </summary>
+    public virtual bool GetFromForm(ModelSettingDoc.TurningToolWithoutTip p)
+    {
+      double[] v;
+      if (!PanelInput.TryGetDoubles(out v, this.txtL1, this.txtL2, this.txth))
+      {
+        return false;
+      }
+      p.Type = ModelSettingDoc.TurningToolWithoutTip.BodyType.MgiType1;
+      p.L1 = v[0];
+      p.L2 = v[1];
+      p.h = v[2];
+      p.Position = this.radPos1.Checked ? 1 : 0;
+      return true;
+    }
+
     /// <summary>
     /// 文字列入力が可能な項目が存在するか確認、存在しなかったら現在アクティブな項目を返します
     /// </summary>

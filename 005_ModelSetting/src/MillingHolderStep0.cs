@@ -147,5 +147,30 @@ namespace ModelSetting
 		}
 		#endregion
 		#endregion
+
+		public MillingHolderStep0()
+		{
+			InitializeComponent();
+			this.TopLevel = false;
+		}
+
+		public virtual void SetToForm(ModelSettingDoc.ShankHolder p)
+		{
+			this.txtD4.Text = p.D.ToString();
+			this.txtL4.Text = p.L.ToString();
+		}
+
+		public virtual bool GetFromForm(ModelSettingDoc.ShankHolder p)
+		{
+			double[] v;
+			if (!PanelInput.TryGetDoubles(out v, this.txtD4, this.txtL4))
+			{
+				return false;
+			}
+			p.Steps = 0;
+			p.D = v[0];
+			p.L = v[1];
+			return true;
+		}
 	}
 }

@@ -252,5 +252,257 @@ namespace ModelSetting
 				}
 			}
 		}
+
+		private ModelSettingDoc.MillingTool m_pMilling;
+
+		private ModelSettingDoc.TurningTool m_pTurning;
+
+		private ModelSettingDoc.OtherTool m_pOther;
+
+		/// <summary>
+		/// numProgram is the turret count shown by the copy dialog and the library picker. In
+		/// LIBRARY mode (opened from the library window) the library buttons are hidden.
+		/// </summary>
+		public MillingTurningToolSettingMain(MillingTurningToolSettingMain.OperateType type, ContainerMode mode, ushort numProgram)
+		{
+			this.m_OperateType = type;
+			this.m_Mode = mode;
+			this.mNumProgram = numProgram;
+			this.m_Type = MillingTurningToolSettingMain.MillingTurningType.UNKNOWN;
+			this.InitializeComponent();
+			// Each tool form is the first control of its page (GetTurningToolData, GetOtherToolData).
+			this.AddToolForm(this.tabPageMilling, new MillingToolMain(this));
+			this.AddToolForm(this.tabPageTurning, new TurningToolMain(this));
+			this.AddToolForm(this.tabPageOther, new OtherToolMain(this));
+			if (this.m_Mode == ContainerMode.LIBRARY)
+			{
+				this.btnSelectLib.Visible = false;
+				this.btnSaveLib.Visible = false;
+				this.btnCopyLib.Visible = false;
+			}
+			this.CtrlVisible();
+			this.ClearDuty();
+		}
+
+		private void AddToolForm(TabPage page, Form form)
+		{
+			page.Controls.Add(form);
+			form.Dock = DockStyle.Fill;
+			form.Show();
+		}
+
+		/// <summary>
+		/// Shows the tool; in EDIT mode its kind becomes fixed. On OK the tool receives the values.
+		/// </summary>
+		public void UpdateFormData(ModelSettingDoc.MillingTool sp)
+		{
+			this.m_pMilling = sp;
+			this.SetEditType(MillingTurningToolSettingMain.MillingTurningType.MILLING, this.tabPageMilling);
+			((MillingToolMain)this.tabPageMilling.Controls[0]).UpdateFormData(sp);
+			this.ClearDuty();
+		}
+
+		public void UpdateFormData(ModelSettingDoc.TurningTool sp)
+		{
+			this.m_pTurning = sp;
+			this.SetEditType(MillingTurningToolSettingMain.MillingTurningType.TURNING, this.tabPageTurning);
+			((TurningToolMain)this.tabPageTurning.Controls[0]).UpdateFormData(sp);
+			this.ClearDuty();
+		}
+
+		public void UpdateFormData(ModelSettingDoc.OtherTool sp)
+		{
+			this.m_pOther = sp;
+			this.SetEditType(MillingTurningToolSettingMain.MillingTurningType.OTHER, this.tabPageOther);
+			((OtherToolMain)this.tabPageOther.Controls[0]).UpdateFormData(sp);
+			this.ClearDuty();
+		}
+
+		private void SetEditType(MillingTurningToolSettingMain.MillingTurningType type, TabPage page)
+		{
+			// The type is fixed after the page is chosen, as tabTool_Selecting then keeps the page.
+			this.m_Type = MillingTurningToolSettingMain.MillingTurningType.UNKNOWN;
+			this.tabTool.SelectedTab = page;
+			if (this.m_OperateType == MillingTurningToolSettingMain.OperateType.EDIT)
+			{
+				this.m_Type = type;
+			}
+		}
+
+		private MillingTurningToolSettingMain.MillingTurningType GetEditType()
+		{
+			if (this.m_Type != MillingTurningToolSettingMain.MillingTurningType.UNKNOWN)
+			{
+				return this.m_Type;
+			}
+			return (MillingTurningToolSettingMain.MillingTurningType)this.tabTool.SelectedIndex;
+		}
+
+		public bool GetMillingToolData(ModelSettingDoc.MillingTool pMilling)
+		{
+			MillingToolMain millingToolMain = this.tabPageMilling.Controls[0] as MillingToolMain;
+			if (millingToolMain == null)
+			{
+				return false;
+			}
+			return millingToolMain.GetMillingTool(pMilling);
+		}
+
+		/// <summary>
+		/// The shown tool read into a copy of the edited one; null on a bad entry.
+		/// </summary>
+		private ModelSettingDoc.Tool ReadFormData()
+		{
+			switch (this.GetEditType())
+			{
+				case MillingTurningToolSettingMain.MillingTurningType.MILLING:
+					ModelSettingDoc.MillingTool milling = this.m_pMilling != null ? DocCopy.Clone(this.m_pMilling) : new ModelSettingDoc.MillingTool();
+					return this.GetMillingToolData(milling) ? milling : null;
+				case MillingTurningToolSettingMain.MillingTurningType.TURNING:
+					ModelSettingDoc.TurningTool turning = this.m_pTurning != null ? DocCopy.Clone(this.m_pTurning) : new ModelSettingDoc.TurningTool();
+					return this.GetTurningToolData(turning) ? turning : null;
+				default:
+					ModelSettingDoc.OtherTool other = this.m_pOther != null ? DocCopy.Clone(this.m_pOther) : new ModelSettingDoc.OtherTool();
+					return this.GetOtherToolData(other) ? other : null;
+			}
+		}
+
+		private void btnOK_Click(object sender, EventArgs e)
+		{
+			ModelSettingDoc.Tool tool = this.ReadFormData();
+			if (tool == null)
+			{
+				return;
+			}
+			if (tool is ModelSettingDoc.MillingTool)
+			{
+				if (this.m_pMilling != null) DocCopy.CopyTo((ModelSettingDoc.MillingTool)tool, this.m_pMilling);
+			}
+			else if (tool is ModelSettingDoc.TurningTool)
+			{
+				if (this.m_pTurning != null) DocCopy.CopyTo((ModelSettingDoc.TurningTool)tool, this.m_pTurning);
+			}
+			else if (this.m_pOther != null)
+			{
+				DocCopy.CopyTo((ModelSettingDoc.OtherTool)tool, this.m_pOther);
+			}
+			this.m_bOK = true;
+			this.ClearDuty();
+			this.Close();
+		}
+
+		private void btnSaveLib_Click(object sender, EventArgs e)
+		{
+			ModelSettingDoc.Tool tool = this.ReadFormData();
+			if (tool == null)
+			{
+				return;
+			}
+			if (tool is ModelSettingDoc.MillingTool)
+			{
+				EditorLibrary.Save(Libraries.MillingTools, (ModelSettingDoc.MillingTool)tool);
+			}
+			else if (tool is ModelSettingDoc.TurningTool)
+			{
+				EditorLibrary.Save(Libraries.TurningTools, (ModelSettingDoc.TurningTool)tool);
+			}
+			else
+			{
+				EditorLibrary.Save(Libraries.OtherTools, (ModelSettingDoc.OtherTool)tool);
+			}
+		}
+
+		private void btnCopyLib_Click(object sender, EventArgs e)
+		{
+			ModelSettingDoc.Tool tool = this.ReadFormData();
+			if (tool == null)
+			{
+				return;
+			}
+			bool copied;
+			if (tool is ModelSettingDoc.MillingTool)
+			{
+				copied = EditorLibrary.Copy(this, Libraries.MillingTools, (ModelSettingDoc.MillingTool)tool, this.mNumProgram, CopyLibrary.LibraryType.Milling);
+			}
+			else if (tool is ModelSettingDoc.TurningTool)
+			{
+				copied = EditorLibrary.Copy(this, Libraries.TurningTools, (ModelSettingDoc.TurningTool)tool, this.mNumProgram, CopyLibrary.LibraryType.Turning);
+			}
+			else
+			{
+				copied = EditorLibrary.Copy(this, Libraries.OtherTools, (ModelSettingDoc.OtherTool)tool, this.mNumProgram, CopyLibrary.LibraryType.Other);
+			}
+			this.m_Copy |= copied;
+		}
+
+		/// <summary>
+		/// Picks a tool of the shown kind from its library and shows it; the edited tool changes on OK.
+		/// </summary>
+		private void btnSelectLib_Click(object sender, EventArgs e)
+		{
+			MillingTurningToolSettingMain.MillingTurningType type = this.GetEditType();
+			LibraryListViewer viewer = new LibraryListViewer(this.m_Mode);
+			try
+			{
+				viewer.SetNumProgram(this.mNumProgram);
+				if (type == MillingTurningToolSettingMain.MillingTurningType.MILLING)
+				{
+					viewer.AddProgramPanel(new LibraryListForm(Libraries.MillingTools, this.m_pMilling != null ? this.m_pMilling.ID : "", this.mNumProgram), this.tabPageMilling.Text);
+				}
+				else if (type == MillingTurningToolSettingMain.MillingTurningType.TURNING)
+				{
+					viewer.AddToolPanel(new LibraryListForm2(Libraries.TurningTools, this.m_pTurning != null ? this.m_pTurning.ID : "", this.mNumProgram), this.tabPageTurning.Text);
+				}
+				else
+				{
+					viewer.AddHolderPanel(new LibraryListFormVariant(Libraries.OtherTools, this.m_pOther != null ? this.m_pOther.ID : "", this.mNumProgram), this.tabPageOther.Text);
+				}
+				viewer.ShowDialog(this);
+				if (!viewer.IsOK())
+				{
+					return;
+				}
+				if (type == MillingTurningToolSettingMain.MillingTurningType.MILLING)
+				{
+					ModelSettingDoc.MillingTool milling = new ModelSettingDoc.MillingTool();
+					if (viewer.GetSelectedProgramData(milling))
+					{
+						((MillingToolMain)this.tabPageMilling.Controls[0]).UpdateFormData(milling);
+					}
+				}
+				else if (type == MillingTurningToolSettingMain.MillingTurningType.TURNING)
+				{
+					ModelSettingDoc.TurningTool turning = new ModelSettingDoc.TurningTool();
+					if (viewer.GetSelectedToolData(turning))
+					{
+						((TurningToolMain)this.tabPageTurning.Controls[0]).UpdateFormData(turning);
+					}
+				}
+				else
+				{
+					ModelSettingDoc.OtherTool other = new ModelSettingDoc.OtherTool();
+					if (viewer.GetSelectedHolderData(other))
+					{
+						((OtherToolMain)this.tabPageOther.Controls[0]).UpdateFormData(other);
+					}
+				}
+				this.SetDuty(null, null);
+			}
+			finally
+			{
+				viewer.Dispose();
+			}
+		}
+
+		private void MillingTurningToolSettingMain_KeyDown(object sender, KeyEventArgs e)
+		{
+			switch (e.KeyCode)
+			{
+				case Keys.F1: this.SetKeyAction("tabPageMilling"); break;
+				case Keys.F2: this.SetKeyAction("tabPageTurning"); break;
+				case Keys.F3: this.SetKeyAction("tabPageOther"); break;
+				default: this.SetKeyAction(EditorLibrary.GetKeyAction(e.KeyCode)); break;
+			}
+		}
 	}
 }

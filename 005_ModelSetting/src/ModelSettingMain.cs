@@ -1,5 +1,7 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
+using ModelSetting.Util;
 
 namespace ModelSetting
 {
@@ -680,6 +682,300 @@ namespace ModelSetting
                 }
             }
         }
+
+        #region Load / Save / Exit
+        // Failed licence checks in a row before the program closes.
+        const ushort MaxLicenseError = 3;
+        // Libraries loaded since the last release (saved by Save).
+        private enLibType m_loadedLib;
+        // The machine file is in the working buffer.
+        private bool m_bWorkLoaded;
+
+        void ModelSettingMain_Load(object sender, EventArgs e)
+        {
+            InitializeGuiText();
+            CtrlVisible();
+            ShowDataName();
+        }
+
+        // GUIの外部化（テキスト）
+        void InitializeGuiText()
+        {
+            StringTable.Apply(this);
+        }
+
+        /// <summary>
+        /// Shows the machine file and its data folder, and notes the files' time stamps.
+        /// </summary>
+        void ShowDataName()
+        {
+            string path = ModelSettingDoc.Libraries.MachineFilePath;
+            if (path == "")
+                return;
+            txtMachine.Text = Path.GetFileName(path);
+            txtDataName.Text = Path.GetDirectoryName(path);
+            dateGnv = File.GetLastWriteTime(path);
+            dateToolLibrary = File.GetLastWriteTime(ModelSettingDoc.Libraries.GetFilePath(ModelSettingDoc.Libraries.ToolFileName));
+            dateHolderLibrary = File.GetLastWriteTime(ModelSettingDoc.Libraries.GetFilePath(ModelSettingDoc.Libraries.HolderFileName));
+            dateWorkLibrary = File.GetLastWriteTime(ModelSettingDoc.Libraries.GetFilePath(ModelSettingDoc.Libraries.WorkpieceFileName));
+            dateJoeLibrary = File.GetLastWriteTime(ModelSettingDoc.Libraries.GetFilePath(ModelSettingDoc.Libraries.JoeFileName));
+            dateChuckLibrary = File.GetLastWriteTime(ModelSettingDoc.Libraries.GetFilePath(ModelSettingDoc.Libraries.ChuckFileName));
+            dateQuillLibrary = File.GetLastWriteTime(ModelSettingDoc.Libraries.GetFilePath(ModelSettingDoc.Libraries.QuillFileName));
+        }
+
+        void ModelSettingMain_KeyDown(object sender, KeyEventArgs e)
+        {
+            switch (e.KeyCode)
+            {
+                case Keys.F1: SetKeyAction("btnToolSet"); break;
+                case Keys.F2: SetKeyAction("btnWorkSet"); break;
+                case Keys.F3: SetKeyAction("btnLibTool"); break;
+                case Keys.F4: SetKeyAction("btnLibHolder"); break;
+                case Keys.F5: SetKeyAction("btnLibWork"); break;
+                case Keys.F6: SetKeyAction("btnLibChuck"); break;
+                case Keys.F7: SetKeyAction("btnLibJoe"); break;
+                case Keys.F8: SetKeyAction("btnLibQuill"); break;
+                case Keys.F9: SetKeyAction("btnSave"); break;
+                case Keys.F10: SetKeyAction("btnLoad"); break;
+                case Keys.F11: SetKeyAction("btnSaveExit"); break;
+                case Keys.Escape: SetKeyAction("btnExit"); break;
+            }
+        }
+
+        /// <summary>
+        /// The windows opened from here close with the main window.
+        /// </summary>
+        void ModelSettingMain_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            LicenseChecker.Stop();
+            foreach (Form frm in new Form[] { m_frmTool, m_frmSpindle, m_frmLibTool, m_frmLibHolder, m_frmLibWork, m_frmLibJoe, m_frmLibChuck, m_frmLibQuill })
+            {
+                if (frm != null && frm.IsDisposed == false)
+                    frm.Close();
+            }
+        }
+
+        /// <summary>
+        /// Asks the licence key every tick; after MaxLicenseError failures in a row the program closes.
+        /// </summary>
+        void LicenseChecker_Tick(object sender, EventArgs e)
+        {
+            if (LicenseKey.Key.Check())
+            {
+                cntError = 0;
+                return;
+            }
+            cntError++;
+            if (cntError >= MaxLicenseError)
+            {
+                LicenseChecker.Stop();
+                MessageBox.Show(this, "ライセンスキーが見つかりません。終了します。", Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                ReleaseLibraryBuff();
+                ReleaseWorkingBuff();
+                Close();
+            }
+        }
+
+        /// <summary>
+        /// Reads the machine file and every library again, dropping what was not saved. Like
+        /// SetActiveForm, an open window is activated instead, because its data would be replaced.
+        /// </summary>
+        void btnLoad_Click(object sender, EventArgs e)
+        {
+            foreach (Form frm in new Form[] { m_frmTool, m_frmSpindle, m_frmLibTool, m_frmLibHolder, m_frmLibWork, m_frmLibJoe, m_frmLibChuck, m_frmLibQuill })
+            {
+                if (frm != null && frm.IsDisposed == false)
+                {
+                    frm.Activate();
+                    return;
+                }
+            }
+            Cursor = Cursors.WaitCursor;
+            ReleaseLibraryBuff();
+            ReleaseWorkingBuff();
+            if (LoadLibraryFile(enLibType.enTurningAll))
+                LoadMachineFile();
+            ShowDataName();
+            Cursor = Cursors.Default;
+        }
+
+        void btnSaveExit_Click(object sender, EventArgs e)
+        {
+            SaveData();
+            ReleaseLibraryBuff();
+            ReleaseWorkingBuff();
+
+            this.Close();
+        }
+
+        void ShowSaveLibrary()
+        {
+            if (MessageBox.Show(this, "保存しますか？", Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                SaveData();
+        }
+
+        /// <summary>
+        /// Writes the set-up into the machine file and the loaded libraries into their files.
+        /// </summary>
+        void SaveData()
+        {
+            if (m_bWorkLoaded)
+                ModelSettingDoc.MachineFile.Save(ModelSettingDoc.Libraries.MachineFilePath);
+            ModelSettingDoc.Libraries.Save(m_loadedLib);
+            ShowDataName();
+        }
+
+        /// <summary>
+        /// Reads the libraries of the given kinds from their files; a file that cannot be read is
+        /// reported and nothing opens.
+        /// </summary>
+        bool LoadLibraryFile(enLibType libType)
+        {
+            if (ModelSettingDoc.Libraries.Load(libType) == false)
+            {
+                MessageBox.Show(this, "ライブラリファイルを読み込めません。" + Environment.NewLine + ModelSettingDoc.Libraries.Error, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
+            m_loadedLib |= libType;
+            return true;
+        }
+
+        bool LoadToolingProcess()
+        {
+            return LoadMachineFile();
+        }
+
+        bool LoadSpindleProcess()
+        {
+            return LoadMachineFile();
+        }
+
+        /// <summary>
+        /// The tooling and spindle windows share one working buffer, read once until released.
+        /// </summary>
+        bool LoadMachineFile()
+        {
+            if (m_bWorkLoaded)
+                return true;
+            if (ModelSettingDoc.MachineFile.Load(ModelSettingDoc.Libraries.MachineFilePath) == false)
+            {
+                MessageBox.Show(this, "機械ファイルを読み込めません。" + Environment.NewLine + ModelSettingDoc.Libraries.MachineFilePath, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return false;
+            }
+            m_bWorkLoaded = true;
+            return true;
+        }
+
+        void ReleaseLibraryBuff()
+        {
+            ModelSettingDoc.Libraries.Clear();
+            m_loadedLib = 0;
+        }
+
+        void ReleaseWorkingBuff()
+        {
+            ModelSettingDoc.MachineFile.Turrets.Clear();
+            ModelSettingDoc.MachineFile.Spindles.Clear();
+            m_bWorkLoaded = false;
+        }
+
+        /// <summary>
+        /// True when a station of the machine file carries the tool.
+        /// </summary>
+        bool IsUseTool(string id)
+        {
+            if (LoadMachineFile() == false)
+                return false;
+            foreach (ModelSettingDoc.Turret turret in ModelSettingDoc.MachineFile.Turrets)
+            {
+                foreach (ModelSettingDoc.Station station in turret.Stations)
+                {
+                    if (station.ToolID == id)
+                        return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Same rule as the tooling and spindle overloads, the other way round: a library is not
+        /// loaded while the set-up window that works on it is open.
+        /// </summary>
+        void SetActiveForm(ref LibraryListViewer frm)
+        {
+            if (IsActiveForm(ref frm) == true)
+            {
+                frm.Show();
+                frm.Activate();
+                return;
+            }
+            enLibType libType = GetLibType(ref frm);
+            bool bTooling = (libType & (enLibType.enMillingTool | enLibType.enHolder)) != 0;
+            if (bTooling && IsActiveForm(ref m_frmTool) == true)
+            {
+                m_frmTool.Activate();
+                return;
+            }
+            if (!bTooling && IsActiveForm(ref m_frmSpindle) == true)
+            {
+                m_frmSpindle.Activate();
+                return;
+            }
+            if (LoadLibraryFile(libType) == false)
+                return;
+
+            frm = new LibraryListViewer(ContainerMode.PROGRAM);
+            if (libType == enLibType.enHolder)
+            {
+                frm.AddFixturePanel(new LibraryListForm3(ModelSettingDoc.Libraries.Holders, ""), "ホルダ");
+            }
+            else if (libType == enLibType.enWorkpiece)
+            {
+                frm.AddSpindlePanel(new LibraryListPickerForm(ModelSettingDoc.Libraries.Workpieces, ""), "ワーク");
+            }
+            else if (libType == enLibType.enChuck)
+            {
+                frm.AddInsertPanel(new LibraryListForm4(ModelSettingDoc.Libraries.Chucks, ""), "チャック");
+            }
+            else if (libType == enLibType.Joe)
+            {
+                frm.AddShapePanel(new LibraryListFormAlt(ModelSettingDoc.Libraries.Joes, ""), "ジョー");
+            }
+            else if (libType == enLibType.enQuill)
+            {
+                frm.AddChuckPanel(new ChuckLibraryPanel(ModelSettingDoc.Libraries.Quills, ""), "クイル");
+            }
+            else
+            {
+                frm.AddProgramPanel(new LibraryListForm(ModelSettingDoc.Libraries.MillingTools, ""), "ミリング工具");
+                frm.AddToolPanel(new LibraryListForm2(ModelSettingDoc.Libraries.TurningTools, ""), "旋盤工具");
+                frm.AddHolderPanel(new LibraryListFormVariant(ModelSettingDoc.Libraries.OtherTools, ""), "その他工具");
+            }
+            frm.Show();
+            frm.Activate();
+        }
+
+        /// <summary>
+        /// Which library a window field holds, by the field the reference points at.
+        /// </summary>
+        unsafe enLibType GetLibType(ref LibraryListViewer frm)
+        {
+            fixed (LibraryListViewer* p = &frm, pHolder = &m_frmLibHolder, pWork = &m_frmLibWork, pChuck = &m_frmLibChuck, pJoe = &m_frmLibJoe, pQuill = &m_frmLibQuill)
+            {
+                if (p == pHolder)
+                    return enLibType.enHolder;
+                if (p == pWork)
+                    return enLibType.enWorkpiece;
+                if (p == pChuck)
+                    return enLibType.enChuck;
+                if (p == pJoe)
+                    return enLibType.Joe;
+                if (p == pQuill)
+                    return enLibType.enQuill;
+            }
+            return enLibType.enMillingTool | enLibType.enTurningTool | enLibType.enOtherTool;
+        }
+        #endregion
 
         #region IsActiveForm()
         

@@ -133,6 +133,7 @@ namespace ModelSetting
 			this.m_Convertor = new ProfileDataConvertor(ModelSettingDoc.Profile.ProfileType.OTHER);
 			this.m_frmMessenger = parent;
 			this.profileEditor.SetRotateAxis(ProfileEditor.ProfileEditorControl.RotateAxis.X_AXIS);
+			CtrlVisible();
 		}
 
 		public virtual bool IsActiveControl()

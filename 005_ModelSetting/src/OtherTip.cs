@@ -35,6 +35,7 @@ namespace ModelSetting
                 this.m_Convertor = new ProfileDataConvertor(ModelSettingDoc.Profile.ProfileType.OTHER);
                 
                 this.m_frmMessenger = parent;
+                CtrlVisible();
             }
             catch
             {
@@ -61,6 +62,36 @@ namespace ModelSetting
                 }
             }
             return false;
+        }
+
+        public virtual void SetToForm(ModelSettingDoc.TurningTip p)
+        {
+            this.m_Convertor.ProfileToEditor(p.Profile, ref this.profileEditor);
+            this.m_Convertor.EditorToViewer(ref this.profileEditor, ref this.viewer);
+        }
+
+        /// <summary>
+        /// An empty profile table is refused.
+        /// </summary>
+        public virtual bool GetFromForm(ModelSettingDoc.TurningTip p)
+        {
+            if (this.profileEditor.Count == 0)
+            {
+                this.profileEditor.Focus();
+                return false;
+            }
+            ModelSettingDoc.Profile profile = new ModelSettingDoc.Profile();
+            this.m_Convertor.EditorToProfile(this.profileEditor, profile);
+            p.Type = ModelSettingDoc.TurningTipType.Type.Other;
+            p.Profile = profile;
+            return true;
+        }
+
+        // Draws the table's profile in the preview and marks the editor changed.
+        private void btnEdit_Click(object sender, System.EventArgs e)
+        {
+            this.m_Convertor.EditorToViewer(ref this.profileEditor, ref this.viewer);
+            this.m_frmMessenger.SetDuty(sender, e);
         }
 
         //そのチップに必要な部品だけ表示するメソッド

@@ -174,6 +174,35 @@ namespace ModelSetting
             this.m_Convertor.EditorToViewer(ref this.profileEditor, ref this.viewer);
         }
 
+        public virtual void SetToForm(ModelSettingDoc.TurningToolWithoutTip p)
+        {
+            this.ShowProfileData(p.Profile);
+        }
+
+        /// <summary>
+        /// An empty profile table is refused.
+        /// </summary>
+        public virtual bool GetFromForm(ModelSettingDoc.TurningToolWithoutTip p)
+        {
+            if (this.profileEditor.Count == 0)
+            {
+                this.profileEditor.Focus();
+                return false;
+            }
+            ModelSettingDoc.Profile profile = new ModelSettingDoc.Profile();
+            this.m_Convertor.EditorToProfile(this.profileEditor, profile);
+            p.Type = ModelSettingDoc.TurningToolWithoutTip.BodyType.Other;
+            p.Profile = profile;
+            return true;
+        }
+
+        // Draws the table's profile in the preview and marks the editor changed.
+        private void btnEdit_Click(object sender, EventArgs e)
+        {
+            this.m_Convertor.EditorToViewer(ref this.profileEditor, ref this.viewer);
+            this.m_frmMessenger.SetDuty(sender, e);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)

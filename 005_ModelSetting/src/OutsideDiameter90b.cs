@@ -361,6 +361,41 @@ namespace ModelSetting
 			return (false);
 		}
 
+		public virtual void SetToForm(ModelSettingDoc.TurningToolWithoutTip p)
+		{
+			this.txtL1.Text = p.L1.ToString();
+			this.txtL2.Text = p.L2.ToString();
+			this.txtb.Text = p.b.ToString();
+			this.txtF.Text = p.F.ToString();
+			this.txth.Text = p.h.ToString();
+			this.txtw.Text = p.w.ToString();
+			this.txtd.Text = p.d.ToString();
+			this.radPos1.Checked = p.Position == 1;
+			this.radPos0.Checked = p.Position != 1;
+		}
+
+		/// <summary>
+		/// An empty or non-numeric field is refused and p is left as it was.
+		/// </summary>
+		public virtual bool GetFromForm(ModelSettingDoc.TurningToolWithoutTip p)
+		{
+			double[] v;
+			if (!PanelInput.TryGetDoubles(out v, this.txtL1, this.txtL2, this.txtb, this.txtF, this.txth, this.txtw, this.txtd))
+			{
+				return false;
+			}
+			p.Type = ModelSettingDoc.TurningToolWithoutTip.BodyType.OutsideDiameter90b;
+			p.L1 = v[0];
+			p.L2 = v[1];
+			p.b = v[2];
+			p.F = v[3];
+			p.h = v[4];
+			p.w = v[5];
+			p.d = v[6];
+			p.Position = this.radPos1.Checked ? 1 : 0;
+			return true;
+		}
+
 		#endregion
 	}
 }

@@ -226,6 +226,44 @@ namespace ModelSetting
 			return false;
 		}
 
+		public OutsideDiameter90c(IDutyMessenger parent)
+		{
+			InitializeComponent();
+			this.TopLevel = false;
+			this.GrpBoxSetEvent(parent, this.Controls);
+			this.ActiveControl = this.txtL1;
+		}
+
+		public virtual void SetToForm(ModelSettingDoc.TurningToolWithoutTip p)
+		{
+			this.txtL1.Text = p.L1.ToString();
+			this.txtL2.Text = p.L2.ToString();
+			this.txtb.Text = p.b.ToString();
+			this.txtF.Text = p.F.ToString();
+			this.txth.Text = p.h.ToString();
+			this.txtd.Text = p.d.ToString();
+		}
+
+		/// <summary>
+		/// An empty or non-numeric field is refused and p is left as it was.
+		/// </summary>
+		public virtual bool GetFromForm(ModelSettingDoc.TurningToolWithoutTip p)
+		{
+			double[] v;
+			if (!PanelInput.TryGetDoubles(out v, this.txtL1, this.txtL2, this.txtb, this.txtF, this.txth, this.txtd))
+			{
+				return false;
+			}
+			p.Type = ModelSettingDoc.TurningToolWithoutTip.BodyType.OutsideDiameter90c;
+			p.L1 = v[0];
+			p.L2 = v[1];
+			p.b = v[2];
+			p.F = v[3];
+			p.h = v[4];
+			p.d = v[5];
+			return true;
+		}
+
 		public virtual bool IsDuty()
 		{
 			return false;

@@ -324,5 +324,43 @@ namespace ModelSetting
             }
             return false;
         }
+
+        public OutsideDiameterAngle(IDutyMessenger parent)
+        {
+            InitializeComponent();
+            this.TopLevel = false;
+            this.GrpBoxSetEvent(parent, this.Controls);
+            this.ActiveControl = this.txtL1;
+        }
+
+        public virtual void SetToForm(ModelSettingDoc.TurningToolWithoutTip p)
+        {
+            this.txtL1.Text = p.L1.ToString();
+            this.txtL2.Text = p.L2.ToString();
+            this.txtb.Text = p.b.ToString();
+            this.txtF.Text = p.F.ToString();
+            this.txth.Text = p.h.ToString();
+            this.txtTheta.Text = p.Theta.ToString();
+        }
+
+        /// <summary>
+        /// An empty or non-numeric field is refused and p is left as it was.
+        /// </summary>
+        public virtual bool GetFromForm(ModelSettingDoc.TurningToolWithoutTip p)
+        {
+            double[] v;
+            if (!PanelInput.TryGetDoubles(out v, this.txtL1, this.txtL2, this.txtb, this.txtF, this.txth, this.txtTheta))
+            {
+                return false;
+            }
+            p.Type = ModelSettingDoc.TurningToolWithoutTip.BodyType.OutsideDiameterAngle;
+            p.L1 = v[0];
+            p.L2 = v[1];
+            p.b = v[2];
+            p.F = v[3];
+            p.h = v[4];
+            p.Theta = v[5];
+            return true;
+        }
     }
 }

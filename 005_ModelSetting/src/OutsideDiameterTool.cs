@@ -232,6 +232,68 @@ namespace ModelSetting
         }
 
         /// <summary>
+        /// Each shape radio carries its panel in Tag and shows it in pnl when checked.
+        /// </summary>
+        public OutsideDiameterTool(IDutyMessenger parent)
+        {
+            InitializeComponent();
+            this.TopLevel = false;
+            this.m_SubFormManager = new SubFormSwitcherMi(this.pnl);
+            this.rad90a.Tag = new OutsideDiameter90a(parent);
+            this.rad90b.Tag = new OutsideDiameter90b(parent);
+            this.rad90c.Tag = new OutsideDiameter90c(parent);
+            this.rad90d.Tag = new OutsideDiameter90d(parent);
+            this.rad93.Tag = new OutsideDiameter93(parent);
+            this.rad75.Tag = new OutsideDiameter75(parent);
+            this.radAngle.Tag = new OutsideDiameterAngle(parent);
+            foreach (Control ctrl in this.grpShape.Controls)
+            {
+                RadioButton rad = ctrl as RadioButton;
+                if (rad != null)
+                {
+                    rad.CheckedChanged += this.m_SubFormManager.ShowSubForm;
+                    rad.CheckedChanged += parent.SetDuty;
+                }
+            }
+            this.rad90a.Checked = true;
+            CtrlVisible();
+        }
+
+        public virtual void SetToForm(ModelSettingDoc.TurningToolWithoutTip p)
+        {
+            switch (p.Type)
+            {
+                case ModelSettingDoc.TurningToolWithoutTip.BodyType.OutsideDiameter90b:
+                    this.rad90b.Checked = true;
+                    break;
+                case ModelSettingDoc.TurningToolWithoutTip.BodyType.OutsideDiameter90c:
+                    this.rad90c.Checked = true;
+                    break;
+                case ModelSettingDoc.TurningToolWithoutTip.BodyType.OutsideDiameter90d:
+                    this.rad90d.Checked = true;
+                    break;
+                case ModelSettingDoc.TurningToolWithoutTip.BodyType.OutsideDiameter93:
+                    this.rad93.Checked = true;
+                    break;
+                case ModelSettingDoc.TurningToolWithoutTip.BodyType.OutsideDiameter75:
+                    this.rad75.Checked = true;
+                    break;
+                case ModelSettingDoc.TurningToolWithoutTip.BodyType.OutsideDiameterAngle:
+                    this.radAngle.Checked = true;
+                    break;
+                default:
+                    this.rad90a.Checked = true;
+                    break;
+            }
+            this.m_SubFormManager.GetSubForm().SetToForm(p);
+        }
+
+        public virtual bool GetFromForm(ModelSettingDoc.TurningToolWithoutTip p)
+        {
+            return this.m_SubFormManager.GetSubForm().GetFromForm(p);
+        }
+
+        /// <summary>
         /// Hides each control in the group box whose own text is "INVISIBLE".
         /// </summary>
         private void GrpBoxVisible(GroupBox grp)

@@ -160,6 +160,51 @@ namespace ModelSetting
             return true;
         }
 
+        /// <summary>
+        /// Each shape radio carries its panel in Tag and shows it in pnl when checked.
+        /// </summary>
+        public ProfileTool(IDutyMessenger parent)
+        {
+            InitializeComponent();
+            this.TopLevel = false;
+            this.m_SubFormManager = new SubFormSwitcherMi(this.pnl);
+            this.radAngle0.Tag = new ProfileTool0(parent);
+            this.radAngle60.Tag = new ProfileTool625(parent, 60);
+            this.radAngle625.Tag = new ProfileTool625(parent, 625);
+            foreach (Control ctrl in this.grpShape.Controls)
+            {
+                RadioButton rad = ctrl as RadioButton;
+                if (rad != null)
+                {
+                    rad.CheckedChanged += this.m_SubFormManager.ShowSubForm;
+                    rad.CheckedChanged += parent.SetDuty;
+                }
+            }
+            this.radAngle0.Checked = true;
+        }
+
+        public virtual void SetToForm(ModelSettingDoc.TurningToolWithoutTip p)
+        {
+            switch (p.Type)
+            {
+                case ModelSettingDoc.TurningToolWithoutTip.BodyType.Profile60:
+                    this.radAngle60.Checked = true;
+                    break;
+                case ModelSettingDoc.TurningToolWithoutTip.BodyType.Profile625:
+                    this.radAngle625.Checked = true;
+                    break;
+                default:
+                    this.radAngle0.Checked = true;
+                    break;
+            }
+            this.m_SubFormManager.GetSubForm().SetToForm(p);
+        }
+
+        public virtual bool GetFromForm(ModelSettingDoc.TurningToolWithoutTip p)
+        {
+            return this.m_SubFormManager.GetSubForm().GetFromForm(p);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)

@@ -376,6 +376,59 @@ namespace ModelSetting
             }
             return false;
         }
+
+        /// <summary>
+        /// One panel serves the 60 and 62.5 degree tools (toolType 60 or 625); the 60 tool shows its own pictures.
+        /// </summary>
+        public ProfileTool625(IDutyMessenger parent, ushort toolType)
+        {
+            InitializeComponent();
+            this.TopLevel = false;
+            this.mToolType = toolType;
+            if (toolType == 60)
+            {
+                this.txtb.Tag = this.pct60b;
+                this.txtF.Tag = this.pct60F;
+                this.txth.Tag = this.pct60h;
+                this.txtL1.Tag = this.pct60L1;
+                this.txtL2.Tag = this.pct60L2;
+                this.pctMain.Image = this.pct60Main.Image;
+            }
+            else
+            {
+                this.pctMain.Image = this.pct625Main.Image;
+            }
+            this.GrpBoxSetEvent(parent, this.Controls);
+            this.ActiveControl = this.txtL1;
+        }
+
+        public virtual void SetToForm(ModelSettingDoc.TurningToolWithoutTip p)
+        {
+            this.txtL1.Text = p.L1.ToString();
+            this.txtL2.Text = p.L2.ToString();
+            this.txtb.Text = p.b.ToString();
+            this.txtF.Text = p.F.ToString();
+            this.txth.Text = p.h.ToString();
+        }
+
+        /// <summary>
+        /// An empty or non-numeric field is refused and p is left as it was.
+        /// </summary>
+        public virtual bool GetFromForm(ModelSettingDoc.TurningToolWithoutTip p)
+        {
+            double[] v;
+            if (!PanelInput.TryGetDoubles(out v, this.txtL1, this.txtL2, this.txtb, this.txtF, this.txth))
+            {
+                return false;
+            }
+            p.Type = this.mToolType == 60 ? ModelSettingDoc.TurningToolWithoutTip.BodyType.Profile60 : ModelSettingDoc.TurningToolWithoutTip.BodyType.Profile625;
+            p.L1 = v[0];
+            p.L2 = v[1];
+            p.b = v[2];
+            p.F = v[3];
+            p.h = v[4];
+            return true;
+        }
         
     }
 }

@@ -362,5 +362,39 @@ namespace ModelSetting
 			return false;
 		}
 		#endregion
+
+		// Entering a field shows its picture; a change marks the editor.
+		private void QuillParamTool_Load(object sender, EventArgs e)
+		{
+			if (m_frmMessenger != null)
+			{
+				this.GrpBoxSetEvent(m_frmMessenger, this.Controls);
+			}
+		}
+
+		public virtual void SetToForm(ModelSettingDoc.OtherTool p)
+		{
+			txtD1.Text = p.D1.ToString();
+			txtD2.Text = p.D2.ToString();
+			txtL.Text = p.L.ToString();
+			txtA.Text = p.A.ToString();
+			txtAlpha.Text = p.Alpha.ToString();
+		}
+
+		public virtual bool GetFromForm(ModelSettingDoc.OtherTool p)
+		{
+			double[] v;
+			if (!PanelInput.TryGetDoubles(out v, txtD1, txtD2, txtL, txtA, txtAlpha))
+			{
+				return false;
+			}
+			p.Type = ModelSettingDoc.OtherTool.OtherToolType.Quill;
+			p.D1 = v[0];
+			p.D2 = v[1];
+			p.L = v[2];
+			p.A = v[3];
+			p.Alpha = v[4];
+			return true;
+		}
 	}
 }

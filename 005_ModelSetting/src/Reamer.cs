@@ -32,12 +32,13 @@ namespace ModelSetting
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
+			this.txtLargeD.Leave += new System.EventHandler(this.Reamer_TextLeave);
+			this.txtSmallD.Leave += new System.EventHandler(this.Reamer_TextLeave);
 		}
 
 		/// <summary>
 		/// Leave handler for the two diameter boxes: when the other diameter is empty or zero it
-		/// takes this box's text, so both end up equal. It is not wired up in InitializeComponent,
-		/// so it runs only if attached elsewhere.
+		/// takes this box's text, so both end up equal. The constructor attaches it.
 		/// </summary>
 		private void Reamer_TextLeave(object sender, System.EventArgs e)
 		{
@@ -326,6 +327,29 @@ namespace ModelSetting
 				} 
 			}
 			return false;
+		}
+
+		public virtual void SetToForm(ModelSettingDoc.Cutter p)
+		{
+			this.txtLargeD.Text = p.LargeD.ToString();
+			this.txtSmallD.Text = p.SmallD.ToString();
+			this.txtL.Text = p.L.ToString();
+			this.txtLC.Text = p.LC.ToString();
+		}
+
+		public virtual bool GetFromForm(ModelSettingDoc.Cutter p)
+		{
+			double[] v;
+			if (!PanelInput.TryGetDoubles(out v, this.txtLargeD, this.txtSmallD, this.txtL, this.txtLC))
+			{
+				return false;
+			}
+			p.Type = ModelSettingDoc.Cutter.CutterType.Reamer;
+			p.LargeD = v[0];
+			p.SmallD = v[1];
+			p.L = v[2];
+			p.LC = v[3];
+			return true;
 		}
 	}
 }

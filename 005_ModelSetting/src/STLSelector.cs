@@ -221,5 +221,55 @@ namespace ModelSetting
 		}
 		#endregion
 		#endregion
+
+		public STLSelector(IDutyMessenger parent)
+		{
+			InitializeComponent();
+			this.TopLevel = false;
+			m_frmMessenger = parent;
+			this.btnFileSelect.Text = "...";
+			this.txtWorkName.TextChanged += m_frmMessenger.SetDuty;
+			this.txtFileName.TextChanged += m_frmMessenger.SetDuty;
+		}
+
+		public virtual void SetToForm(ModelSettingDoc.Holder p)
+		{
+			txtWorkID.Text = p.ID;
+			txtWorkName.Text = p.Name;
+			txtFileName.Text = p.StlFile;
+			StlReader.Draw(viewerSTL, txtFileName.Text);
+		}
+
+		/// <summary>
+		/// A name with a double quote or an empty file name is refused.
+		/// </summary>
+		public virtual bool GetFromForm(ModelSettingDoc.Holder p)
+		{
+			if (!Module1.ValidateNoQuote(txtWorkName))
+			{
+				return false;
+			}
+			if (txtFileName.Text.Length == 0)
+			{
+				txtFileName.Focus();
+				return false;
+			}
+			p.Kind = ModelSettingDoc.Holder.HolderShape.STL;
+			p.Definition = ModelSettingDoc.Shape.ShapeDefinition.STL;
+			p.Name = txtWorkName.Text;
+			p.StlFile = txtFileName.Text;
+			return true;
+		}
+
+		private void btnFileSelect_Click(object sender, EventArgs e)
+		{
+			openFileDialog.Filter = "STL (*.stl)|*.stl|*.*|*.*";
+			openFileDialog.FileName = txtFileName.Text;
+			if (openFileDialog.ShowDialog(this) == DialogResult.OK)
+			{
+				txtFileName.Text = openFileDialog.FileName;
+				StlReader.Draw(viewerSTL, txtFileName.Text);
+			}
+		}
 	}
 }

@@ -35,6 +35,59 @@ namespace ModelSetting
             return false;
         }
 
+        public ScrewCuttingTip(IDutyMessenger parent)
+        {
+            InitializeComponent();
+            this.TopLevel = false;
+            this.rad60.CheckedChanged += new EventHandler(this.RadioACheckEvent);
+            this.rad55.CheckedChanged += new EventHandler(this.RadioACheckEvent);
+            this.radAngle.CheckedChanged += new EventHandler(this.RadioACheckEvent);
+            this.rad60.Checked = true;
+            this.GrpBoxSetEvent(parent, this.Controls);
+            this.ActiveControl = this.txtL;
+        }
+
+        public virtual void SetToForm(ModelSettingDoc.TurningTip p)
+        {
+            // The preset angles 60 and 55 have their own buttons; any other angle is entered freely.
+            if (p.a == 60)
+            {
+                this.rad60.Checked = true;
+            }
+            else if (p.a == 55)
+            {
+                this.rad55.Checked = true;
+            }
+            else
+            {
+                this.radAngle.Checked = true;
+            }
+            this.txta.Text = p.a.ToString();
+            this.txtL.Text = p.L.ToString();
+            this.txtR.Text = p.R.ToString();
+            this.txts.Text = p.s.ToString();
+            this.txtd.Text = p.d.ToString();
+        }
+
+        /// <summary>
+        /// An empty or non-numeric field is refused and p is left as it was.
+        /// </summary>
+        public virtual bool GetFromForm(ModelSettingDoc.TurningTip p)
+        {
+            double[] v;
+            if (!PanelInput.TryGetDoubles(out v, this.txta, this.txtL, this.txtR, this.txts, this.txtd))
+            {
+                return false;
+            }
+            p.Type = ModelSettingDoc.TurningTipType.Type.ScrewCutting;
+            p.a = v[0];
+            p.L = v[1];
+            p.R = v[2];
+            p.s = v[3];
+            p.d = v[4];
+            return true;
+        }
+
         private void RadioACheckEvent(object sender, EventArgs e)
         {
             RadioButton rad = (RadioButton)sender;

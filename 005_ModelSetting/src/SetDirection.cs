@@ -812,6 +812,45 @@ namespace ModelSetting
             ChangeEnableButton();
         }
 
+        // GUIの外部化（テキスト）
+        private void InitializeGuiText()
+        {
+            Util.StringTable.Apply(this);
+        }
+
+        /// <summary>
+        /// Esc closes without a choice; F1/F2 switch the group; 1 to 8 click that button of the
+        /// checked group when it is enabled.
+        /// </summary>
+        private void SetDirection_KeyDown(object sender, KeyEventArgs e)
+        {
+            if (e.KeyCode == Keys.Escape)
+            {
+                Close();
+            }
+            else if (e.KeyCode == Keys.F1)
+            {
+                SetKeyAction("radFront");
+            }
+            else if (e.KeyCode == Keys.F2)
+            {
+                SetKeyAction("radBack");
+            }
+            else
+            {
+                int number = (e.KeyCode >= Keys.D1 && e.KeyCode <= Keys.D8) ? e.KeyCode - Keys.D1
+                    : (e.KeyCode >= Keys.NumPad1 && e.KeyCode <= Keys.NumPad8) ? e.KeyCode - Keys.NumPad1 : -1;
+                if (number >= 0)
+                {
+                    Button button = Controls["btnDirection" + (number + (radBack.Checked ? 9 : 1))] as Button;
+                    if (button != null && button.Enabled)
+                    {
+                        button.PerformClick();
+                    }
+                }
+            }
+        }
+
         private void SetKeyAction(string strKeyCode)
         {
             // Setting Checked on one radio button and clearing the other keeps exactly one group

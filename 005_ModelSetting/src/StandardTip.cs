@@ -100,6 +100,33 @@ namespace ModelSetting
             // Required for Windows Form Designer support
             //
             InitializeComponent();
+
+            // Shape presets fill the angle, size presets the inscribed circle; each field shows its picture.
+            foreach (Control ctrl in pnlA.Controls)
+            {
+                if (ctrl is RadioButton)
+                    ((RadioButton)ctrl).CheckedChanged += new EventHandler(RadioACheckEvent);
+            }
+            foreach (Control ctrl in pnlAValue.Controls)
+            {
+                ((RadioButton)ctrl).CheckedChanged += new EventHandler(RadioAValueCheckEvent);
+            }
+            foreach (TextBox txt in new TextBox[] { txtl, txtr, txtSmallD, txta, txts })
+            {
+                txt.Enter += new EventHandler(ChangePct);
+                txt.Leave += new EventHandler(DefaultPct);
+            }
+            radT60.Checked = true;
+            radTypeD.Checked = true;
+        }
+
+        /// <summary>
+        /// The panel as the tool editor hosts it: changes mark the editor through parent.
+        /// </summary>
+        public StandardTip(IDutyMessenger parent) : this()
+        {
+            this.TopLevel = false;
+            this.GrpBoxSetEvent(parent, this.Controls);
         }
 
         /// <summary>
@@ -912,6 +939,96 @@ namespace ModelSetting
                     return true;
             }
             return false;
+        }
+
+        public virtual void SetToForm(ModelSettingDoc.TurningTip p)
+        {
+            RadioButton[] shapes = { radT60, radC80, radD55, radV35, radS90, radAngle };
+            shapes[(int)p.TipShape].Checked = true;
+            if (p.TipKind == ModelSettingDoc.TurningTip.TipKindType.L)
+                radTypeL.Checked = true;
+            else
+                radTypeD.Checked = true;
+
+            // The stored l and d are shown as they are, without one being computed from the other.
+            m_bLComputed = true;
+            m_bDComputed = true;
+            txta.Text = p.a.ToString();
+            txtl.Text = p.l.ToString();
+            txtSmallD.Text = p.d.ToString();
+            txtr.Text = p.r.ToString();
+            txts.Text = p.s.ToString();
+            m_bLComputed = false;
+            m_bDComputed = false;
+        }
+
+        /// <summary>
+        /// An empty or non-numeric field is refused and p is left as it was.
+        /// </summary>
+        public virtual bool GetFromForm(ModelSettingDoc.TurningTip p)
+        {
+            double[] v;
+            if (!PanelInput.TryGetDoubles(out v, txtl, txtr, txtSmallD, txta, txts))
+                return false;
+            RadioButton[] shapes = { radT60, radC80, radD55, radV35, radS90, radAngle };
+            p.Type = ModelSettingDoc.TurningTipType.Type.Standard;
+            p.TipShape = (ModelSettingDoc.TurningTip.TipShapeType)Array.FindIndex(shapes, r => r.Checked);
+            p.TipKind = radTypeL.Checked ? ModelSettingDoc.TurningTip.TipKindType.L : ModelSettingDoc.TurningTip.TipKindType.D;
+            p.l = v[0];
+            p.r = v[1];
+            p.d = v[2];
+            p.a = v[3];
+            p.s = v[4];
+            return true;
+        }
+
+        private void StandardTip_Load(object sender, EventArgs e)
+        {
+            CtrlVisible();
+            DefaultPct(sender, e);
+        }
+
+        /// <summary>
+        /// Diameter mode: the blade length from the inscribed circle d and the angle a. A triangle
+        /// (T60) has l = d * sqrt(3); a rhombus or square has l = d / sin(a).
+        /// </summary>
+        private void ComputeBladeLength()
+        {
+            double d, a;
+            if (!radTypeD.Checked || !double.TryParse(txtSmallD.Text, out d) || !double.TryParse(txta.Text, out a))
+                return;
+            double sin = Math.Sin(a * Math.PI / 180.0);
+            if (sin <= 0)
+                return;
+            m_bLComputed = true;
+            txtl.Text = Math.Round(radT60.Checked ? d * Math.Sqrt(3.0) : d / sin, 3).ToString();
+            m_bLComputed = false;
+        }
+
+        /// <summary>
+        /// Length mode: the inscribed circle from the blade length, the inverse of ComputeBladeLength.
+        /// </summary>
+        private void ComputeInscribedCircleDiameter()
+        {
+            double l, a;
+            if (!radTypeL.Checked || !double.TryParse(txtl.Text, out l) || !double.TryParse(txta.Text, out a))
+                return;
+            double sin = Math.Sin(a * Math.PI / 180.0);
+            if (sin <= 0)
+                return;
+            m_bDComputed = true;
+            txtSmallD.Text = Math.Round(radT60.Checked ? l / Math.Sqrt(3.0) : l * sin, 3).ToString();
+            m_bDComputed = false;
+        }
+
+        /// <summary>
+        /// A size preset writes its inscribed circle diameter (Tag) into d.
+        /// </summary>
+        private void RadioAValueCheckEvent(object sender, EventArgs e)
+        {
+            RadioButton radio = (RadioButton)sender;
+            if (radio.Checked)
+                txtSmallD.Text = radio.Tag.ToString();
         }
 
         /// <summary>

@@ -31,11 +31,13 @@ namespace ModelSetting
 			// Required for Windows Form Designer support
 			//
 			InitializeComponent();
+			this.txtLargeD.Leave += new System.EventHandler(this.Tap_TextLeave);
+			this.txtSmallD.Leave += new System.EventHandler(this.Tap_TextLeave);
 		}
 
 		/// <summary>
 		/// Same rule as for the reamer: on leaving one diameter box, an empty or zero partner box
-		/// takes this box's text. InitializeComponent does not attach it.
+		/// takes this box's text. The constructor attaches it.
 		/// </summary>
 		private void Tap_TextLeave(object sender, System.EventArgs e)
 		{
@@ -320,6 +322,29 @@ namespace ModelSetting
 				} 
 			}
 			return false;
+		}
+
+		public virtual void SetToForm(ModelSettingDoc.Cutter p)
+		{
+			this.txtLargeD.Text = p.LargeD.ToString();
+			this.txtSmallD.Text = p.SmallD.ToString();
+			this.txtL.Text = p.L.ToString();
+			this.txtLC.Text = p.LC.ToString();
+		}
+
+		public virtual bool GetFromForm(ModelSettingDoc.Cutter p)
+		{
+			double[] v;
+			if (!PanelInput.TryGetDoubles(out v, this.txtLargeD, this.txtSmallD, this.txtL, this.txtLC))
+			{
+				return false;
+			}
+			p.Type = ModelSettingDoc.Cutter.CutterType.Tap;
+			p.LargeD = v[0];
+			p.SmallD = v[1];
+			p.L = v[2];
+			p.LC = v[3];
+			return true;
 		}
 	}
 }

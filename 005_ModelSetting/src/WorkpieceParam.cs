@@ -19,6 +19,26 @@ namespace ModelSetting
         // サブフォームマネージャ
         private SubFormSwitcherJf m_SubFormManager;    
 
+        public WorkpieceParam(IDutyMessenger parent)
+        {
+            InitializeComponent();
+            this.TopLevel = false;
+
+            // One parameter page per shape, shown in the panel by its radio button
+            this.m_SubFormManager = new SubFormSwitcherJf(this.panel);
+            SetShapePage(this.radCylinder, new WorkpieceShapeParam(parent, ModelSettingDoc.Workpiece.WorkpieceShape.Cylinder), parent);
+            SetShapePage(this.radPrism, new WorkpieceShapeParam(parent, ModelSettingDoc.Workpiece.WorkpieceShape.Prism), parent);
+            SetShapePage(this.radCylinderPipe, new WorkpieceShapeParam(parent, ModelSettingDoc.Workpiece.WorkpieceShape.CylinderPipe), parent);
+            SetShapePage(this.radPrismPipe, new WorkpieceShapeParam(parent, ModelSettingDoc.Workpiece.WorkpieceShape.PrismPipe), parent);
+        }
+
+        private void SetShapePage(System.Windows.Forms.RadioButton rad, WorkpieceShapeParam page, IDutyMessenger parent)
+        {
+            rad.Tag = page;
+            rad.CheckedChanged += new System.EventHandler(this.m_SubFormManager.ShowSubForm);
+            rad.CheckedChanged += new System.EventHandler(parent.SetDuty);
+        }
+
         /// <summary>
         /// 使用されているリソースに後処理を実行します。
         /// </summary>
@@ -110,6 +130,17 @@ namespace ModelSetting
         }
         #endregion
         #region IFormBinderCh メンバ            
+        public virtual void SetToForm(ModelSettingDoc.Workpiece p)
+        {
+            // Every shape page shows the values; the radio of the workpiece's shape brings its page up.
+            System.Windows.Forms.RadioButton[] rads = { radCylinder, radPrism, radCylinderPipe, radPrismPipe };
+            foreach (System.Windows.Forms.RadioButton rad in rads)
+            {
+                ((IFormBinderCh)rad.Tag).SetToForm(p);
+            }
+            rads[(int)p.Kind].Checked = true;
+        }
+
         //----------------------------------
         public virtual bool GetFromForm(ModelSettingDoc.Workpiece p)
         //----------------------------------

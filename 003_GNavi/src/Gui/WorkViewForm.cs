@@ -98,7 +98,7 @@ namespace GNavi.Gui
             this.latheViewTypeLabel.AutoSize = true;
             this.latheViewTypeLabel.Location = new Point(12, 15);
             this.latheViewTypeLabel.Name = "latheViewTypeLabel";
-            this.latheViewTypeLabel.Text = "Lathe view";
+            this.latheViewTypeLabel.Text = "旋削表示";
             // 
             // latheViewTypeComboBox
             // 
@@ -113,7 +113,7 @@ namespace GNavi.Gui
             this.mainSpindleLabel.AutoSize = true;
             this.mainSpindleLabel.Location = new Point(12, 45);
             this.mainSpindleLabel.Name = "mainSpindleLabel";
-            this.mainSpindleLabel.Text = "Main spindle stocks";
+            this.mainSpindleLabel.Text = "主軸ストック";
             // 
             // mainSpindleListBox
             // 
@@ -128,7 +128,7 @@ namespace GNavi.Gui
             this.subSpindleLabel.AutoSize = true;
             this.subSpindleLabel.Location = new Point(184, 45);
             this.subSpindleLabel.Name = "subSpindleLabel";
-            this.subSpindleLabel.Text = "Sub spindle stocks";
+            this.subSpindleLabel.Text = "副軸ストック";
             // 
             // subSpindleListBox
             // 
@@ -145,7 +145,7 @@ namespace GNavi.Gui
             this.saveButton.Name = "saveButton";
             this.saveButton.Size = new Size(90, 25);
             this.saveButton.TabIndex = 3;
-            this.saveButton.Text = "Save STL";
+            this.saveButton.Text = "STL 保存";
             this.saveButton.Click += new EventHandler(this.saveButton_Click);
             // 
             // closeButton
@@ -155,7 +155,7 @@ namespace GNavi.Gui
             this.closeButton.Name = "closeButton";
             this.closeButton.Size = new Size(90, 25);
             this.closeButton.TabIndex = 4;
-            this.closeButton.Text = "Close";
+            this.closeButton.Text = "閉じる";
             // 
             // WorkViewForm
             // 
@@ -175,7 +175,7 @@ namespace GNavi.Gui
             this.Name = "WorkViewForm";
             this.ShowInTaskbar = false;
             this.StartPosition = FormStartPosition.CenterParent;
-            this.Text = "Work View";
+            this.Text = "作業確認";
             this.Load += new EventHandler(this.WorkViewForm_Load);
             this.ResumeLayout(false);
             this.PerformLayout();

@@ -10,5 +10,6 @@ namespace ModelSettingDoc
 		public string ChuckID { get; set; } = "";
 		public string JoeID { get; set; } = "";
 		public string QuillID { get; set; } = "";
+		public int QuillDirectionNo { get; set; }
 	}
 }

@@ -1,0 +1,34 @@
+namespace ModelSetting
+{
+    using System;
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// Holds the host panel and its current IFormBinderCf sub-form (set by ShowSubForm).
+    /// </summary>
+    public partial class SubFormSwitcherIb : IDisposable
+    {
+        private Panel m_panel;
+        private IFormBinderCf m_sub_form;
+
+        public SubFormSwitcherIb(Panel panel)
+        {
+            this.m_panel = panel;
+        }
+
+        public IFormBinderCf GetSubForm()
+        {
+            return this.m_sub_form;
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,34 @@
+namespace ModelSetting
+{
+    using System;
+    using System.Windows.Forms;
+
+    /// <summary>
+    /// Holds the host panel and its current IFormBinderCh sub-form (set by ShowSubForm).
+    /// </summary>
+    public partial class SubFormSwitcherJf : IDisposable
+    {
+        private Panel m_panel;
+        private IFormBinderCh m_sub_form;
+
+        public SubFormSwitcherJf(Panel panel)
+        {
+            this.m_panel = panel;
+        }
+
+        public IFormBinderCh GetSubForm()
+        {
+            return this.m_sub_form;
+        }
+
+        protected virtual void Dispose(bool disposing)
+        {
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+    }
+}

@@ -1,0 +1,178 @@
+using System;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Resources;
+using System.Threading;
+using System.Windows.Forms;
+using ModelSetting;
+using ModelSetting.Util;
+using ModelSettingDoc;
+using Xunit;
+using Timer = System.Windows.Forms.Timer;
+
+// The start, the main window and the files it loads and saves, on a copy of the sample files.
+public class MainTests : IDisposable
+{
+	static readonly string Bin = Path.GetDirectoryName(typeof(Libraries).Assembly.Location);
+	readonly string dir = Path.Combine(Path.GetTempPath(), "MainTests" + Guid.NewGuid().ToString("N"));
+	ModelSettingMain main;
+
+	public MainTests()
+	{
+		Directory.CreateDirectory(dir);
+		foreach (string file in new[] { "Machine.xml", Libraries.ToolFileName, Libraries.HolderFileName, Libraries.WorkpieceFileName, Libraries.ChuckFileName, Libraries.JoeFileName, Libraries.QuillFileName })
+			File.Copy(Path.Combine(Bin, file), Path.Combine(dir, file));
+		Libraries.MachineFilePath = Path.Combine(dir, "Machine.xml");
+	}
+
+	public void Dispose()
+	{
+		foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
+			form.Dispose();
+		main?.Dispose();
+		Libraries.MachineFilePath = null;
+		StringTablePath.Instance().SetPath("StringTable.resx");
+		Directory.Delete(dir, true);
+	}
+
+	static T Find<T>(Control form, string name) where T : Control { return (T)form.Controls.Find(name, true)[0]; }
+
+	ModelSettingMain Open()
+	{
+		main = ModelSettingMain.Instance();
+		main.Show();
+		Application.DoEvents();
+		return main;
+	}
+
+	// Closes the first modal dialog that appears (a message box) and gives its caption.
+	static Timer CloseDialog(Action<string> caption)
+	{
+		Timer timer = new Timer { Interval = 100 };
+		timer.Tick += (s, e) =>
+		{
+			Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
+			if (box == null)
+				return;
+			timer.Stop();
+			caption(box.Text);
+			box.Close();
+		};
+		timer.Start();
+		return timer;
+	}
+
+	[Fact]
+	public void StartShowsTheSampleMachineInTheCultureGiven()
+	{
+		Libraries.MachineFilePath = null;
+		CultureInfo culture = Thread.CurrentThread.CurrentCulture, uiCulture = Thread.CurrentThread.CurrentUICulture;
+		string machine = null, folder = null, cultureName = null;
+		Timer timer = new Timer { Interval = 100 };
+		timer.Tick += (s, e) =>
+		{
+			timer.Stop();
+			main = ModelSettingMain.Instance();
+			machine = Find<TextBox>(main, "txtMachine").Text;
+			folder = Find<TextBox>(main, "txtDataName").Text;
+			cultureName = CultureInfo.CurrentUICulture.Name;
+			main.Close();
+		};
+		timer.Start();
+		try
+		{
+			Program.Main(new[] { "en-US" });
+		}
+		finally
+		{
+			timer.Dispose();
+			Thread.CurrentThread.CurrentCulture = culture;
+			Thread.CurrentThread.CurrentUICulture = uiCulture;
+		}
+		Assert.Equal("Machine.xml", machine);
+		Assert.Equal(Bin, folder);
+		Assert.Equal("en-US", cultureName);
+	}
+
+	[Fact]
+	public void LibraryFilesRoundTripTheKindsAskedFor()
+	{
+		Assert.True(Libraries.Load(ModelSettingMain.enLibType.enTurningAll));
+		Assert.Equal(new[] { "M001", "M002" }, Libraries.MillingTools.Select(t => t.ID));
+		Assert.Equal(10, Libraries.MillingTools[0].Cutter.LargeD);
+		Assert.Equal(40, Libraries.Holders[1].W);
+
+		Libraries.Holders[1].W = 55;
+		Libraries.Joes.Add(new Joe { ID = "J002", Name = "硬爪", D1 = 70 });
+		Libraries.Save(ModelSettingMain.enLibType.enHolder | ModelSettingMain.enLibType.Joe);
+		Libraries.Clear();
+
+		Assert.True(Libraries.Load(ModelSettingMain.enLibType.enHolder | ModelSettingMain.enLibType.Joe));
+		Assert.Equal(55, Libraries.Holders[1].W);
+		Assert.Equal(new[] { "J001", "J002" }, Libraries.Joes.Select(j => j.ID));
+		Assert.Equal(70, Libraries.Joes[1].D1);
+		Assert.Empty(Libraries.MillingTools);
+	}
+
+	[Fact]
+	public void MissingLibraryFileIsReportedAndItsWindowStaysClosed()
+	{
+		File.Delete(Path.Combine(dir, Libraries.JoeFileName));
+		Assert.False(Libraries.Load(ModelSettingMain.enLibType.Joe));
+		Assert.Contains(Libraries.JoeFileName, Libraries.Error);
+
+		Open();
+		string reported = null;
+		using (CloseDialog(text => reported = text))
+			Find<Button>(main, "btnLibJoe").PerformClick();
+
+		Assert.Equal(main.Text, reported);
+		Assert.False(main.IsJoeLibFormVisible());
+	}
+
+	[Fact]
+	public void LibraryButtonOpensThatLibrary()
+	{
+		Open();
+		Find<Button>(main, "btnLibHolder").PerformClick();
+
+		Assert.True(main.IsHolderLibFormVisible());
+		LibraryListViewer viewer = Application.OpenForms.OfType<LibraryListViewer>().Single();
+		Assert.Equal(new[] { "ホルダ" }, Find<TabControl>(viewer, "tabLibrary").TabPages.Cast<TabPage>().Select(p => p.Text));
+		Assert.Equal(new[] { "H001", "H002" }, Libraries.Holders.Select(h => h.ID));
+	}
+
+	[Fact]
+	public void SaveAndExitWritesTheMountedToolIntoTheMachineFile()
+	{
+		Open();
+		Assert.False(main.IsUseMillingTool("M001"));
+		MachineFile.Turrets[0].Stations[0].ToolID = "M001";
+		Assert.True(main.IsUseMillingTool("M001"));
+
+		Find<Button>(main, "btnSaveExit").PerformClick();
+
+		Assert.True(main.IsDisposed);
+		Assert.True(MachineFile.Load(Path.Combine(dir, "Machine.xml")));
+		Assert.Equal("M001", MachineFile.Turrets[0].Stations[0].ToolID);
+	}
+
+	[Fact]
+	public void StringTableSetsTextsAndHidesInvisibleControls()
+	{
+		string table = Path.Combine(dir, "StringTable.resx");
+		using (ResXResourceWriter writer = new ResXResourceWriter(table))
+		{
+			writer.AddResource("ModelSettingMain.btnLibTool", "Tools");
+			writer.AddResource("ModelSettingMain.btnLibQuill", "INVISIBLE");
+		}
+		StringTablePath.Instance().SetPath(table);
+
+		Open();
+
+		Assert.Equal("Tools", Find<Button>(main, "btnLibTool").Text);
+		Assert.False(Find<Button>(main, "btnLibQuill").Visible);
+		Assert.True(Find<Button>(main, "btnLibJoe").Visible);
+	}
+}

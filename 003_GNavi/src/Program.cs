@@ -51,15 +51,8 @@ namespace GNavi
                 using (MinimumTimerResolution timerResolution = new MinimumTimerResolution())
                 {
                     timerResolution.BeginMinimumPeriod();
-                    try
-                    {
-                        Application.Run(CreateMainForm(ini));
-                    }
-                    finally
-                    {
-                        timerResolution.EndPeriod();
-                        CloseJournals();
-                    }
+                    Run(ini);
+                    timerResolution.EndPeriod();
                 }
             }
         }
@@ -79,14 +72,11 @@ namespace GNavi
             GNaviMessageBox.ErrorsNumber = MachineSettings.GetErrors(iniFilePath);
             ApplicationLocale = new CultureInfo(IniGui.GetLanguage(iniFilePath));
 
-            if (Ini.GetIniFileString(iniFilePath, DebugSection, "journal", false, "0") != "0")
-            {
-                Journal = new GNavi.Core.Journals.Debug.Log(Path.Combine(logDirectory, "Journal.log"));
-            }
-            if (Ini.GetIniFileString(iniFilePath, DebugSection, "animationlog", false, "0") != "0")
-            {
-                JournalData.AnimationLog = new GNavi.Core.Journals.Animation.Log();
-            }
+            // [Debug] journal / animationlog: 1 writes Journal.log / AnimationLog.csv in [Directory] log.
+            Journal = (Ini.GetIniFileString(iniFilePath, DebugSection, "journal", false, "0") != "0")
+                ? new GNavi.Core.Journals.Debug.Log(Path.Combine(logDirectory, "Journal.log")) : null;
+            JournalData.AnimationLog = (Ini.GetIniFileString(iniFilePath, DebugSection, "animationlog", false, "0") != "0")
+                ? new GNavi.Core.Journals.Animation.Log() : null;
 
             Ini ini = new Ini();
             ini.FilePath = iniFilePath;
@@ -100,15 +90,25 @@ namespace GNavi
         }
 
         /// <summary>
-        /// 設定情報のコントローラとシミュレータで動作するメインウィンドウを生成します。
+        /// 設定情報のコントローラとシミュレータでメインウィンドウを実行し、終了後にジャーナルを閉じます。
         /// </summary>
         /// <param name="ini">読み込み済みの設定情報。</param>
-        /// <returns>メインウィンドウ。</returns>
-        public static MainForm CreateMainForm(Ini ini)
+        public static void Run(Ini ini)
         {
-            MainForm mainForm = new MainForm(ini, CreateController, CreateSimulator);
-            mainForm.SimulationLoop.AnimationLogEnabled = JournalData.AnimationLog != null;
-            return mainForm;
+            try
+            {
+                MainForm mainForm = new MainForm(ini, CreateController, CreateSimulator);
+                mainForm.SimulationLoop.AnimationLogEnabled = JournalData.AnimationLog != null;
+                Application.Run(mainForm);
+            }
+            finally
+            {
+                if (Journal != null)
+                {
+                    Journal.Dispose();
+                    Journal = null;
+                }
+            }
         }
 
         // [GNV] controller: cnc (live CNC, the default), offline (no CNC) or journal (plays back [GNV] journal).
@@ -128,16 +128,6 @@ namespace GNavi
         private static ISimulator CreateSimulator(IController controller, Ini ini)
         {
             return new Simulator(controller, ini, Journal);
-        }
-
-        // Closes the journals the ini turned on.
-        private static void CloseJournals()
-        {
-            if (Journal != null)
-            {
-                Journal.Dispose();
-                Journal = null;
-            }
         }
     }
 }

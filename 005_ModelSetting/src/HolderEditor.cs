@@ -106,6 +106,7 @@ namespace ModelSetting
 			this.m_Mode = mode;
 			this.mNumProgram = numProgram;
 			this.InitializeComponent();
+			this.EnableSubFormsOnShown();
 			this.m_SubFormManager = new SubFormHolder(this.panel);
 			this.m_ShapeRadios = new RadioButton[] { this.radioMill, this.radioBox, this.radioSTL };
 			this.radioMill.Tag = new HolderParameter(this);

@@ -210,23 +210,13 @@ namespace ModelSetting {
         /// position fields count only while chkDirPos is checked.
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e) {
-            if(!ReadValue(txtD, out m_D) || !ReadValue(txtL, out m_L)) {
+            double[] v, pos = { m_X, m_Y, m_Z };
+            if(!PanelInput.TryGetDoubles(out v, txtD, txtL) || (chkDirPos.Checked && !PanelInput.TryGetDoubles(out pos, txtX, txtY, txtZ))) {
                 return;
             }
-            if(chkDirPos.Checked && (!ReadValue(txtX, out m_X) || !ReadValue(txtY, out m_Y) || !ReadValue(txtZ, out m_Z))) {
-                return;
-            }
+            m_D = v[0]; m_L = v[1]; m_X = pos[0]; m_Y = pos[1]; m_Z = pos[2];
             m_bOK = true;
             Close();
-        }
-
-        private static bool ReadValue(TextBox box, out double value) {
-            if(double.TryParse(box.Text, out value)) {
-                return true;
-            }
-            box.Focus();
-            box.SelectAll();
-            return false;
         }
 
         private void InputBushDimension_KeyDown(object sender, KeyEventArgs e) {

@@ -532,6 +532,8 @@ namespace ModelSetting
 			ModelSettingDoc.MillingTool milling = item as ModelSettingDoc.MillingTool ?? new ModelSettingDoc.MillingTool();
 			ModelSettingDoc.TurningTool turning = item as ModelSettingDoc.TurningTool ?? new ModelSettingDoc.TurningTool();
 			ModelSettingDoc.OtherTool other = item as ModelSettingDoc.OtherTool ?? new ModelSettingDoc.OtherTool();
+			// the ID asked for a new tool shows on each kind's page
+			milling.ID = turning.ID = other.ID = item.ID;
 			using (MillingTurningToolSettingMain editor = new MillingTurningToolSettingMain(isNew ? MillingTurningToolSettingMain.OperateType.NEW : MillingTurningToolSettingMain.OperateType.EDIT, ContainerMode.LIBRARY, this.mNumProgram))
 			{
 				// An edited tool's kind is fixed, so only its own data is shown; the shown kind last selects its tab.

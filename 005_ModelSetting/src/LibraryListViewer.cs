@@ -36,6 +36,7 @@ namespace ModelSetting
             try
             {
                 this.InitializeComponent();
+                this.EnableSubFormsOnShown();
                 if (this.m_Mode == ContainerMode.PROGRAM)
                 {
                     this.btnCancel.Visible = false;

@@ -270,6 +270,7 @@ namespace ModelSetting
 			this.mNumProgram = numProgram;
 			this.m_Type = MillingTurningToolSettingMain.MillingTurningType.UNKNOWN;
 			this.InitializeComponent();
+			this.EnableSubFormsOnShown();
 			// Each tool form is the first control of its page (GetTurningToolData, GetOtherToolData).
 			this.AddToolForm(this.tabPageMilling, new MillingToolMain(this));
 			this.AddToolForm(this.tabPageTurning, new TurningToolMain(this));

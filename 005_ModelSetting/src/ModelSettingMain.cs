@@ -921,7 +921,8 @@ namespace ModelSetting
                 m_frmSpindle.Activate();
                 return;
             }
-            if (LoadLibraryFile(libType) == false)
+            // The machine file gives the turrets and stations the list shows.
+            if (LoadLibraryFile(libType) == false || LoadMachineFile() == false)
                 return;
 
             frm = new LibraryListViewer(ContainerMode.PROGRAM);

@@ -91,6 +91,7 @@ namespace ModelSetting
 			this.m_OperateType = type;
 			this.m_Mode = mode;
 			this.InitializeComponent();
+			this.EnableSubFormsOnShown();
 			this.m_SubFormManager = new SubFormSwitcherLy(this.panel);
 			this.radParam.Tag = new QuillParam(this);
 			this.radParam.CheckedChanged += this.m_SubFormManager.ShowSubForm;
@@ -209,7 +210,6 @@ namespace ModelSetting
 			this.MinimizeBox = false;
 			this.Name = "QuillEditor";
 			this.ShowInTaskbar = false;
-			this.StartPosition = FormStartPosition.CenterParent;
 			this.Text = "クイル";
 			this.KeyDown += new KeyEventHandler(this.QuillEditor_KeyDown);
 			this.pnlShape.ResumeLayout(false);

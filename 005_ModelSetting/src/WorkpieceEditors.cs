@@ -20,6 +20,7 @@ namespace ModelSetting
 			this.m_OperateType = type;
 			this.m_Mode = mode;
 			this.InitializeComponent();
+			this.EnableSubFormsOnShown();
 			this.m_SubFormManager = new SubFormSwitcherJf(this.panel);
 			this.m_ShapeRadios = new RadioButton[] { this.radParam, this.radRotateProf, this.radExtrudeProf, this.radSTL };
 			this.radParam.Tag = new WorkpieceParam(this);
@@ -159,6 +160,7 @@ namespace ModelSetting
 			this.m_OperateType = type;
 			this.m_Mode = mode;
 			this.InitializeComponent();
+			this.EnableSubFormsOnShown();
 			this.m_SubFormManager = new SubFormSwitcherIb(this.panel);
 			this.m_ShapeRadios = new RadioButton[] { this.radParam, this.radProfile, this.radSTL };
 			this.radParam.Tag = new JoeParam(this);
@@ -296,6 +298,7 @@ namespace ModelSetting
 			this.m_OperateType = type;
 			this.m_Mode = mode;
 			this.InitializeComponent();
+			this.EnableSubFormsOnShown();
 			this.m_SubFormManager = new SubFormSwitcherIi(this.panel);
 			this.m_ShapeRadios = new RadioButton[] { this.radParam, this.radProfile, this.radSTL };
 			this.radParam.Tag = new ChuckParam(this);

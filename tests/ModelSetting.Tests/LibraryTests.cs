@@ -114,9 +114,12 @@ public class LibraryTests : IDisposable
 		Assert.Equal(2, Libraries.Holders.Single(h => h.ID == "H3").H);
 
 		Select(viewer, "H1");
-		OnDialog(f => f is HolderEditor, f => { Find<TextBox>(f, "txtHolderName").Text = "Renamed"; Click(f, "btnOK"); });
+		bool enabled = false;
+		OnDialog(f => f is HolderEditor, f => { enabled = Find<TextBox>(f, "txtHolderW").Enabled; Find<TextBox>(f, "txtHolderName").Text = "Renamed"; Click(f, "btnOK"); });
 		Click(viewer, "btnEdit");
 		Assert.Equal("Renamed", Libraries.Holders.Single(h => h.ID == "H1").Name);
+		// the shape panel inside the modal editor takes input
+		Assert.True(enabled);
 
 		OnDialog(f => f is CopyLibrary, f => { ((CopyLibrary)f).SetIDText("H9"); Click(f, "btnOK"); });
 		Click(viewer, "btnCopy");

@@ -2,6 +2,7 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Resources;
 using System.Threading;
 using System.Windows.Forms;
@@ -174,5 +175,30 @@ public class MainTests : IDisposable
 		Assert.Equal("Tools", Find<Button>(main, "btnLibTool").Text);
 		Assert.False(Find<Button>(main, "btnLibQuill").Visible);
 		Assert.True(Find<Button>(main, "btnLibJoe").Visible);
+	}
+
+	// Job 5: a function key clicks its button; the licence timer asks the stand-in, which refuses,
+	// so after a few ticks the main window says so and closes.
+	[Fact]
+	public void FunctionKeyOpensItsWindowAndRefusedLicenceCloses()
+	{
+		Open();
+		typeof(Control).GetMethod("OnKeyDown", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(main, new object[] { new KeyEventArgs(Keys.F4) });
+		Assert.True(main.IsHolderLibFormVisible());
+
+		string caption = main.Text, reported = null;
+		var checker = (Timer)typeof(ModelSettingMain).GetField("LicenseChecker", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(main);
+		using (CloseDialog(text => reported = text))
+		{
+			checker.Interval = 10;
+			for (int i = 0; i < 300 && !main.IsDisposed; i++)
+			{
+				Application.DoEvents();
+				Thread.Sleep(10);
+			}
+		}
+		Assert.Equal(caption, reported);
+		Assert.True(main.IsDisposed);
+		Assert.False(Application.OpenForms.OfType<LibraryListViewer>().Any());
 	}
 }

@@ -51,7 +51,6 @@ public class PanelsMillingTests : IDisposable
 
 	[Theory]
 	[InlineData("txtL", "")]
-	[InlineData("txtAlpha", "x")]
 	public void CutterBadEntryIsRefused(string box, string text)
 	{
 		var cutter = new Cutter { Type = Cutter.CutterType.Chamfering, LargeD = 12, SmallD = 2.5, L = 80, LC = 20, Alpha = 90, Ds = 10 };

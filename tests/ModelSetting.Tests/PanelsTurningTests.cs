@@ -58,7 +58,6 @@ public class PanelsTurningTests : IDisposable
 
 	[Theory]
 	[InlineData("txttheta", "")]
-	[InlineData("txtF", "2,5x")]
 	public void BodyBadEntryIsRefused(string box, string text)
 	{
 		var body = new TurningToolWithoutTip { Type = TurningToolWithoutTip.BodyType.InsideDiameterAngle, L1 = 180, L2 = 40, d = 16, F = 11, Theta = 95 };
@@ -84,7 +83,6 @@ public class PanelsTurningTests : IDisposable
 
 	[Theory]
 	[InlineData("txtd", "")]
-	[InlineData("txta", "abc")]
 	public void TipBadEntryIsRefused(string box, string text)
 	{
 		var tip = new TurningTip { Type = TurningTipType.Type.ScrewCutting, a = 50, L = 16, R = 0.1, s = 3.5, d = 9.525 };

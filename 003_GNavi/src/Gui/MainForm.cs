@@ -624,6 +624,11 @@ namespace GNavi.Gui
                     e.Handled = true;
                     break;
             }
+            // Mono's PerformClick does not raise ItemClicked, so a key press asks for the licence check here.
+            if (e.Handled)
+            {
+                this.simulationLoop.CheckLicense();
+            }
         }
 
         // 明示的なキー入力による視点平行移動

@@ -7,7 +7,7 @@ namespace ModelSetting
 	{
 		/// <summary>
 		/// Wires the inputs inside the controls, group boxes, panels and user controls: entering one shows
-		/// its help picture (Tag) in the form's pctMain, changing one asks the parent to activate the form.
+		/// its help picture (Tag) in the form's pctMain, changing one marks the parent's data changed (SetDuty).
 		/// </summary>
 		public static void GrpBoxSetEvent(this Form form, IDutyMessenger parent, Control.ControlCollection controls)
 		{
@@ -29,6 +29,24 @@ namespace ModelSetting
 					form.GrpBoxSetEvent(parent, ctrl.Controls);
 				}
 			}
+		}
+
+		/// <summary>
+		/// Mono disables every open form when a dialog is shown modally, the forms embedded in the
+		/// dialog too (its shown and its hidden pages); this enables those again once it is shown.
+		/// </summary>
+		public static void EnableSubFormsOnShown(this Form form)
+		{
+			form.Shown += delegate
+			{
+				foreach (Form sub in Application.OpenForms)
+				{
+					if (!sub.TopLevel && (sub.TopLevelControl == null || sub.TopLevelControl == form))
+					{
+						sub.Enabled = true;
+					}
+				}
+			};
 		}
 	}
 }

@@ -46,6 +46,18 @@ namespace GLViewerControl
         }
 
         /// <summary>
+        /// Widens the box to take in another box; an empty box adds nothing.
+        /// </summary>
+        public void Update3DBox(Box3D box)
+        {
+            if (box.m_bIsInitialized)
+            {
+                Update3DBox(box.m_dMin[0], box.m_dMin[1], box.m_dMin[2]);
+                Update3DBox(box.m_dMax[0], box.m_dMax[1], box.m_dMax[2]);
+            }
+        }
+
+        /// <summary>
         /// Marshalled as a one-byte bool for native callers. Returns false and leaves *x, *y and *z
         /// untouched until a point has been added.
         /// </summary>

@@ -35,16 +35,7 @@ namespace GLViewerControl
             }
 
             DrawObjectWithText drawObject = new DrawObjectWithText();
-            NativeMethods.glNewList(id, NativeMethods.GL_COMPILE);
-            NativeMethods.glBegin(NativeMethods.GL_LINE_STRIP);
-            for (int i = 0; i < cods->m_iCount; i++)
-            {
-                Coordinate cord = cods->m_pPoints[i];
-                NativeMethods.glVertex3d(cord.x, cord.y, cord.z);
-                drawObject.m_3DBox.Update3DBox(cord.x, cord.y, cord.z);
-            }
-            NativeMethods.glEnd();
-            NativeMethods.glEndList();
+            PolylineManager.CompileLineStrip(id, cods, drawObject.m_3DBox);
 
             drawObject.m_3DBox.Update3DBox(pntStr.x - margin, pntStr.y - margin, pntStr.z - margin);
             drawObject.m_3DBox.Update3DBox(pntStr.x + margin, pntStr.y + margin, pntStr.z + margin);

@@ -134,17 +134,9 @@ namespace GLViewerControl
 		/// <summary>
 		/// Merges a manager's bounding box into the viewer's.
 		/// </summary>
-		private unsafe void Update3DBox(Box3D box)
+		private void Update3DBox(Box3D box)
 		{
-			double x, y, z;
-			if (box.GetMin(&x, &y, &z))
-			{
-				m_3DBox.Update3DBox(x, y, z);
-			}
-			if (box.GetMax(&x, &y, &z))
-			{
-				m_3DBox.Update3DBox(x, y, z);
-			}
+			m_3DBox.Update3DBox(box);
 		}
 
 		private unsafe void BeginMouseTracking(MouseEventArgs e, MouseOperationMode mode)

@@ -70,16 +70,7 @@ namespace GLViewerControl
             }
 
             DrawObject drawObject = new DrawObject();
-            NativeMethods.glNewList(id, NativeMethods.GL_COMPILE);
-            NativeMethods.glBegin(NativeMethods.GL_LINE_STRIP);
-            for (int i = 0; i < cods->m_iCount; i++)
-            {
-                Coordinate cord = cods->m_pPoints[i];
-                NativeMethods.glVertex3d(cord.x, cord.y, cord.z);
-                drawObject.m_3DBox.Update3DBox(cord.x, cord.y, cord.z);
-            }
-            NativeMethods.glEnd();
-            NativeMethods.glEndList();
+            CompileLineStrip(id, cods, drawObject.m_3DBox);
 
             drawObject.m_ID = id;
             drawObject.m_Color = color;
@@ -87,6 +78,23 @@ namespace GLViewerControl
             Update3DBox();
 
             return id;
+        }
+
+        /// <summary>
+        /// Compiles the native points as one line strip into list id and widens box by them.
+        /// </summary>
+        internal static unsafe void CompileLineStrip(uint id, Polyline* cods, Box3D box)
+        {
+            NativeMethods.glNewList(id, NativeMethods.GL_COMPILE);
+            NativeMethods.glBegin(NativeMethods.GL_LINE_STRIP);
+            for (int i = 0; i < cods->m_iCount; i++)
+            {
+                Coordinate cord = cods->m_pPoints[i];
+                NativeMethods.glVertex3d(cord.x, cord.y, cord.z);
+                box.Update3DBox(cord.x, cord.y, cord.z);
+            }
+            NativeMethods.glEnd();
+            NativeMethods.glEndList();
         }
 
         protected override void Dispose([MarshalAs(UnmanagedType.U1)]bool bDisposing)

@@ -28,17 +28,7 @@ namespace GNavi.Core
 		private void SetSSEap(Dictionary<short, Dictionary<short, bool>> value) { SSEap = value; }
 		private void SetSolidPairs(string[][] value) { SolidPairs = value; }
 		private void SetSpindleTools(Dictionary<string, Tool[]> value) { SpindleTools = value; }
-
-		private void SetSpindleAttachments(Dictionary<string, Attachment[]> value)
-		{
-			// The previous attachments own their native objects.
-			if (SpindleAttachments != null)
-				foreach (Attachment[] attachments in SpindleAttachments.Values)
-					foreach (Attachment attachment in attachments)
-						attachment.Dispose();
-			SpindleAttachments = value;
-		}
-
+		private void SetSpindleAttachments(Dictionary<string, Attachment[]> value) { SpindleAttachments = value; }
 		private void SetAssemblyVectors(Dictionary<string, Vector> value) { AssemblyVectors = value; }
 		private void SetAssemblyOrigins(Dictionary<string, Point3> value) { AssemblyOrigins = value; }
 		private void SetSolidSofts(Dictionary<string, double> value) { SolidSofts = value; }

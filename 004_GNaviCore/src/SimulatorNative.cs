@@ -8,17 +8,12 @@ namespace GNavi.Core
 		/// <summary>
 		/// Builds the engine for the machine file of ini, driven by controller.
 		/// </summary>
-		public Simulator(IController controller, Ini ini)
-			: this(controller, ini, null)
-		{
-		}
-
 		public unsafe Simulator(IController controller, Ini ini, Journals.Debug.Log journal)
 		{
 			this.controller = controller;
 			this.ini = ini;
 			this.journal = journal;
-			native = gnsim.Engine.NewSimulator((gnsim.Cnc*)controller.Native, ini.Gnv.FilePath, ini.Gnv.MachineType, ini.Gnv.LatheViewType);
+			native = gnsim.Engine.NewSimulator((gnsim.Cnc*)controller.Native, ini.Gnv.FilePath, ini.Gnv.MachineType);
 			api = native->api;
 			timer = native->timer;
 			view = new View(native);
@@ -73,7 +68,10 @@ namespace GNavi.Core
 		public bool AttachmentInitialized { get { return Initialized; } }
 		public bool AttachmentGearInitialized { get { return Initialized; } }
 		public bool MultiFeedAxisSelected { get { return false; } }
-		public unsafe LatheViewType LatheViewType { get { return native->latheViewType; } set { native->latheViewType = value; native->redraw = true; } }
+		/// <summary>
+		/// Kept in the [GNV] settings, which save it on close.
+		/// </summary>
+		public unsafe LatheViewType LatheViewType { get { return ini.Gnv.LatheViewType; } set { ini.Gnv.LatheViewType = value; native->redraw = true; } }
 		public bool MachineLocked { get { return false; } }
 
 		public unsafe bool CheckCncState()

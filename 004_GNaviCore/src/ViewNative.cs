@@ -28,6 +28,7 @@ namespace GNavi.Core
 
 		public unsafe void Register(IntPtr newHandle)
 		{
+			// A window handle (HWND, X11 window id) is a 32-bit value; Handle reads it back as int32.
 			native->hwnd = (int)(long)newHandle;
 			native->registered = 1;
 		}

@@ -29,7 +29,6 @@ namespace gnsim
 		[FieldOffset(64)] public Vec3 to;
 		[FieldOffset(88)] public Vec3 up;
 		[FieldOffset(112)] public double fov;
-		[FieldOffset(120)] public int frames;
 	}
 
 	public struct Vec3
@@ -92,7 +91,6 @@ namespace gnsim
 		public bool spe;
 		public bool cutMode;
 		public bool redraw;
-		public LatheViewType latheViewType;
 		public OperationMode operationMode;
 		public InterferenceCheckState interferenceCheckState;
 	}
@@ -157,7 +155,7 @@ namespace gnsim
 	{
 		public const int SamplingPeriod = 16;
 
-		public static Simulator* NewSimulator(Cnc* cnc, string machineFile, MachineType machineType, LatheViewType latheViewType)
+		public static Simulator* NewSimulator(Cnc* cnc, string machineFile, MachineType machineType)
 		{
 			var simulator = (Simulator*)GNavi.Core.NativeMethods.@new((uint)sizeof(Simulator));
 			simulator->cnc = cnc;
@@ -170,7 +168,6 @@ namespace gnsim
 			simulator->view->fov = 1;
 			simulator->timer->samplingTime = SamplingPeriod;
 			simulator->timer->precedeTime = SamplingPeriod * GNavi.Core.Simulator.HistoryPeriod;
-			simulator->latheViewType = latheViewType;
 			Load(simulator, machineFile);
 			return simulator;
 		}
@@ -284,7 +281,6 @@ namespace gnsim
 			if (view->registered == 0 || view->width <= 0 || view->height <= 0)
 				return;
 			long start = System.Diagnostics.Stopwatch.GetTimestamp();
-			view->frames++;
 			simulator->timer->executeTime += (System.Diagnostics.Stopwatch.GetTimestamp() - start) * 1000.0 / System.Diagnostics.Stopwatch.Frequency;
 			simulator->timer->executes++;
 		}

@@ -2,7 +2,7 @@
 // WritePrivateProfileString, which Mono lacks on Linux: a managed INI reader and writer that
 // follows the Windows rules (case-insensitive section and key names, values trimmed, a value in
 // matching quotes unquoted, a missing file or key gives the default, writing creates the file,
-// the section and the key as needed, a null value removes the key, a null key the section).
+// the section and the key as needed).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -21,7 +21,7 @@ namespace Stubs.Win32
 				string[] lines = ReadLines(filePath);
 				int at = FindKey(lines, section, key);
 				if (at < 0)
-					return (defaultValue ?? "").TrimEnd();
+					return defaultValue.TrimEnd();
 				string value = lines[at].Substring(lines[at].IndexOf('=') + 1).Trim();
 				if (2 <= value.Length && (value[0] == '"' || value[0] == '\'') && value[value.Length - 1] == value[0])
 					value = value.Substring(1, value.Length - 2);
@@ -60,16 +60,12 @@ namespace Stubs.Win32
 
 		public static bool WritePrivateProfileString(string section, string key, string value, string filePath)
 		{
-			if (section == null)
-				return false;
 			lock (sync)
 			{
 				var lines = new List<string>(ReadLines(filePath));
 				int start = FindSection(lines.ToArray(), section);
 				if (start < 0)
 				{
-					if (key == null || value == null)
-						return true;
 					if (0 < lines.Count && lines[lines.Count - 1].Trim().Length != 0)
 						lines.Add("");
 					lines.Add("[" + section + "]");
@@ -80,30 +76,18 @@ namespace Stubs.Win32
 					int end = start + 1;
 					while (end < lines.Count && !IsSection(lines[end]))
 						end++;
-					if (key == null)
+					int at = FindKey(lines.ToArray(), section, key);
+					if (0 <= at)
 					{
-						lines.RemoveRange(start, end - start);
+						lines[at] = key + "=" + value;
 					}
 					else
 					{
-						int at = FindKey(lines.ToArray(), section, key);
-						if (value == null)
-						{
-							if (0 <= at)
-								lines.RemoveAt(at);
-						}
-						else if (0 <= at)
-						{
-							lines[at] = key + "=" + value;
-						}
-						else
-						{
-							// After the section's last non-blank line.
-							int insert = end;
-							while (start + 1 < insert && lines[insert - 1].Trim().Length == 0)
-								insert--;
-							lines.Insert(insert, key + "=" + value);
-						}
+						// After the section's last non-blank line.
+						int insert = end;
+						while (start + 1 < insert && lines[insert - 1].Trim().Length == 0)
+							insert--;
+						lines.Insert(insert, key + "=" + value);
 					}
 				}
 				// Keeps the file's own line ends (CR LF for a new file, as Windows writes); no BOM.
@@ -140,7 +124,7 @@ namespace Stubs.Win32
 		private static int FindKey(string[] lines, string section, string key)
 		{
 			int i = FindSection(lines, section);
-			if (i < 0 || key == null)
+			if (i < 0)
 				return -1;
 			for (i++; i < lines.Length && !IsSection(lines[i]); i++)
 			{

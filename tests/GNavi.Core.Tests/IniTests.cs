@@ -152,10 +152,24 @@ namespace GNavi.Core.Tests
 		{
 			using (Ini ini = Load())
 			using (var controller = new DummyController(ini, e => false))
-			using (var simulator = new Simulator(controller, ini))
+			using (var simulator = new Simulator(controller, ini, null))
 			{
 				Assert.Throws<LicenseKeyNotFoundException>(() => simulator.CheckLicense());
 			}
+		}
+
+		[Fact]
+		public void LatheViewTypeChosenInTheSimulatorIsSaved()
+		{
+			using (Ini ini = Load())
+			using (var controller = new DummyController(ini, e => false))
+			using (var simulator = new Simulator(controller, ini, null))
+			{
+				simulator.LatheViewType = LatheViewType.Half;
+				ini.SaveIniFile();
+			}
+			using (Ini ini = Load())
+				Assert.Equal(LatheViewType.Half, ini.Gnv.LatheViewType);
 		}
 
 		[Fact]
@@ -175,7 +189,7 @@ namespace GNavi.Core.Tests
 		{
 			using (Ini ini = Load())
 			using (var controller = new DummyController(ini, e => false))
-			using (var simulator = new Simulator(controller, ini))
+			using (var simulator = new Simulator(controller, ini, null))
 			{
 				IView view = simulator.View;
 				view.Size = new Size(200, 100);

@@ -34,6 +34,43 @@ public class FunctionKeyTests
     }
 
     [Fact]
+    public void ModelStartsModelSettingWithTheCultureAndReloadsTheMachineFileItSavedOnExit()
+    {
+        GNaviRun.Start(form =>
+        {
+            string machine = form.SimulationLoop.Ini.Gnv.FilePath;
+            Button(form, 6).Checked = true;
+            Assert.True(form.SimulationLoop.MESValue);
+            System.Diagnostics.Process model = GNaviRun.Field<System.Diagnostics.Process>(form, "modelProcess");
+            try
+            {
+                // The sample Gnvi.ini sets ja-JP; Mono runs "mono .../ModelSetting.exe ja-JP" once it has exec'd.
+                string commandLine = "";
+                for (int i = 0; i < 250 && !commandLine.Contains("ModelSetting.exe"); i++)
+                {
+                    Thread.Sleep(20);
+                    commandLine = File.ReadAllText("/proc/" + model.Id + "/cmdline");
+                }
+                Assert.EndsWith("ModelSetting.exe\0ja-JP\0", commandLine);
+                // ModelSetting saves the machine file (new time stamp) with the stock renamed, then exits.
+                File.WriteAllText(machine, File.ReadAllText(machine).Replace("<name>WORK</name>", "<name>BAR</name>"));
+            }
+            finally
+            {
+                model.Kill();
+            }
+            for (int i = 0; i < 1000 && Button(form, 6).Checked; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(20);
+            }
+            Assert.False(Button(form, 6).Checked);
+            Assert.False(form.SimulationLoop.MESValue);
+            Assert.Equal("BAR", Assert.Single(form.SimulationLoop.GetSpindleStocks()[0]));
+        });
+    }
+
+    [Fact]
     public void CutModeFollowsF7AndInitializeWaitsUntilTheLoopHasRewound()
     {
         GNaviRun.Start(form =>

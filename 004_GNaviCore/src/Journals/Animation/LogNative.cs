@@ -3,7 +3,8 @@ namespace GNavi.Core.Journals.Animation
 	public partial class Log
 	{
 		/// <summary>
-		/// Creates a log with its own native object (disabled until Enabled is set).
+		/// Creates a log with its own native object, kept for the life of the process (disabled
+		/// until Enabled is set).
 		/// </summary>
 		public unsafe Log()
 			: this((gnsim.journals.animation.Log*)NativeMethods.@new((uint)sizeof(gnsim.journals.animation.Log)))

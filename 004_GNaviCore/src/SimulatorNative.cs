@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.InteropServices;
 
 namespace GNavi.Core
 {
@@ -40,14 +41,14 @@ namespace GNavi.Core
 		public unsafe int SamplingTime { get { return timer->samplingTime; } }
 		public unsafe InterferenceCheckState InterferenceCheckState { get { return native->interferenceCheckState; } }
 		public unsafe OperationMode OperationMode { get { return native->operationMode; } }
-		public bool IsCurrentLimit2Enabled { get { return false; } }
-		public string CurrentFeedAxisName { get { return ""; } }
-		public int CurrentFeedAxisFigure { get { return 0; } }
-		public int CurrentFeedDirection { get { return 0; } }
-		public double CurrentFeedSafeDistance { get { return 0; } }
-		public bool ContinuousSampling { get { return false; } }
+		public unsafe bool IsCurrentLimit2Enabled { get { return native->limit2Enabled; } }
+		public unsafe string CurrentFeedAxisName { get { return Marshal.PtrToStringAnsi((IntPtr)native->feedAxisName.c_str()); } }
+		public unsafe int CurrentFeedAxisFigure { get { return native->feedAxisFigure; } }
+		public unsafe int CurrentFeedDirection { get { return native->feedDirection; } }
+		public unsafe double CurrentFeedSafeDistance { get { return native->feedSafeDistance; } }
+		public unsafe bool ContinuousSampling { get { return native->continuousSampling; } }
 		public unsafe bool WRKValue { get { return native->wrk; } set { native->wrk = value; } }
-		public uint STLValue { get { return 0; } }
+		public unsafe uint STLValue { get { return native->stl; } }
 
 		/// <summary>
 		/// Model editing is allowed unless the CNC runs automatic operation.
@@ -60,19 +61,19 @@ namespace GNavi.Core
 		/// Work can be saved while the machine holds a stock.
 		/// </summary>
 		public unsafe bool SWEValue { get { return 0 < gnsim.Engine.GetMachine(native).Stocks.Count; } }
-		public bool ClashStop { get { return false; } }
-		public bool NoDirection { get { return true; } }
+		public unsafe bool ClashStop { get { return native->clashStop; } }
+		public unsafe bool NoDirection { get { return native->noDirection; } }
 		public unsafe bool CutMode { get { return native->cutMode; } set { native->cutMode = value; } }
 		public unsafe bool Initialized { get { return native->initialized; } }
 		public bool ToolInitialized { get { return Initialized; } }
 		public bool AttachmentInitialized { get { return Initialized; } }
 		public bool AttachmentGearInitialized { get { return Initialized; } }
-		public bool MultiFeedAxisSelected { get { return false; } }
+		public unsafe bool MultiFeedAxisSelected { get { return native->multiFeedAxisSelected; } }
 		/// <summary>
 		/// Kept in the [GNV] settings, which save it on close.
 		/// </summary>
 		public unsafe LatheViewType LatheViewType { get { return ini.Gnv.LatheViewType; } set { ini.Gnv.LatheViewType = value; native->redraw = true; } }
-		public bool MachineLocked { get { return false; } }
+		public unsafe bool MachineLocked { get { return native->machineLocked; } }
 
 		public unsafe bool CheckCncState()
 		{
@@ -84,9 +85,9 @@ namespace GNavi.Core
 			return gnsim.Engine.DoAnimation(native);
 		}
 
-		public int GetAlarm()
+		public unsafe int GetAlarm()
 		{
-			return 0;
+			return native->alarm;
 		}
 
 		/// <summary>

@@ -7,7 +7,7 @@ using global::System.Runtime.InteropServices;
 namespace GNavi.Core {
 
 /// <summary>
-/// Sealed and has no members, so it holds no state.
+/// Sealed; holds no state (its members, in UtilitiesNative.cs, are static).
 /// </summary>
 public sealed partial class Utilities
 {

@@ -1,7 +1,7 @@
 // Stand-in for the simulation and OpenGL rendering engine behind Simulator, View, Api and Timer.
 // It keeps the machine's stocks (read from the machine file), the simulator's flags, the
 // camera of the view (plain vector maths for Track/Orbit/Zoom/Fit) and the timing of the
-// sampling; it neither cuts material nor renders the machine.
+// sampling, and the CNC state the simulator reports; it neither cuts material nor renders the machine.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -93,6 +93,20 @@ namespace gnsim
 		public bool redraw;
 		public OperationMode operationMode;
 		public InterferenceCheckState interferenceCheckState;
+		// The feed axis and interference state; as a machine with no CNC connected reports them
+		// (no feed axis, no direction) until set.
+		public std.NativeFilePath feedAxisName;
+		public int feedAxisFigure;
+		public int feedDirection;
+		public double feedSafeDistance;
+		public bool limit2Enabled;
+		public bool noDirection;
+		public bool clashStop;
+		public bool continuousSampling;
+		public uint stl;
+		public bool multiFeedAxisSelected;
+		public bool machineLocked;
+		public int alarm;
 	}
 
 	/// <summary>
@@ -168,6 +182,7 @@ namespace gnsim
 			simulator->view->fov = 1;
 			simulator->timer->samplingTime = SamplingPeriod;
 			simulator->timer->precedeTime = SamplingPeriod * GNavi.Core.Simulator.HistoryPeriod;
+			simulator->noDirection = true;
 			Load(simulator, machineFile);
 			return simulator;
 		}
@@ -175,6 +190,7 @@ namespace gnsim
 		public static void DeleteSimulator(Simulator* simulator)
 		{
 			GCHandle.FromIntPtr(simulator->api->machine).Free();
+			simulator->feedAxisName.destroy();
 			GNavi.Core.NativeMethods.delete(simulator->view);
 			GNavi.Core.NativeMethods.delete(simulator->api);
 			GNavi.Core.NativeMethods.delete(simulator->timer);

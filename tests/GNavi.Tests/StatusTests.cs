@@ -1,7 +1,9 @@
 using System;
 using System.IO;
+using System.Runtime.InteropServices;
 using System.Threading;
 using System.Windows.Forms;
+using GNavi;
 using GNavi.Core;
 using GNavi.Gui;
 using Xunit;
@@ -20,6 +22,43 @@ public class StatusTests
             // Initialized: no "waiting for the PMC" message.
             Assert.Equal("", GNaviRun.Field<ToolStripLabel>(form, "statusMessageToolStripLabel").Text);
         });
+    }
+
+    [Fact]
+    public unsafe void StatusMessageFollowsTheFeedAxisDirectionSafeDistanceAndClashStop()
+    {
+        GNaviRun.Start(form =>
+        {
+            gnsim.Simulator* native = GNaviRun.Field<Simulator>(form.SimulationLoop, "simulator").Native;
+            sbyte* name = (sbyte*)Marshal.StringToHGlobalAnsi("X");
+            native->feedAxisName.assign(name);
+            Marshal.FreeHGlobal((IntPtr)name);
+            Assert.Equal("X : 干渉なし", AutomaticStatus(form.SimulationLoop, native));
+            native->noDirection = false;
+            native->feedDirection = -1;
+            native->limit2Enabled = true;
+            native->feedAxisFigure = 3;
+            native->feedSafeDistance = 1.5;
+            Assert.Equal("X -1.500 : 干渉までの距離", AutomaticStatus(form.SimulationLoop, native));
+            native->clashStop = true;
+            Assert.Equal("X - : 干渉停止", AutomaticStatus(form.SimulationLoop, native));
+        });
+    }
+
+    // The status text in automatic operation. The loop thread sets the mode back from the CNC
+    // (not connected) every few ms, so the check is repeated until it ran in automatic mode.
+    static unsafe string AutomaticStatus(SimulationLoop loop, gnsim.Simulator* native)
+    {
+        for (int i = 0; i < 100; i++)
+        {
+            native->operationMode = OperationMode.Automatic;
+            GNaviRun.Call(loop, "CheckStatusMessage");
+            if (loop.StatusMessage != "")
+            {
+                return loop.StatusMessage;
+            }
+        }
+        return "";
     }
 
     [Fact]

@@ -357,7 +357,7 @@ namespace DataGridEx
         /// <summary>
         /// Cell text; "" for an empty cell.
         /// </summary>
-        public string GetText(int col, int row)
+        private string GetText(int col, int row)
         {
             object value = grdEx[col, row].Value;
             return ( value == null ) ? "" : value.ToString();

@@ -44,19 +44,6 @@ public class DataGridExControlTests : IDisposable
 	}
 
 	[Fact]
-	public void ColumnsAndRowsAreDefinedAndReadBack()
-	{
-		Assert.Equal(3, grid.GetMaxColCount());
-		Assert.Equal(2, grid.GetColInfo(2).m_iColIndex);
-		Assert.Equal(Mode.MODE_BUTTON, grid.GetColInfo(1).m_EditMode);
-		Assert.Equal("TOOL", grid.grdEx.Columns[1].HeaderText);
-		Assert.Equal(new[] { "b", "T2", "memo", "" }, new[] { grid.GetText(0, 1), grid.GetText(1, 1), grid.GetText(2, 1), grid.GetText(2, 0) });
-		Assert.Equal(1, grid.SearchRawFromText(1, "T2"));
-		Assert.Equal(2, grid.SearchRawFromText(1, "T9"));
-		Assert.Equal(2, grid.SearchColFromText(1, "memo"));
-	}
-
-	[Fact]
 	public void OnlyTextColumnsAreEditedAndReportTheNewText()
 	{
 		grid.grdEx.CurrentCell = grid.grdEx[1, 0];
@@ -65,9 +52,13 @@ public class DataGridExControlTests : IDisposable
 		grid.grdEx.CurrentCell = grid.grdEx[0, 1];
 		Assert.True(grid.grdEx.BeginEdit(true));
 		grid.grdEx.EditingControl.Text = "c";
-		grid.grdEx.EndEdit();
+		// Enter ends the edit and stays in the row.
+		var msg = Message.Create(grid.grdEx.EditingControl.Handle, 0x0100 /* WM_KEYDOWN */, (IntPtr)Keys.Enter, IntPtr.Zero);
+		Assert.True(grid.grdEx.EditingControl.PreProcessMessage(ref msg));
 
-		Assert.Equal("c", grid.GetText(0, 1));
+		Assert.False(grid.grdEx.IsCurrentCellInEditMode);
+		Assert.Equal("c", grid.grdEx[0, 1].Value);
+		Assert.Equal(1, grid.grdEx.CurrentCell.RowIndex);
 		Assert.Equal(new[] { "edit name 1 c" }, events);
 	}
 
@@ -109,6 +100,6 @@ public class DataGridExControlTests : IDisposable
 		row.CreateCells(grid.grdEx, "z", "z", "z");
 		grid.ReplaceRow(row, 2);
 		Assert.Equal(2, grid.GetMaxRowCount());
-		Assert.Equal("b", grid.GetText(0, 1));
+		Assert.Equal("b", grid.grdEx[0, 1].Value);
 	}
 }

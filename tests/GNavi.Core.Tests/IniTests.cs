@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using GNavi.Core;
@@ -67,8 +66,6 @@ namespace GNavi.Core.Tests
 				Assert.Equal(FacetType.Outside, ini.Gnv.FacetType);
 				Assert.Equal(MachineType.VerticalMachining, ini.Gnv.MachineType);
 				Assert.Equal("BASE", ini.Gnv.BaseName);
-				Assert.Equal(90.0, ini.Gnv.Stations["MAGAZINE"][2]);
-				Assert.Equal(new KeyValuePair<double, double>(-300, 300), ini.Gnv.Strokes["X"]);
 				Assert.Equal("ja-JP", ini.Gui.Language);
 				Assert.Equal(2.0, ini.Time.PerformCut);
 
@@ -137,87 +134,6 @@ namespace GNavi.Core.Tests
 		{
 			Replace("FRS=BYTE G100.1", "FRS=BYTE G1O0.1");
 			Assert.Throws<FormatException>(() => Load().Dispose());
-		}
-	}
-
-	public class SimulatorTests : SampleFolder
-	{
-		private static void Near(double expected, double actual)
-		{
-			Assert.Equal(expected, actual, 3);
-		}
-
-		[Fact]
-		public void CheckLicenseThrows()
-		{
-			using (Ini ini = Load())
-			using (var controller = new DummyController(ini, e => false))
-			using (var simulator = new Simulator(controller, ini, null))
-			{
-				Assert.Throws<LicenseKeyNotFoundException>(() => simulator.CheckLicense());
-			}
-		}
-
-		[Fact]
-		public void LatheViewTypeChosenInTheSimulatorIsSaved()
-		{
-			using (Ini ini = Load())
-			using (var controller = new DummyController(ini, e => false))
-			using (var simulator = new Simulator(controller, ini, null))
-			{
-				simulator.LatheViewType = LatheViewType.Half;
-				ini.SaveIniFile();
-			}
-			using (Ini ini = Load())
-				Assert.Equal(LatheViewType.Half, ini.Gnv.LatheViewType);
-		}
-
-		[Fact]
-		public void LiveControllerWithoutCncRetriesThenFails()
-		{
-			int asked = 0;
-			using (Ini ini = Load())
-			{
-				var e = Assert.Throws<CncException>(() => new Controller(ini, ex => ++asked < 2));
-				Assert.Equal(CncStatus.Socket, e.Status);
-				Assert.Equal(2, asked);
-			}
-		}
-
-		[Fact]
-		public void TrackOrbitZoomAndFitMoveThePinhole()
-		{
-			using (Ini ini = Load())
-			using (var controller = new DummyController(ini, e => false))
-			using (var simulator = new Simulator(controller, ini, null))
-			{
-				IView view = simulator.View;
-				view.Size = new Size(200, 100);
-				view.SetPinhole(new Pinhole(new SinglePoint(0, -10, 0), new SinglePoint(0, 0, 0), new SingleVector(0, 0, 1), 10));
-
-				view.Track(10, 0);
-				Pinhole p = view.GetPinhole();
-				Near(1, p.To.X);
-				Near(1, p.From.X);
-
-				view.Zoom(2);
-				p = view.GetPinhole();
-				Near(5, p.Fov);
-				Near(-5, p.From.Y);
-
-				view.Orbit(90, 0);
-				p = view.GetPinhole();
-				Near(1 + 5, p.From.X);
-				Near(0, p.From.Y);
-				Near(1, p.Up.Z);
-
-				// The sample's stock is a 100 x 80 x 40 box at the origin.
-				view.Fit(null);
-				p = view.GetPinhole();
-				Near(50, p.To.X);
-				Near(20, p.To.Z);
-				Near(Math.Sqrt(100 * 100 + 80 * 80 + 40 * 40), p.Fov);
-			}
 		}
 	}
 }

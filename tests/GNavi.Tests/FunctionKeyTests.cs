@@ -17,15 +17,15 @@ public class FunctionKeyTests
     }
 
     [Fact]
-    public void ModelIsShownOnlyWithModelSettingBesideGNaviAndCutModeOnlyInManualModeWithEcm()
+    public void ModelIsShownWithModelSettingBesideGNaviAndCutModeOnlyInManualModeWithEcm()
     {
         GNaviRun.Start(form =>
         {
-            bool modelExists = File.Exists(Path.Combine(Path.GetDirectoryName(typeof(MainForm).Assembly.Location), "ModelSetting.exe"));
-            // The sample sets MEE and the offline CNC is not in Auto mode, so MEE is on.
+            // The sample sets MEE and the offline CNC is not in Auto mode, so MEE is on; the build
+            // puts ModelSetting.exe beside GNavi.
             Assert.True(form.SimulationLoop.MEEValue);
-            Assert.Equal(modelExists, Button(form, 6).Enabled);
-            Assert.Equal(modelExists, Button(form, 6).Text != "");
+            Assert.True(Button(form, 6).Enabled);
+            Assert.NotEqual("", Button(form, 6).Text);
             // ECM is set, but the offline CNC is in no operation mode.
             Assert.Equal(OperationMode.None, form.SimulationLoop.OperationMode);
             Assert.False(Button(form, 7).Enabled);
@@ -116,6 +116,7 @@ public class FunctionKeyTests
 
         Assert.NotNull(saved);
         Assert.StartsWith("solid WORK", File.ReadAllText(saved));
+        Assert.Equal(LatheViewType.Half.ToString("D"), GNaviRun.Get(iniPath, "GNV", "latheviewtype"));
     }
 
     [Fact]

@@ -284,34 +284,34 @@ namespace ModelSetting
       GrpBoxVisible(this.grpShape);
     }
 
-		public Ball()
-		{
-			InitializeComponent();
-			this.TopLevel = false;
-			CtrlVisible();
-		}
+    public Ball()
+    {
+      InitializeComponent();
+      this.TopLevel = false;
+      CtrlVisible();
+    }
 
-		public virtual void SetToForm(ModelSettingDoc.Cutter p)
-		{
-			this.txtSmallD.Text = p.SmallD.ToString();
-			this.txtR.Text = p.R.ToString();
-			this.txtL.Text = p.L.ToString();
-			this.txtLC.Text = p.LC.ToString();
-		}
+    public virtual void SetToForm(ModelSettingDoc.Cutter p)
+    {
+      this.txtSmallD.Text = p.SmallD.ToString();
+      this.txtR.Text = p.R.ToString();
+      this.txtL.Text = p.L.ToString();
+      this.txtLC.Text = p.LC.ToString();
+    }
 
-		public virtual bool GetFromForm(ModelSettingDoc.Cutter p)
-		{
-			double[] v;
-			if (!PanelInput.TryGetDoubles(out v, this.txtSmallD, this.txtR, this.txtL, this.txtLC))
-			{
-				return false;
-			}
-			p.Type = ModelSettingDoc.Cutter.CutterType.Ball;
-			p.SmallD = v[0];
-			p.R = v[1];
-			p.L = v[2];
-			p.LC = v[3];
-			return true;
-		}
+    public virtual bool GetFromForm(ModelSettingDoc.Cutter p)
+    {
+      double[] v;
+      if (!PanelInput.TryGetDoubles(out v, this.txtSmallD, this.txtR, this.txtL, this.txtLC))
+      {
+        return false;
+      }
+      p.Type = ModelSettingDoc.Cutter.CutterType.Ball;
+      p.SmallD = v[0];
+      p.R = v[1];
+      p.L = v[2];
+      p.LC = v[3];
+      return true;
+    }
   }
 }

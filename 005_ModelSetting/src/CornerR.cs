@@ -413,36 +413,36 @@ namespace ModelSetting
       GrpBoxVisible(this.grpShape);
     }
 
-		public CornerR()
-		{
-			InitializeComponent();
-			this.TopLevel = false;
-			CtrlVisible();
-		}
+    public CornerR()
+    {
+      InitializeComponent();
+      this.TopLevel = false;
+      CtrlVisible();
+    }
 
-		public virtual void SetToForm(ModelSettingDoc.Cutter p)
-		{
-			this.txtLargeD.Text = p.LargeD.ToString();
-			this.txtSmallD.Text = p.SmallD.ToString();
-			this.txtR.Text = p.R.ToString();
-			this.txtL.Text = p.L.ToString();
-			this.txtLc.Text = p.LC.ToString();
-		}
+    public virtual void SetToForm(ModelSettingDoc.Cutter p)
+    {
+      this.txtLargeD.Text = p.LargeD.ToString();
+      this.txtSmallD.Text = p.SmallD.ToString();
+      this.txtR.Text = p.R.ToString();
+      this.txtL.Text = p.L.ToString();
+      this.txtLc.Text = p.LC.ToString();
+    }
 
-		public virtual bool GetFromForm(ModelSettingDoc.Cutter p)
-		{
-			double[] v;
-			if (!PanelInput.TryGetDoubles(out v, this.txtLargeD, this.txtSmallD, this.txtR, this.txtL, this.txtLc))
-			{
-				return false;
-			}
-			p.Type = ModelSettingDoc.Cutter.CutterType.CornerR;
-			p.LargeD = v[0];
-			p.SmallD = v[1];
-			p.R = v[2];
-			p.L = v[3];
-			p.LC = v[4];
-			return true;
-		}
+    public virtual bool GetFromForm(ModelSettingDoc.Cutter p)
+    {
+      double[] v;
+      if (!PanelInput.TryGetDoubles(out v, this.txtLargeD, this.txtSmallD, this.txtR, this.txtL, this.txtLc))
+      {
+        return false;
+      }
+      p.Type = ModelSettingDoc.Cutter.CutterType.CornerR;
+      p.LargeD = v[0];
+      p.SmallD = v[1];
+      p.R = v[2];
+      p.L = v[3];
+      p.LC = v[4];
+      return true;
+    }
   }
 }

@@ -30,10 +30,10 @@ namespace ModelSetting
         private System.ComponentModel.Container components = null;
 
         /// <summary>
-        /// The caller's other tool library, shared rather than copied, so that
-        /// this form refreshes its data from it.
+		/// The caller's other tool library, shared rather than copied, so that
+		/// this form refreshes its data from it.
         /// </summary>
-        private ModelSettingDoc.Library<ModelSettingDoc.OtherTool> m_pList;	// 型ごとのワークフェイスIDリスト
+		private ModelSettingDoc.Library<ModelSettingDoc.OtherTool> m_pList;	// 型ごとのワークフェイスIDリスト
         private string m_sDefaultID;			// 検索ウィンドウ表示(一覧表示)時に選択されているワークフェイスID
 
 
@@ -50,7 +50,7 @@ namespace ModelSetting
         /// <summary>
         /// コンストラクタ
         /// </summary>
-        public LibraryListFormVariant(ModelSettingDoc.Library<ModelSettingDoc.OtherTool> pList, string sDefaultID)
+		public LibraryListFormVariant(ModelSettingDoc.Library<ModelSettingDoc.OtherTool> pList, string sDefaultID)
         {
             m_pList = pList;
             m_sDefaultID = sDefaultID;
@@ -344,7 +344,7 @@ namespace ModelSetting
         /// <summary>
         /// アイテム名から、リストビュー上で選択状態にする
         /// </summary>
-        public void SetSelectedData(ModelSettingDoc.OtherTool sp, string itemName)
+		public void SetSelectedData(ModelSettingDoc.OtherTool sp, string itemName)
         {
             // A null or empty name leaves the current selection unchanged.
             if (null == itemName ||

@@ -128,7 +128,7 @@ namespace ModelSetting
             // BarStopper
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(405, 460);
             this.ControlBox = false;
             this.Controls.Add(this.pct);

@@ -154,7 +154,7 @@ namespace ModelSetting
             // Profile
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(754, 490);
             this.ControlBox = false;
             this.Controls.Add(this.pctGuide);
@@ -369,7 +369,7 @@ namespace ModelSetting
             // StlSelectorForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(566, 483);
 			this.ControlBox = false;
             this.Controls.Add(this.grpGroupType);

@@ -309,7 +309,7 @@ namespace ModelSetting
 			// QuillParamTool
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6, 12);
-			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(372, 435);
 			this.ControlBox = false;
 			this.Controls.Add(this.txtAlpha);

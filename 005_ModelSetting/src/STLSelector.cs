@@ -182,7 +182,7 @@ namespace ModelSetting
 			// STLSelector
 			// 
 			this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 12F);
-			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
+			this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
 			this.ClientSize = new System.Drawing.Size(566, 483);
 			this.ControlBox = false;
 			this.Controls.Add(this.grpGroupType);

@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using ModelSetting;
@@ -10,13 +9,11 @@ using Xunit;
 // answered by a timer while they are shown modally.
 public class LibraryTests : IDisposable
 {
-	readonly string dir = Path.Combine(Path.GetTempPath(), "LibraryTests" + Guid.NewGuid().ToString("N"));
+	readonly string dir = Sample.Fresh();
 	LibraryListViewer viewer;
 
 	public LibraryTests()
 	{
-		Directory.CreateDirectory(dir);
-		Libraries.MachineFilePath = Path.Combine(dir, "Machine.xml");
 		Libraries.Holders.Clear();
 		Libraries.Holders.Add(new Holder { ID = "H1", Name = "Box A", Kind = Holder.HolderShape.Box, W = 10, H = 20, T = 30 });
 		Libraries.Holders.Add(new Holder { ID = "H2", Name = "Mill B", Kind = Holder.HolderShape.Mill });
@@ -27,8 +24,6 @@ public class LibraryTests : IDisposable
 	public void Dispose()
 	{
 		viewer?.Dispose();
-		Libraries.MachineFilePath = null;
-		Directory.Delete(dir, true);
 	}
 
 	LibraryListViewer OpenHolders(ContainerMode mode)
@@ -158,7 +153,6 @@ public class LibraryTests : IDisposable
 		Assert.Equal(new[] { "H1", "H2" }, Ids());
 
 		// T1 mounted on a station of the sample machine
-		File.Copy(Path.Combine(Path.GetDirectoryName(typeof(Libraries).Assembly.Location), "Machine.xml"), Libraries.MachineFilePath);
 		Assert.True(MachineFile.Load(Libraries.MachineFilePath));
 		MachineFile.Turrets[0].Stations[0].ToolID = "T1";
 		MachineFile.Save(Libraries.MachineFilePath);
@@ -176,8 +170,7 @@ public class LibraryTests : IDisposable
 		finally
 		{
 			Libraries.MillingTools.RemoveAll(t => t.ID == "T1");
-			Libraries.MachineFilePath = null;
-			MachineFile.Load(Libraries.MachineFilePath);
+			MachineFile.Turrets[0].Stations[0].ToolID = "";
 		}
 	}
 

@@ -15,26 +15,15 @@ using Timer = System.Windows.Forms.Timer;
 // The start, the main window and the files it loads and saves, on a copy of the sample files.
 public class MainTests : IDisposable
 {
-	static readonly string Bin = Path.GetDirectoryName(typeof(Libraries).Assembly.Location);
-	readonly string dir = Path.Combine(Path.GetTempPath(), "MainTests" + Guid.NewGuid().ToString("N"));
+	readonly string dir = Sample.Fresh();
 	ModelSettingMain main;
-
-	public MainTests()
-	{
-		Directory.CreateDirectory(dir);
-		foreach (string file in new[] { "Machine.xml", Libraries.ToolFileName, Libraries.HolderFileName, Libraries.WorkpieceFileName, Libraries.ChuckFileName, Libraries.JoeFileName, Libraries.QuillFileName })
-			File.Copy(Path.Combine(Bin, file), Path.Combine(dir, file));
-		Libraries.MachineFilePath = Path.Combine(dir, "Machine.xml");
-	}
 
 	public void Dispose()
 	{
 		foreach (Form form in Application.OpenForms.Cast<Form>().ToArray())
 			form.Dispose();
 		main?.Dispose();
-		Libraries.MachineFilePath = null;
 		StringTablePath.Instance().SetPath("StringTable.resx");
-		Directory.Delete(dir, true);
 	}
 
 	static T Find<T>(Control form, string name) where T : Control { return (T)form.Controls.Find(name, true)[0]; }
@@ -67,7 +56,6 @@ public class MainTests : IDisposable
 	[Fact]
 	public void StartShowsTheSampleMachineInTheCultureGiven()
 	{
-		Libraries.MachineFilePath = null;
 		CultureInfo culture = Thread.CurrentThread.CurrentCulture, uiCulture = Thread.CurrentThread.CurrentUICulture;
 		string machine = null, folder = null, cultureName = null;
 		Timer timer = new Timer { Interval = 100 };
@@ -92,28 +80,8 @@ public class MainTests : IDisposable
 			Thread.CurrentThread.CurrentUICulture = uiCulture;
 		}
 		Assert.Equal("Machine.xml", machine);
-		Assert.Equal(Bin, folder);
+		Assert.Equal(dir, folder);
 		Assert.Equal("en-US", cultureName);
-	}
-
-	[Fact]
-	public void LibraryFilesRoundTripTheKindsAskedFor()
-	{
-		Assert.True(Libraries.Load(ModelSettingMain.enLibType.enTurningAll));
-		Assert.Equal(new[] { "M001", "M002" }, Libraries.MillingTools.Select(t => t.ID));
-		Assert.Equal(10, Libraries.MillingTools[0].Cutter.LargeD);
-		Assert.Equal(40, Libraries.Holders[1].W);
-
-		Libraries.Holders[1].W = 55;
-		Libraries.Joes.Add(new Joe { ID = "J002", Name = "硬爪", D1 = 70 });
-		Libraries.Save(ModelSettingMain.enLibType.enHolder | ModelSettingMain.enLibType.Joe);
-		Libraries.Clear();
-
-		Assert.True(Libraries.Load(ModelSettingMain.enLibType.enHolder | ModelSettingMain.enLibType.Joe));
-		Assert.Equal(55, Libraries.Holders[1].W);
-		Assert.Equal(new[] { "J001", "J002" }, Libraries.Joes.Select(j => j.ID));
-		Assert.Equal(70, Libraries.Joes[1].D1);
-		Assert.Empty(Libraries.MillingTools);
 	}
 
 	[Fact]

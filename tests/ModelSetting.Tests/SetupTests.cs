@@ -41,12 +41,11 @@ public class SetupTests : IDisposable
   </assembly>
 </machine>";
 
-	readonly string folder = Path.Combine(Path.GetTempPath(), "setup-" + Guid.NewGuid().ToString("N"));
+	readonly string folder = Sample.Fresh();
 	readonly string machine;
 
 	public SetupTests()
 	{
-		Directory.CreateDirectory(folder);
 		machine = Path.Combine(folder, "Machine.xml");
 		File.WriteAllText(machine, MachineXml);
 		Assert.True(MachineFile.Load(machine));
@@ -59,15 +58,13 @@ public class SetupTests : IDisposable
 		Libraries.Workpieces.Clear();
 		MachineFile.Turrets.Clear();
 		MachineFile.Spindles.Clear();
-		Directory.Delete(folder, true);
 	}
 
 	// GNavi's settings loaded from the sample Gnvi.ini pointed at the test machine file
 	Ini LoadInGNavi()
 	{
-		string bin = Path.GetDirectoryName(new Uri(typeof(SetupTests).Assembly.CodeBase).LocalPath);
 		string ini = Path.Combine(folder, "Gnvi.ini");
-		File.WriteAllText(ini, File.ReadAllText(Path.Combine(bin, "..", "003_GNavi", "data", "Gnvi.ini")).Replace("filepath=Machine.xml", "filepath=" + machine));
+		File.WriteAllText(ini, File.ReadAllText(ini).Replace("filepath=Machine.xml", "filepath=" + machine));
 		var settings = new Ini();
 		settings.Gnv.LoadIniFile(ini);
 		return settings;

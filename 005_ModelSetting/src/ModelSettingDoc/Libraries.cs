@@ -55,7 +55,7 @@ namespace ModelSettingDoc
 		}
 
 		/// <summary>
-		/// The machine file of [GNV] filepath (relative to Gnvi.ini's folder); read from Gnvi.ini until set.
+		/// The machine file of [GNV] filepath (relative to Gnvi.ini's folder), read once from Gnvi.ini.
 		/// </summary>
 		public static string MachineFilePath
 		{
@@ -68,7 +68,6 @@ namespace ModelSettingDoc
 				}
 				return machineFilePath;
 			}
-			set { machineFilePath = value; }
 		}
 
 		public static string GetFilePath(string fileName)

@@ -104,7 +104,7 @@ namespace ModelSetting
 		}
 
 		/// <summary>
-		/// Picks a workpiece from the library and shows it; the edited one changes on OK.
+		/// Picks a workpiece from the library into the edited one and shows it.
 		/// </summary>
 		private void btnSelectLib_Click(object sender, EventArgs e)
 		{
@@ -113,7 +113,7 @@ namespace ModelSetting
 			{
 				viewer.AddSpindlePanel(new LibraryListPickerForm(Libraries.Workpieces, this.m_pData.ID), this.Text);
 				viewer.ShowDialog(this);
-				ModelSettingDoc.Workpiece data = new ModelSettingDoc.Workpiece();
+				ModelSettingDoc.Workpiece data = this.m_pData;
 				if (viewer.IsOK() && viewer.GetSelectedSpindleData(data))
 				{
 					this.ShowData(data);
@@ -243,7 +243,7 @@ namespace ModelSetting
 		}
 
 		/// <summary>
-		/// Picks a jaw from the library and shows it; the edited one changes on OK.
+		/// Picks a jaw from the library into the edited one and shows it.
 		/// </summary>
 		private void btnSelectLib_Click(object sender, EventArgs e)
 		{
@@ -252,7 +252,7 @@ namespace ModelSetting
 			{
 				viewer.AddShapePanel(new LibraryListFormAlt(Libraries.Joes, this.m_pData.ID), this.Text);
 				viewer.ShowDialog(this);
-				ModelSettingDoc.Joe data = new ModelSettingDoc.Joe();
+				ModelSettingDoc.Joe data = this.m_pData;
 				if (viewer.IsOK() && viewer.GetSelectedShapeData(data))
 				{
 					this.ShowData(data);
@@ -381,7 +381,7 @@ namespace ModelSetting
 		}
 
 		/// <summary>
-		/// Picks a chuck from the library and shows it; the edited one changes on OK.
+		/// Picks a chuck from the library into the edited one and shows it.
 		/// </summary>
 		private void btnSelectLib_Click(object sender, EventArgs e)
 		{
@@ -390,7 +390,7 @@ namespace ModelSetting
 			{
 				viewer.AddInsertPanel(new LibraryListForm4(Libraries.Chucks, this.m_pData.ID), this.Text);
 				viewer.ShowDialog(this);
-				ModelSettingDoc.Chuck data = new ModelSettingDoc.Chuck();
+				ModelSettingDoc.Chuck data = this.m_pData;
 				if (viewer.IsOK() && viewer.GetSelectedInsertData(data))
 				{
 					this.ShowData(data);

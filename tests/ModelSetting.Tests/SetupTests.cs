@@ -57,6 +57,7 @@ public class SetupTests : IDisposable
 		Libraries.MillingTools.Clear();
 		Libraries.TurningTools.Clear();
 		Libraries.Workpieces.Clear();
+		Libraries.Chucks.Clear();
 		MachineFile.Turrets.Clear();
 		MachineFile.Spindles.Clear();
 		Directory.Delete(folder, true);
@@ -178,28 +179,48 @@ public class SetupTests : IDisposable
 		Assert.Equal(20, bush.L);
 	}
 
+	// Picks the entry from the library window that the editor's btnSelectLib opens, then clicks OK.
+	static void PickInto(Form editor, string id)
+	{
+		WhenShown<LibraryListViewer>(dlg =>
+		{
+			((ListView)Find(dlg, "list")).Items.Cast<ListViewItem>().First(r => r.Text == id).Selected = true;
+			Click(dlg, "btnOK");
+		});
+		Click(editor, "btnSelectLib");
+	}
+
 	[Fact]
-	public void SpindleWorkpieceIsSavedAsTheStockGNaviLoads()
+	public void SpindleWorkpieceAndChuckPickedFromTheLibrariesAreSavedAsTheStockGNaviLoads()
 	{
 		Libraries.Workpieces.Add(new ModelSettingDoc.Workpiece { ID = "W1", Kind = ModelSettingDoc.Workpiece.WorkpieceShape.Cylinder, D = 50, L = 120 });
-		MachineFile.Spindles[0].WorkpieceID = "W1";
+		Libraries.Chucks.Add(new Chuck { ID = "C1", D = 200, L = 80 });
 		using (var form = new SpindleSet())
 		{
 			form.Show();
 			WhenShown<ModelSetting.Workpiece>(editor =>
 			{
+				PickInto(editor, "W1");
 				Find(editor, "txtD").Text = "60";
 				Click(editor, "btnOK");
 			});
 			Click(form, "btnWork");
+			WhenShown<ChuckSet>(editor => { PickInto(editor, "C1"); Click(editor, "btnOK"); });
+			Click(form, "btnChuck");
+			var row = ((ListView)Find(form, "lstSpindle")).Items[0].SubItems;
+			Assert.Equal(new[] { "W1", "C1" }, new[] { row[1].Text, row[2].Text });
 		}
+		// the picked entries are updated in place; no entry without an ID is added
 		Assert.Equal(60, Libraries.Workpieces.Single().D);
+		Assert.Equal(200, Libraries.Chucks.Single().D);
 
 		MachineFile.Save(machine);
+		LoadInGNavi().Dispose();
 		gnsim.Stock stock = new gnsim.Machine(machine).Stocks.Single();
 		Assert.Equal(60, stock.Max.X - stock.Min.X);
 		Assert.Equal(120, stock.Max.Z - stock.Min.Z);
 		Assert.True(MachineFile.Load(machine));
 		Assert.Equal("W1", MachineFile.Spindles.Single().WorkpieceID);
+		Assert.Equal("C1", MachineFile.Spindles.Single().ChuckID);
 	}
 }

@@ -98,7 +98,10 @@ namespace ModelSetting
 				{Debug.Assert(false); return;}
 
 			//hide old window
-			m_panel.Controls.Clear();
+			// Kept in the panel: a form taken out and added again gets new handles, and Mono then
+			// stacks its group box over the fields beside it.
+			foreach(Control old in m_panel.Controls)
+				old.Hide();
 
 			//show new window
 			m_panel.Controls.Add(nextform);

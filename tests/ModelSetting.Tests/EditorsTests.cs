@@ -165,4 +165,30 @@ public class EditorsTests
 		}
 		Libraries.Holders.RemoveAll(h => h.ID == "H7" || h.ID == "H8");
 	}
+
+	[Fact]
+	public void OtherToolKindsShowTheirFieldsAgainAfterSwitchingBack()
+	{
+		Case c = Open("other");
+		c.Editor.Show();
+		Control page = c.Editor.Controls.Find("tabPageOther", true)[0], field = null;
+		foreach (string kind in new[] { "Quill", "BarStopper", "Quill", "BarStopper" })
+		{
+			((RadioButton)page.Controls.Find("rad" + kind, true)[0]).Checked = true;
+			Application.DoEvents();
+			foreach (Control f in page.Controls.Find("txtL", true))
+				if (f.Visible)
+					field = f;
+			// the field lies on top: its white face is on the screen
+			using (var bmp = new System.Drawing.Bitmap(1, 1))
+			{
+				using (var g = System.Drawing.Graphics.FromImage(bmp))
+					g.CopyFromScreen(field.PointToScreen(new System.Drawing.Point(field.Width - 5, 5)), System.Drawing.Point.Empty, bmp.Size);
+				Assert.Equal(System.Drawing.Color.White.ToArgb(), bmp.GetPixel(0, 0).ToArgb());
+			}
+		}
+		field.Text = "55.5";
+		((Button)c.Editor.Controls.Find("btnOK", true)[0]).PerformClick();
+		Assert.Equal(55.5, c.Value());
+	}
 }

@@ -1199,10 +1199,12 @@ namespace GLViewerControl
 			this.Invalidate(false);
 		}
 	
-		public void ResetAxis()
+		public unsafe void ResetAxis()
 		{
 			// Zero marks that no axis list exists yet. OpenGL ignores deleting list name 0, so
-			// calling this twice does no harm.
+			// calling this twice does no harm. The list is this viewer's, so its context is made
+			// current first.
+			Module1.wglMakeCurrent(m_hDC, m_hGLRC);
 			Module1.glDeleteLists(m_iDLIndex_Axis, 1);
 			m_iDLIndex_Axis = 0;
 		}
@@ -1453,8 +1455,7 @@ namespace GLViewerControl
 			{
 				m_AxisLength = value;
 				// The axis list is dropped so the next paint can build it again at the new length.
-				Module1.glDeleteLists(m_iDLIndex_Axis, 1);
-				m_iDLIndex_Axis = 0;
+				ResetAxis();
 				Invalidate(false);
 			}
 		}

@@ -144,4 +144,16 @@ public unsafe class GLViewerTests : IDisposable
 		Assert.True(Has(Color.Magenta, 99, 149));
 		Assert.False(Has(Color.Magenta, 149, 149));
 	}
+
+	[Fact]
+	public void AnotherViewersDirectionChangeLeavesTheAxesAlone()
+	{
+		var other = new GLViewer { Location = new Point(300, 0), Size = new Size(20, 20), ShowAxis = true };
+		form.Controls.Add(other);
+		other.Refresh();
+		viewer.ShowAxis = true;
+		Assert.True(Has(Color.Red, 205, 145, 40, 10));
+		other.DefaultViewDirectin = ViewDirection.FrontView;
+		Assert.True(Has(Color.Red, 205, 145, 40, 10));
+	}
 }

@@ -110,7 +110,8 @@ namespace ModelSetting
 			return points;
 		}
 
-		// Places (U, V) on the editor's plane, each scaled by su/sv (-1 mirrors).
+		// Places (U, V) on the editor's plane, each scaled by su/sv (-1 mirrors), as the pairs of
+		// consecutive points that the viewer draws as lines.
 		private static List<Coordinate> ToCoordinates(List<PointF> points, ProfileEditorControl.WorkPlane plane, double su, double sv)
 		{
 			List<Coordinate> cods = new List<Coordinate>();
@@ -133,6 +134,10 @@ namespace ModelSetting
 				{
 					c.x = u;
 					c.y = v;
+				}
+				if (cods.Count > 1)
+				{
+					cods.Add(cods[cods.Count - 1]);
 				}
 				cods.Add(c);
 			}

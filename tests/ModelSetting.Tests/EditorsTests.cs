@@ -191,4 +191,41 @@ public class EditorsTests
 		((Button)c.Editor.Controls.Find("btnOK", true)[0]).PerformClick();
 		Assert.Equal(55.5, c.Value());
 	}
+
+	[Fact]
+	public void WorkpieceProfileIsDrawnWhole()
+	{
+		// closed: a line, a half circle of radius 8 about (5, 9), two lines
+		var work = new ModelSettingDoc.Workpiece { Definition = Shape.ShapeDefinition.ROTATE_PROFILE, Profile = new Profile() };
+		double[] rows = { 1, 1, 0, 5, 1, 0, 5, 9, 180, 1, 17, 0, 1, 1, 0 };
+		for (int i = 0; i < rows.Length; i += 3)
+			work.Profile.Items.Add(new ProfileItem { Type = rows[i + 2] == 0 ? ProfileItem.ItemType.LINE : ProfileItem.ItemType.ARC, U = rows[i], V = rows[i + 1], Angle = rows[i + 2] });
+		using (var editor = new ModelSetting.Workpiece(ModelSetting.Workpiece.OperateType.EDIT, ContainerMode.LIBRARY, ModelSetting.Workpiece.WorkpieceEditPattern.LIBRARY))
+		{
+			editor.UpdateFormData(work);
+			editor.Show();
+			Control viewer = null;
+			foreach (Control v in editor.Controls.Find("viewer3D", true))
+				if (v.Visible)
+					viewer = v;
+			viewer.Refresh();
+			var size = viewer.ClientSize;
+			using (var bmp = new System.Drawing.Bitmap(size.Width, size.Height))
+			{
+				using (var g = System.Drawing.Graphics.FromImage(bmp))
+					g.CopyFromScreen(viewer.PointToScreen(System.Drawing.Point.Empty), System.Drawing.Point.Empty, size);
+				// 10 pixels a unit, from the middle, X to the right and Y up
+				bool Lit(double u, double v)
+				{
+					for (int i = 0; i < 9; i++)
+						if (bmp.GetPixel(size.Width / 2 + (int)Math.Round(10 * u) + i % 3 - 1, size.Height / 2 - (int)Math.Round(10 * v) + i / 3 - 1) == System.Drawing.Color.FromArgb(255, 255, 255))
+							return true;
+					return false;
+				}
+				Assert.True(Lit(3, 1) && Lit(1, 9) && Lit(3, 17));
+				for (double a = -87.5; a < 90; a += 5)
+					Assert.True(Lit(5 + 8 * Math.Cos(a * Math.PI / 180), 9 + 8 * Math.Sin(a * Math.PI / 180)), "arc at " + a);
+			}
+		}
+	}
 }

@@ -344,6 +344,8 @@ namespace ModelSetting
 					this.m_profileEditor = new ProfileEditor.ProfileEditorControl();
 					this.Disposed += delegate { this.m_profileEditor.Dispose(); };
 				}
+				// the profile lies on the hidden editor's default X-Z work plane: seen from the front, face-on
+				this.viewerLib.SetViewDirection(ViewDirection.FrontView);
 				ProfileDataConvertor convertor = new ProfileDataConvertor(item.Profile.Type);
 				convertor.ProfileToEditor(item.Profile, ref this.m_profileEditor);
 				convertor.EditorToViewer(ref this.m_profileEditor, ref this.viewerLib);

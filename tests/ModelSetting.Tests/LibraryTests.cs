@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -191,5 +192,33 @@ public class LibraryTests : IDisposable
 		Assert.True(viewer.IsOK());
 		Assert.True(viewer.GetSelectedFixtureData(holder));
 		Assert.Equal("Mill B", holder.Name);
+	}
+
+	[Fact]
+	public void ProfileEntryIsPreviewedFaceOn()
+	{
+		var work = new ModelSettingDoc.Workpiece { ID = "P1", Definition = Shape.ShapeDefinition.ROTATE_PROFILE, Profile = new Profile() };
+		foreach (int corner in new[] { 0, 1, 2, 3, 0 })
+			work.Profile.Items.Add(new ProfileItem { U = corner == 1 || corner == 2 ? 11 : 1, V = corner > 1 ? 11 : 1 });
+		viewer = new LibraryListViewer(ContainerMode.PROGRAM);
+		viewer.AddSpindlePanel(new LibraryListPickerForm(new Library<ModelSettingDoc.Workpiece> { work }, ""), "Work");
+		viewer.Show();
+		Select(viewer, "P1");
+		Control preview = Find<Control>(viewer, "viewerLib");
+		Size size = preview.ClientSize;
+		using (var bmp = new Bitmap(size.Width, size.Height))
+		{
+			using (var g = Graphics.FromImage(bmp))
+				g.CopyFromScreen(preview.PointToScreen(Point.Empty), Point.Empty, size);
+			// fitted, the square's side is 10 / sqrt(200) of the shorter side: each edge crosses a middle line there
+			int half = (int)(Math.Min(size.Width, size.Height) * 5 / Math.Sqrt(200));
+			foreach (Point p in new[] { new Point(-half, 0), new Point(half, 0), new Point(0, -half), new Point(0, half) })
+			{
+				bool lit = false;
+				for (int i = 0; i < 9; i++)
+					lit |= bmp.GetPixel(size.Width / 2 + p.X + i % 3 - 1, size.Height / 2 + p.Y + i / 3 - 1).ToArgb() == Color.White.ToArgb();
+				Assert.True(lit, p.ToString());
+			}
+		}
 	}
 }

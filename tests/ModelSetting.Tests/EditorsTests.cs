@@ -200,14 +200,11 @@ public class EditorsTests
 		double[] rows = { 1, 1, 0, 5, 1, 0, 5, 9, 180, 1, 17, 0, 1, 1, 0 };
 		for (int i = 0; i < rows.Length; i += 3)
 			work.Profile.Items.Add(new ProfileItem { Type = rows[i + 2] == 0 ? ProfileItem.ItemType.LINE : ProfileItem.ItemType.ARC, U = rows[i], V = rows[i + 1], Angle = rows[i + 2] });
-		using (var editor = new ModelSetting.Workpiece(ModelSetting.Workpiece.OperateType.EDIT, ContainerMode.LIBRARY, ModelSetting.Workpiece.WorkpieceEditPattern.LIBRARY))
+		using (var editor = (ModelSetting.Workpiece)Open("workpiece").Editor)
 		{
 			editor.UpdateFormData(work);
 			editor.Show();
-			Control viewer = null;
-			foreach (Control v in editor.Controls.Find("viewer3D", true))
-				if (v.Visible)
-					viewer = v;
+			Control viewer = editor.Controls.Find("viewer3D", true)[0];
 			viewer.Refresh();
 			var size = viewer.ClientSize;
 			using (var bmp = new System.Drawing.Bitmap(size.Width, size.Height))

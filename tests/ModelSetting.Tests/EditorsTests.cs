@@ -165,4 +165,64 @@ public class EditorsTests
 		}
 		Libraries.Holders.RemoveAll(h => h.ID == "H7" || h.ID == "H8");
 	}
+
+	[Fact]
+	public void OtherToolKindsShowTheirFieldsAgainAfterSwitchingBack()
+	{
+		Case c = Open("other");
+		c.Editor.Show();
+		Control page = c.Editor.Controls.Find("tabPageOther", true)[0], field = null;
+		foreach (string kind in new[] { "Quill", "BarStopper", "Quill", "BarStopper" })
+		{
+			((RadioButton)page.Controls.Find("rad" + kind, true)[0]).Checked = true;
+			Application.DoEvents();
+			foreach (Control f in page.Controls.Find("txtL", true))
+				if (f.Visible)
+					field = f;
+			// the field lies on top: its white face is on the screen
+			using (var bmp = new System.Drawing.Bitmap(1, 1))
+			{
+				using (var g = System.Drawing.Graphics.FromImage(bmp))
+					g.CopyFromScreen(field.PointToScreen(new System.Drawing.Point(field.Width - 5, 5)), System.Drawing.Point.Empty, bmp.Size);
+				Assert.Equal(System.Drawing.Color.White.ToArgb(), bmp.GetPixel(0, 0).ToArgb());
+			}
+		}
+		field.Text = "55.5";
+		((Button)c.Editor.Controls.Find("btnOK", true)[0]).PerformClick();
+		Assert.Equal(55.5, c.Value());
+	}
+
+	[Fact]
+	public void WorkpieceProfileIsDrawnWhole()
+	{
+		// closed: a line, a half circle of radius 8 about (5, 9), two lines
+		var work = new ModelSettingDoc.Workpiece { Definition = Shape.ShapeDefinition.ROTATE_PROFILE, Profile = new Profile() };
+		double[] rows = { 1, 1, 0, 5, 1, 0, 5, 9, 180, 1, 17, 0, 1, 1, 0 };
+		for (int i = 0; i < rows.Length; i += 3)
+			work.Profile.Items.Add(new ProfileItem { Type = rows[i + 2] == 0 ? ProfileItem.ItemType.LINE : ProfileItem.ItemType.ARC, U = rows[i], V = rows[i + 1], Angle = rows[i + 2] });
+		using (var editor = (ModelSetting.Workpiece)Open("workpiece").Editor)
+		{
+			editor.UpdateFormData(work);
+			editor.Show();
+			Control viewer = editor.Controls.Find("viewer3D", true)[0];
+			viewer.Refresh();
+			var size = viewer.ClientSize;
+			using (var bmp = new System.Drawing.Bitmap(size.Width, size.Height))
+			{
+				using (var g = System.Drawing.Graphics.FromImage(bmp))
+					g.CopyFromScreen(viewer.PointToScreen(System.Drawing.Point.Empty), System.Drawing.Point.Empty, size);
+				// 10 pixels a unit, from the middle, X to the right and Y up
+				bool Lit(double u, double v)
+				{
+					for (int i = 0; i < 9; i++)
+						if (bmp.GetPixel(size.Width / 2 + (int)Math.Round(10 * u) + i % 3 - 1, size.Height / 2 - (int)Math.Round(10 * v) + i / 3 - 1) == System.Drawing.Color.FromArgb(255, 255, 255))
+							return true;
+					return false;
+				}
+				Assert.True(Lit(3, 1) && Lit(1, 9) && Lit(3, 17));
+				for (double a = -87.5; a < 90; a += 5)
+					Assert.True(Lit(5 + 8 * Math.Cos(a * Math.PI / 180), 9 + 8 * Math.Sin(a * Math.PI / 180)), "arc at " + a);
+			}
+		}
+	}
 }

@@ -441,14 +441,9 @@ namespace ModelSetting
 				List<Coordinate> circle = new List<Coordinate>();
 				for (int i = 0; i <= 36; i++)
 				{
-					// as pairs of consecutive points, which the viewer draws as lines
-					if (i > 1)
-					{
-						circle.Add(circle[circle.Count - 1]);
-					}
 					circle.Add(Point(r * Math.Cos(i * Math.PI / 18), r * Math.Sin(i * Math.PI / 18), zc));
 				}
-				this.viewerLib.AddPolylineDummy(circle, Color.White);
+				this.viewerLib.AddPolylineDummy(ProfileDataConvertor.ToLinePairs(circle), Color.White);
 			}
 			foreach (double[] p in new double[][] { new double[] { r, 0 }, new double[] { 0, r }, new double[] { -r, 0 }, new double[] { 0, -r } })
 			{
@@ -465,7 +460,7 @@ namespace ModelSetting
 			double y = h / 2;
 			foreach (double z in new double[] { 0, l })
 			{
-				this.viewerLib.AddPolylineDummy(new List<Coordinate> { Point(-x, -y, z), Point(x, -y, z), Point(x, -y, z), Point(x, y, z), Point(x, y, z), Point(-x, y, z), Point(-x, y, z), Point(-x, -y, z) }, Color.White);
+				this.viewerLib.AddPolylineDummy(ProfileDataConvertor.ToLinePairs(new List<Coordinate> { Point(-x, -y, z), Point(x, -y, z), Point(x, y, z), Point(-x, y, z), Point(-x, -y, z) }), Color.White);
 			}
 			foreach (double[] p in new double[][] { new double[] { -x, -y }, new double[] { x, -y }, new double[] { x, y }, new double[] { -x, y } })
 			{

@@ -110,8 +110,7 @@ namespace ModelSetting
 			return points;
 		}
 
-		// Places (U, V) on the editor's plane, each scaled by su/sv (-1 mirrors), as the pairs of
-		// consecutive points that the viewer draws as lines.
+		// Places (U, V) on the editor's plane, each scaled by su/sv (-1 mirrors), as line pairs.
 		private static List<Coordinate> ToCoordinates(List<PointF> points, ProfileEditorControl.WorkPlane plane, double su, double sv)
 		{
 			List<Coordinate> cods = new List<Coordinate>();
@@ -135,13 +134,23 @@ namespace ModelSetting
 					c.x = u;
 					c.y = v;
 				}
-				if (cods.Count > 1)
-				{
-					cods.Add(cods[cods.Count - 1]);
-				}
 				cods.Add(c);
 			}
-			return cods;
+			return ToLinePairs(cods);
+		}
+
+		/// <summary>
+		/// The outline as the pairs of consecutive points that the viewer's AddPolylineDummy draws as lines.
+		/// </summary>
+		internal static List<Coordinate> ToLinePairs(List<Coordinate> outline)
+		{
+			List<Coordinate> pairs = new List<Coordinate>();
+			for (int i = 1; i < outline.Count; i++)
+			{
+				pairs.Add(outline[i - 1]);
+				pairs.Add(outline[i]);
+			}
+			return pairs;
 		}
 	}
 }

@@ -714,7 +714,7 @@ namespace GNavi
         {
             SpindleStocksGetRequested = true;
             // The loop blocks while the UI is pumped with DoEvents until the loop thread clears
-            // the flag in CheckCncState. It returns at once if the loop never started.
+            // the flag in CheckCncState. It returns at once if the loop is not running.
             while (0 < simulationLoopThreadId && SpindleStocksGetRequested)
             {
                 Application.DoEvents();
@@ -1081,6 +1081,8 @@ namespace GNavi
                     JournalData.AnimationLog.Enabled = false;
                 }
 
+                simulationLoopThreadId = 0;
+
                 // プログラム終了時イベントを処理する
                 asyncOperation.PostOperationCompleted(asyncStartCompleted, null);
             }
@@ -1433,7 +1435,7 @@ namespace GNavi
                                     {
                                         Stopwatch watch2 = new Stopwatch();
                                         ViewExecute(watch2);
-                                        viewExecuteTime = Math.Max(GetTime(watch2), viewExecuteTime);
+                                        viewExecuteTime = GetTime(watch2);
                                         viewExecuteRequestedCount--;
                                     }
                                     else if (doAnimationLoop)
@@ -1442,6 +1444,7 @@ namespace GNavi
                                         {
                                             JournalData.AnimationLog.AddComment("Execute 0");
                                         }
+                                        viewExecuteTime = secondViewExecuteTime;
                                         viewExecutePaused = true;
                                     }
                                 }

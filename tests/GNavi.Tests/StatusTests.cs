@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Runtime.InteropServices;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using GNavi;
 using GNavi.Core;
@@ -65,8 +66,10 @@ public class StatusTests
     public void FunctionKeyClickShowsTheLicenceMessageLogsItAndClosesGNavi()
     {
         string errors = null;
+        SimulationLoop loop = null;
         GNaviRun.Start(form =>
         {
+            loop = form.SimulationLoop;
             // F4 pressed on the keyboard (a mouse click takes the ToolStrip's ItemClicked path).
             GNaviRun.Call(form, "OnKeyDown", new KeyEventArgs(Keys.F4));
             // The message is appended to Errors.log before the box shows.
@@ -82,6 +85,8 @@ public class StatusTests
         });
 
         Assert.Contains("GNavi のライセンスキーが見つかりません。", File.ReadAllText(errors));
+        // The loop has ended: asking it for the stocks returns instead of waiting for it.
+        Assert.True(Task.Run(() => loop.GetSpindleStocks()).Wait(5000));
     }
 
     [Fact]

@@ -75,12 +75,13 @@ namespace GNavi.Core
 		/// <summary>
 		/// Keeps To and moves From along the same direction so the distance equals Fov; for
 		/// example, From (0,0,10), To (0,0,0) and Fov 5 give From (0,0,5). If From equals To, the
-		/// length is zero and the rate is not finite.
+		/// length is zero and From is kept as given.
 		/// </summary>
 		public void SetPinhole(Pinhole value)
 		{
 			// from と to の距離が、 Fov に等しくなるように座標を補正する
-			var rate = value.Fov / ((SingleVector)(value.From - value.To)).GetLength();
+			var length = ((SingleVector)(value.From - value.To)).GetLength();
+			var rate = length > 0 ? value.Fov / length : 1;
 			SinglePoint newFrom = value.To + (value.From - value.To) * rate;
 
 			if (from != newFrom) {

@@ -113,6 +113,21 @@ namespace GNavi.Core.Tests
 		}
 
 		[Fact]
+		public void ViewWithTheEyeOnTheTargetIsSavedAsGiven()
+		{
+			Replace("From=300, -300, 300", "From=0, 0, 0");
+			using (Ini ini = Load())
+			{
+				ini.View.SetPinhole(ini.View.GetPinhole());
+				ini.SaveIniFile();
+			}
+			using (Ini ini = Load())
+			{
+				Assert.Equal(new SinglePoint(0, 0, 0), ini.View.From);
+			}
+		}
+
+		[Fact]
 		public void MissingRequiredKeyThrows()
 		{
 			Replace("facettype=Outside", "");

@@ -57,7 +57,7 @@ namespace GNavi.Core
 		{
 			if (mutex != null)
 			{
-				ReleaseOwnership();
+				owned = false;
 				mutex.Close();
 				mutex = null;
 			}

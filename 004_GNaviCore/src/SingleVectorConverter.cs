@@ -73,7 +73,7 @@ namespace GNavi.Core
 				throw new ArgumentNullException("destinationType");
 			}
 
-			if (value.GetType() == typeof(SingleVector))
+			if (value != null && value.GetType() == typeof(SingleVector))
 			{
 				if (destinationType == typeof(string))
 				{

@@ -145,8 +145,8 @@ namespace ModelSetting
             this.ResumeLayout(false);
         }
         /// <summary>
-        /// True only when the active control is a tab-stop control directly inside grpShape. Nested
-        /// controls are not enumerated.
+        /// True only when the active control is a tab-stop control inside grpShape, either directly
+        /// or within one of its child panels.
         /// </summary>
         [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
         public virtual bool IsActiveControl()
@@ -158,7 +158,7 @@ namespace ModelSetting
                 while (enumerator.MoveNext())
                 {
                     control = (Control)enumerator.Current;
-                    if (control.TabStop && ReferenceEquals(ActiveControl, control))
+                    if (ActiveControl != null && ActiveControl.TabStop && (ReferenceEquals(ActiveControl, control) || control.Contains(ActiveControl)))
                     {
                         return true;
                     }

@@ -678,6 +678,7 @@ namespace ModelSetting
                     btnLibChuck.Visible = false;
                     btnLibWork.Visible = false;
                     btnLibJoe.Visible = false;
+                    btnLibQuill.Visible = false;
                     pctLibQuill.Visible = false;
                 }
             }

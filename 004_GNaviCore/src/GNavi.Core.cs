@@ -783,7 +783,7 @@ namespace GNavi.Core {
             if ((destinationType == null)) {
                 throw new System.ArgumentNullException("destinationType");
             }
-            if ((value.GetType() == typeof(SinglePoint))) {
+            if (((value != null) && (value.GetType() == typeof(SinglePoint)))) {
                 if ((destinationType == typeof(string))) {
                     SinglePoint xValue = ((SinglePoint)(value));
                     if ((culture == null)) {

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace ModelSetting
 {
-  public partial class Ball : System.Windows.Forms.Form, IFormBinderGa
+  public partial class Ball : System.Windows.Forms.Form, IFormBinderCutter
   {
     /// <summary>
     /// Ball is a borderless input panel with the fields LC, L, SmallD and R. It has no TextLeave

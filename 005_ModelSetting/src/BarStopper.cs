@@ -9,7 +9,7 @@ namespace ModelSetting
 	/// <summary>
 	/// KW Assy用エンドストッパーの長さ/直径ガイド
 	/// </summary>
-	public partial class BarStopper : System.Windows.Forms.Form, IFormBinderCc
+	public partial class BarStopper : System.Windows.Forms.Form, IFormBinderOtherTool
 	{
 		/// <summary>
 		/// Each highlight picture starts hidden and is reached through the Tag of its text box.

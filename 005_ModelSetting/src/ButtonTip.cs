@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace ModelSetting
 {
-	public class ButtonTip : Form, IFormBinderGc
+	public class ButtonTip : Form, IFormBinderTurningTip
 	{
 		private GroupBox grpShape;
 		private PictureBox pctL;

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
 namespace ModelSetting {
-	public class Chamfering : Form, IFormBinderGa {
+	public class Chamfering : Form, IFormBinderCutter {
 		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
 			if (disposing) {
 				try {

@@ -3,7 +3,7 @@ namespace ModelSetting
 	/// <summary>
 	/// ChuckSet's parameter page (radParam): chuck diameter D and length L.
 	/// </summary>
-	public class ChuckParam : ShapeParamForm, IFormBinderCe
+	public class ChuckParam : ShapeParamForm, IFormBinderChuck
 	{
 		public ChuckParam(IDutyMessenger parent)
 			: base(parent, "ID：", "名：", "D", "L")

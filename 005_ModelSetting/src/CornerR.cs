@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace ModelSetting
 {
-  public partial class CornerR : System.Windows.Forms.Form, IFormBinderGa
+  public partial class CornerR : System.Windows.Forms.Form, IFormBinderCutter
   {
     /// <summary>
     /// CornerR is a borderless panel with both diameters and a radius. Its lblSmallD and txtSmallD

@@ -11,7 +11,7 @@ namespace ModelSetting
         /// <summary>
         /// Set by ShowSubForm (MessengerForms.cs); null until a form is shown.
         /// </summary>
-        private IFormBinderGa		        m_sub_form;
+        private IFormBinderCutter		        m_sub_form;
 
         //----------------------------------
         // デストラクタ
@@ -42,7 +42,7 @@ namespace ModelSetting
 
         
         //----------------------------------
-        public IFormBinderGa GetSubForm()
+        public IFormBinderCutter GetSubForm()
         //----------------------------------
         {
             // May return null; callers such as MillingToolMain.IsActiveControl call into the

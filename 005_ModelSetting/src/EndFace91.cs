@@ -6,7 +6,7 @@ namespace ModelSetting
     /// <summary>
     /// Transition Assyの指示書に出てくる形状のガイド
     /// </summary>
-    public partial class EndFace91 : System.Windows.Forms.Form, IFormBinderGb
+    public partial class EndFace91 : System.Windows.Forms.Form, IFormBinderTurningToolWithoutTip
     { 
         /// <summary>
         /// Marshalled as one byte for interop callers.

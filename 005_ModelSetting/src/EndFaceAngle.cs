@@ -6,7 +6,7 @@ namespace ModelSetting
     /// <summary>
     /// デフォルト形状及び側面形状のガイド
     /// </summary>
-    public partial class EndFaceAngle : System.Windows.Forms.Form, IFormBinderGb
+    public partial class EndFaceAngle : System.Windows.Forms.Form, IFormBinderTurningToolWithoutTip
     {
         /// <summary>
         /// Marshalled as one byte for interop callers.

@@ -10,7 +10,7 @@ namespace ModelSetting
     /// Sub form for choosing an end-face blade angle. It answers focus checks by itself, without
     /// consulting a sub form.
     /// </summary>
-    public class EndFaceTool : System.Windows.Forms.Form, IFormBinderGb
+    public class EndFaceTool : System.Windows.Forms.Form, IFormBinderTurningToolWithoutTip
     {
         #region コンポーネント定義
 

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace ModelSetting
 {
-	public partial class Face : System.Windows.Forms.Form, IFormBinderGa
+	public partial class Face : System.Windows.Forms.Form, IFormBinderCutter
 	{
 		private System.Windows.Forms.GroupBox grpShape;
 		private System.Windows.Forms.Label lblLC;

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace ModelSetting
 {
-	public class GroovingTip : Form, IFormBinderGc
+	public class GroovingTip : Form, IFormBinderTurningTip
 	{
 		private GroupBox grpShape;
 		private PictureBox pctMain;

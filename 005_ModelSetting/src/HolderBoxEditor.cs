@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace ModelSetting
 {
-    public partial class HolderBoxEditor : System.Windows.Forms.Form, IFormBinderCd
+    public partial class HolderBoxEditor : System.Windows.Forms.Form, IFormBinderHolder
     {
         private System.Windows.Forms.TextBox txtHolderW;
         private System.Windows.Forms.TextBox txtHolderH;

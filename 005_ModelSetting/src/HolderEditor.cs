@@ -4,7 +4,7 @@ using ModelSettingDoc;
 
 namespace ModelSetting
 {
-	public partial class HolderEditor : Form, IFormDataUpdaterCd, IDutyMessenger
+	public partial class HolderEditor : Form, IFormDataUpdaterHolder, IDutyMessenger
 	{
 		public enum OperateType
 		{
@@ -142,7 +142,7 @@ namespace ModelSetting
 			// every page shows the holder, so switching the shape keeps its ID and name
 			foreach (RadioButton rad in this.m_ShapeRadios)
 			{
-				((IFormBinderCd)rad.Tag).SetToForm(sp);
+				((IFormBinderHolder)rad.Tag).SetToForm(sp);
 			}
 			this.m_ShapeRadios[(int)sp.Kind].Checked = true;
 		}

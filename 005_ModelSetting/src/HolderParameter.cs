@@ -10,7 +10,7 @@ namespace ModelSetting
 	/// Holder setup panel: a holder type, a step shape and the holder ID and name. Counts as active
 	/// when focus is on one of its own controls or on the step sub-form.
 	/// </summary>
-	public class HolderParameter : System.Windows.Forms.Form , IFormBinderCd
+	public class HolderParameter : System.Windows.Forms.Form , IFormBinderHolder
 	{
 		private System.Windows.Forms.RadioButton radHolderNone;
 		private System.Windows.Forms.RadioButton radHSKA100;
@@ -358,7 +358,7 @@ namespace ModelSetting
 
 		#endregion
 
-		#region Implements IFormBinderCd
+		#region Implements IFormBinderHolder
 		#region Method
 		/// <summary>
 		/// True when the shank controls or the step sub-form hold focus. The sub-form is asked even
@@ -367,7 +367,7 @@ namespace ModelSetting
 		/// </summary>
 		public virtual bool IsActiveControl()
 		{
-			IFormBinderJc subform		= m_ShankHolderSubFormManager.GetSubForm();
+			IFormBinderShankHolder subform		= m_ShankHolderSubFormManager.GetSubForm();
 		
 			if( (false == IsActiveShank())
 				&& ( false == subform.IsActiveControl() )	)
@@ -444,7 +444,7 @@ namespace ModelSetting
 			ModelSettingDoc.ShankHolder shank = p.ShankHolders.Count > 0 ? p.ShankHolders[0] : new ModelSettingDoc.ShankHolder();
 			foreach (RadioButton rad in StepRadios())
 			{
-				((IFormBinderJc)rad.Tag).SetToForm(shank);
+				((IFormBinderShankHolder)rad.Tag).SetToForm(shank);
 			}
 			StepRadios()[shank.Steps].Checked = true;
 		}

@@ -7,7 +7,7 @@ namespace ModelSetting
 	/// Each binder pairs one form with one document record type: SetToForm copies record to controls,
 	/// GetFromForm copies controls back and returns a success flag.
 	/// </summary>
-	public interface IFormBinderCe{
+	public interface IFormBinderChuck{
 		void SetToForm( ModelSettingDoc.Chuck p );
 
 		/// <summary>
@@ -18,7 +18,7 @@ namespace ModelSetting
 		bool IsActiveControl();
 	}
 
-	public interface IFormBinderCd{
+	public interface IFormBinderHolder{
 		void SetToForm( ModelSettingDoc.Holder p );
 
 		bool GetFromForm( ModelSettingDoc.Holder p );
@@ -26,7 +26,7 @@ namespace ModelSetting
 		bool IsActiveControl();
 	}
 
-	public interface IFormBinderCf{
+	public interface IFormBinderJoe{
 		void SetToForm( ModelSettingDoc.Joe p );
 
 		bool GetFromForm( ModelSettingDoc.Joe p );
@@ -37,7 +37,7 @@ namespace ModelSetting
 	/// <summary>
 	/// QuillParamTool implements this binder, so its data travels through OtherTool.
 	/// </summary>
-	public interface IFormBinderCc{
+	public interface IFormBinderOtherTool{
 		void SetToForm( ModelSettingDoc.OtherTool p );
 
 		bool GetFromForm( ModelSettingDoc.OtherTool p );
@@ -45,7 +45,7 @@ namespace ModelSetting
 		bool IsActiveControl();
 	}
 
-	public interface IFormBinderCg{
+	public interface IFormBinderQuill{
 		void SetToForm( ModelSettingDoc.Quill p );
 
 		bool GetFromForm( ModelSettingDoc.Quill p );
@@ -53,7 +53,7 @@ namespace ModelSetting
 		bool IsActiveControl();
 	}
 
-	public interface IFormBinderJc{
+	public interface IFormBinderShankHolder{
 		void SetToForm( ModelSettingDoc.ShankHolder p );
 
 		bool GetFromForm( ModelSettingDoc.ShankHolder p );
@@ -61,7 +61,7 @@ namespace ModelSetting
 		bool IsActiveControl();
 	}
 
-	public interface IFormBinderGc{
+	public interface IFormBinderTurningTip{
 		void SetToForm( ModelSettingDoc.TurningTip p );
 
 		bool GetFromForm( ModelSettingDoc.TurningTip p );
@@ -69,7 +69,7 @@ namespace ModelSetting
 		bool IsActiveControl();
 	}
 
-	public interface IFormBinderGb{
+	public interface IFormBinderTurningToolWithoutTip{
 		void SetToForm( ModelSettingDoc.TurningToolWithoutTip p );
 
 		bool GetFromForm( ModelSettingDoc.TurningToolWithoutTip p );
@@ -77,7 +77,7 @@ namespace ModelSetting
 		bool IsActiveControl();
 	}
 
-	public interface IFormBinderGa{
+	public interface IFormBinderCutter{
 		void SetToForm( ModelSettingDoc.Cutter p );
 
 		bool GetFromForm( ModelSettingDoc.Cutter p );
@@ -85,7 +85,7 @@ namespace ModelSetting
 		bool IsActiveControl();
 	}
 
-	public interface IFormBinderCh{
+	public interface IFormBinderWorkpiece{
 		void SetToForm( ModelSettingDoc.Workpiece p );
 
 		bool GetFromForm( ModelSettingDoc.Workpiece p );

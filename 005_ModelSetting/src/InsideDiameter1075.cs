@@ -6,7 +6,7 @@ namespace ModelSetting
     /// <summary>
     /// Borderless panel for L1, L2, d and F. Each text box's Tag holds its matching marker picture.
     /// </summary>
-    public class InsideDiameter1075 : Form, IFormBinderGb
+    public class InsideDiameter1075 : Form, IFormBinderTurningToolWithoutTip
     {
         private PictureBox pctMain;
 

@@ -6,7 +6,7 @@ namespace ModelSetting
 	using System.Drawing;
 	using System.Windows.Forms;
 	
-	public partial class InsideDiameter90a : Form, IFormBinderGb
+	public partial class InsideDiameter90a : Form, IFormBinderTurningToolWithoutTip
 	{
 		private PictureBox pctMain;
 		

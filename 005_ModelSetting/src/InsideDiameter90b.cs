@@ -10,7 +10,7 @@ namespace ModelSetting
 	/// Panel for the b, L1, L2, d and F fields. Each text box's Tag holds the picture box for that
 	/// field.
 	/// </summary>
-	public class InsideDiameter90b : Form, IFormBinderGb
+	public class InsideDiameter90b : Form, IFormBinderTurningToolWithoutTip
 	{
 		private PictureBox pctMain;
 		

@@ -10,7 +10,7 @@ namespace ModelSetting
 	/// Panel for the theta, L1, L2, d and F fields. Each text box's Tag holds the picture box for
 	/// that field.
 	/// </summary>
-	public class InsideDiameterAngle : Form, IFormBinderGb
+	public class InsideDiameterAngle : Form, IFormBinderTurningToolWithoutTip
 	{
 		private PictureBox pctMain;
 		

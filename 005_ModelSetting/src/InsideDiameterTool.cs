@@ -8,7 +8,7 @@ namespace ModelSetting
     /// <summary>
     /// Sub form for choosing an inside-diameter blade angle.
     /// </summary>
-    public class InsideDiameterTool : System.Windows.Forms.Form, IFormBinderGb
+    public class InsideDiameterTool : System.Windows.Forms.Form, IFormBinderTurningToolWithoutTip
     {
         #region コンポーネント定義
 

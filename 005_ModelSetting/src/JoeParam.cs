@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace ModelSetting
 {
-    public partial class JoeParam : Form, IFormBinderCf
+    public partial class JoeParam : Form, IFormBinderJoe
     {
         /// <summary>
         /// Set elsewhere in the class; none of the code here reads it.

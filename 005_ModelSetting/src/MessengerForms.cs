@@ -47,7 +47,7 @@ namespace ModelSetting
 			nextform.Show();
 
 			//update internal parameters
-			this.m_sub_form = nextform as IFormBinderCf;
+			this.m_sub_form = nextform as IFormBinderJoe;
 		}
 	}
 
@@ -86,7 +86,7 @@ namespace ModelSetting
 			nextform.Show();
 
 			//update internal parameters
-			this.m_sub_form = nextform as IFormBinderCe;
+			this.m_sub_form = nextform as IFormBinderChuck;
 		}
 	}
 
@@ -125,7 +125,7 @@ namespace ModelSetting
 			nextform.Show();
 
 			//update internal parameters
-			this.m_sub_form = nextform as IFormBinderCd;
+			this.m_sub_form = nextform as IFormBinderHolder;
 		}
 	}
 
@@ -164,7 +164,7 @@ namespace ModelSetting
 			nextform.Show();
 
 			//update internal parameters
-			this.m_sub_form = nextform as IFormBinderJc;
+			this.m_sub_form = nextform as IFormBinderShankHolder;
 		}
 	}
 
@@ -203,7 +203,7 @@ namespace ModelSetting
 			nextform.Show();
 
 			//update internal parameters
-			this.m_sub_form = nextform as IFormBinderGa;
+			this.m_sub_form = nextform as IFormBinderCutter;
 		}
 	}
 
@@ -242,7 +242,7 @@ namespace ModelSetting
 			nextform.Show();
 
 			//update internal parameters
-			this.m_sub_form = nextform as IFormBinderCh;
+			this.m_sub_form = nextform as IFormBinderWorkpiece;
 		}
 	}
 
@@ -281,7 +281,7 @@ namespace ModelSetting
 			nextform.Show();
 
 			//update internal parameters
-			this.m_sub_form = nextform as IFormBinderCg;
+			this.m_sub_form = nextform as IFormBinderQuill;
 		}
 	}
 
@@ -320,7 +320,7 @@ namespace ModelSetting
 			nextform.Show();
 
 			//update internal parameters
-			this.m_sub_form = nextform as IFormBinderGc;
+			this.m_sub_form = nextform as IFormBinderTurningTip;
 		}
 	}
 
@@ -359,7 +359,7 @@ namespace ModelSetting
 			nextform.Show();
 
 			//update internal parameters
-			this.m_sub_form = nextform as IFormBinderGb;
+			this.m_sub_form = nextform as IFormBinderTurningToolWithoutTip;
 		}
 	}
 }

@@ -9,7 +9,7 @@ namespace ModelSetting
   /// <summary>
   /// 溝入工具プロファイル設定画面2
   /// </summary>
-  public partial class MgiToolType1 : Form, IFormBinderGb
+  public partial class MgiToolType1 : Form, IFormBinderTurningToolWithoutTip
   {
     /// <summary>
     /// コンストラクタ
@@ -72,7 +72,7 @@ namespace ModelSetting
       ic.Do( txtL1, e );
     }
 
-    #region IFormBinderGb メンバ
+    #region IFormBinderTurningToolWithoutTip メンバ
 
     /// <summary>
     /// アクティブコントロールの有無を取得

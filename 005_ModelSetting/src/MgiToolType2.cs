@@ -7,7 +7,7 @@ namespace ModelSetting
     /// Borderless panel with no control box. Each text box's Tag holds its own marker picture
     /// (txtTheta to pctTheta), so keep these pairs matched when adding a field.
     /// </summary>
-    public class MgiToolType2 : Form, IFormBinderGb
+    public class MgiToolType2 : Form, IFormBinderTurningToolWithoutTip
     {
         private PictureBox pctMain;
 

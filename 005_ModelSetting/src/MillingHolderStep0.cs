@@ -8,7 +8,7 @@ namespace ModelSetting
 	/// <summary>
 	/// Step sub-form with L4 and D4 inputs, shown inside the holder panel.
 	/// </summary>
-	public class MillingHolderStep0 : System.Windows.Forms.Form , IFormBinderJc
+	public class MillingHolderStep0 : System.Windows.Forms.Form , IFormBinderShankHolder
 	{
 		private System.Windows.Forms.PictureBox pct;
 		private System.Windows.Forms.PictureBox pctL4;
@@ -130,7 +130,7 @@ namespace ModelSetting
 		}
 		#endregion
 
-		#region Implements IFormBinderJc
+		#region Implements IFormBinderShankHolder
 		#region Method
 		public virtual bool IsActiveControl()
 		{

@@ -5,7 +5,7 @@ namespace ModelSetting
 	/// <summary>
 	/// Step sub-form with 3 shank step(s) L1/D1.. before the base section L4/D4, shown inside the holder panel.
 	/// </summary>
-	public class MillingHolderStep3 : System.Windows.Forms.Form , IFormBinderJc
+	public class MillingHolderStep3 : System.Windows.Forms.Form , IFormBinderShankHolder
 	{
 		private System.Windows.Forms.PictureBox pct;
 		private System.Windows.Forms.PictureBox pctL1;

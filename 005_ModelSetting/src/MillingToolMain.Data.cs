@@ -3,7 +3,7 @@ using ModelSettingDoc;
 
 namespace ModelSetting
 {
-    partial class MillingToolMain : IFormDataUpdaterCa
+    partial class MillingToolMain : IFormDataUpdaterMillingTool
     {
         private IDutyMessenger m_frmMessenger;
 

@@ -547,8 +547,8 @@ namespace ModelSetting
         {
             // Both sub-forms are fetched before any branch, so a null from either manager fails
             // here even when the focus sits on this form's own radio buttons.
-            IFormBinderGa		    cutterSubForm   = m_CutterSubFormManager.GetSubForm();
-            IFormBinderJc	    holderSubForm   = m_ShankHolderSubFormManager.GetSubForm();
+            IFormBinderCutter		    cutterSubForm   = m_CutterSubFormManager.GetSubForm();
+            IFormBinderShankHolder	    holderSubForm   = m_ShankHolderSubFormManager.GetSubForm();
 
             // When focus is on a cutter button, it moves to the checked holder button, stepping
             // from the cutter group to the holder group; the method still returns false.

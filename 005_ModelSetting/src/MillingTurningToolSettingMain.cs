@@ -6,7 +6,7 @@ using ModelSettingDoc;
 
 namespace ModelSetting
 {
-	public partial class MillingTurningToolSettingMain : Form, IFormDataUpdaterCa, IFormDataUpdaterCb, IFormDataUpdaterCc, IDutyMessenger
+	public partial class MillingTurningToolSettingMain : Form, IFormDataUpdaterMillingTool, IFormDataUpdaterTurningTool, IFormDataUpdaterOtherTool, IDutyMessenger
 	{
 		/// <summary>
 		/// Set only by the OK path; btnClose_Click clears it, and GetDataType reports UNKNOWN while

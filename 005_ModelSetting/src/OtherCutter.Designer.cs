@@ -2,7 +2,7 @@ using System.Windows.Forms;
 
 namespace ModelSetting
 {
-	public partial class OtherCutter : System.Windows.Forms.Form, IFormBinderGa
+	public partial class OtherCutter : System.Windows.Forms.Form, IFormBinderCutter
 	{
 		private System.Windows.Forms.GroupBox grpShape;
 		private GLViewerControl.GLViewer viewer;

@@ -4,7 +4,7 @@ using ModelSettingDoc;
 
 namespace ModelSetting
 {
-	public partial class OtherTip : Form, IFormBinderGc
+	public partial class OtherTip : Form, IFormBinderTurningTip
 	{
         /// <summary>
         /// 製品ID

@@ -7,7 +7,7 @@ namespace ModelSetting
     using System.Drawing;
     using System.Windows.Forms;
 
-    public partial class OtherTool : Form, IFormBinderGb
+    public partial class OtherTool : Form, IFormBinderTurningToolWithoutTip
     {
         private System.Windows.Forms.GroupBox grpShape;
         private GLViewerControl.GLViewer viewer;

@@ -9,7 +9,7 @@ namespace ModelSetting
 	/// The other-tool page of the tool editor: bar stopper or quill, each radio showing its panel
 	/// through SubFormHost.
 	/// </summary>
-	public class OtherToolMain : Form, IFormDataUpdaterCc
+	public class OtherToolMain : Form, IFormDataUpdaterOtherTool
 	{
 		private Label lblToolID;
 		private Label lblToolName;

@@ -9,7 +9,7 @@ namespace ModelSetting
     /// Outside-diameter dimension inputs. Each text box's Tag holds its matching picture, for
     /// example txtL1 to pctL1 and txth to pcth, so code holding a text box can reach its picture.
     /// </summary>
-    public class OutsideDiameter75 : Form, IFormBinderGb
+    public class OutsideDiameter75 : Form, IFormBinderTurningToolWithoutTip
     {
         private PictureBox pcth;
         private PictureBox pctF;

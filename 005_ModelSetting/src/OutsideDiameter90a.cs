@@ -7,7 +7,7 @@ namespace ModelSetting
 	/// <summary>
 	/// OutsideDiameter90aに関する概要の説明です。
 	/// </summary>
-	public partial class OutsideDiameter90a : System.Windows.Forms.Form,IFormBinderGb
+	public partial class OutsideDiameter90a : System.Windows.Forms.Form,IFormBinderTurningToolWithoutTip
 	{
 		private System.Windows.Forms.PictureBox pcth;
 		private System.Windows.Forms.PictureBox pctF;
@@ -340,7 +340,7 @@ namespace ModelSetting
 		}
 		#endregion
 
-		#region IFormBinderGb メンバ
+		#region IFormBinderTurningToolWithoutTip メンバ
 		/// <summary>
 		/// Only direct children of the form are checked, and only those with TabStop set. Picture
 		/// boxes and the group box have TabStop off, and the radio buttons sit inside the group

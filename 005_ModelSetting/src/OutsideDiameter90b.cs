@@ -7,7 +7,7 @@ namespace ModelSetting
 	/// <summary>
 	/// OutsideDiameter90bに関する概要の説明です。
 	/// </summary>
-	public partial class OutsideDiameter90b : System.Windows.Forms.Form,IFormBinderGb
+	public partial class OutsideDiameter90b : System.Windows.Forms.Form,IFormBinderTurningToolWithoutTip
 	{
 		private System.Windows.Forms.PictureBox pcth;
 		private System.Windows.Forms.PictureBox pctF;
@@ -342,7 +342,7 @@ namespace ModelSetting
 		}
 		#endregion
 
-		#region IFormBinderGb メンバ
+		#region IFormBinderTurningToolWithoutTip メンバ
 		/// <summary>
 		/// Only direct children of the form with TabStop set are compared. Picture boxes and the
 		/// group box have TabStop off, and the radio buttons are children of the group box, so only

@@ -9,7 +9,7 @@ namespace ModelSetting
 	/// Each text box keeps the marker picture for its dimension in Tag; keep that pairing when
 	/// adding a field.
 	/// </summary>
-	public class OutsideDiameter90c : Form, IFormBinderGb
+	public class OutsideDiameter90c : Form, IFormBinderTurningToolWithoutTip
 	{
 		private System.Windows.Forms.PictureBox pcth;
 		private System.Windows.Forms.PictureBox pctF;

@@ -5,7 +5,7 @@ using System.Resources;
 
 namespace ModelSetting
 {
-	public class OutsideDiameter90d : Form, IFormBinderGb
+	public class OutsideDiameter90d : Form, IFormBinderTurningToolWithoutTip
 	{
 		private System.Windows.Forms.PictureBox pcth;
 		private System.Windows.Forms.PictureBox pctF;

@@ -5,7 +5,7 @@ using System.Resources;
 
 namespace ModelSetting
 {
-	public class OutsideDiameter93 : Form, IFormBinderGb
+	public class OutsideDiameter93 : Form, IFormBinderTurningToolWithoutTip
 	{
 		private System.Windows.Forms.PictureBox pcth;
 		private System.Windows.Forms.PictureBox pctF;

@@ -1,6 +1,6 @@
 namespace ModelSetting
 {
-    public class OutsideDiameterAngle : System.Windows.Forms.Form, IFormBinderGb
+    public class OutsideDiameterAngle : System.Windows.Forms.Form, IFormBinderTurningToolWithoutTip
     {
         private System.ComponentModel.IContainer components = null; 
         private System.Windows.Forms.PictureBox pcth;

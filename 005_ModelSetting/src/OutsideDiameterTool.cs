@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace ModelSetting
 {
-    public partial class OutsideDiameterTool : System.Windows.Forms.Form, IFormBinderGb
+    public partial class OutsideDiameterTool : System.Windows.Forms.Form, IFormBinderTurningToolWithoutTip
     {	
         #region コンポーネント定義
 

@@ -9,7 +9,7 @@ namespace ModelSetting
     /// Sub form that collects tool dimensions in txtL1, txtL2, txtF, txtb and txth, each paired
     /// with a picture.
     /// </summary>
-    public class OutsideEndFaceTool : System.Windows.Forms.Form, IFormBinderGb
+    public class OutsideEndFaceTool : System.Windows.Forms.Form, IFormBinderTurningToolWithoutTip
     {
         #region コンポーネント定義
 

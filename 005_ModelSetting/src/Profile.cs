@@ -6,7 +6,7 @@ using GLViewerControl;
 
 namespace ModelSetting
 {
-	public partial class PageSettingsForm : System.Windows.Forms.Form, IFormBinderCe
+	public partial class PageSettingsForm : System.Windows.Forms.Form, IFormBinderChuck
 	{
 		ProfileEditor.ProfileEditorControl profileEditor;
 
@@ -209,7 +209,7 @@ namespace ModelSetting
 			return false;
 		}
 	}
-	public partial class StlSelectorForm : System.Windows.Forms.Form, IFormBinderCe
+	public partial class StlSelectorForm : System.Windows.Forms.Form, IFormBinderChuck
 	{
 		private System.Windows.Forms.OpenFileDialog openFileDialog;
 		private System.Windows.Forms.Button btnFileSelect;

@@ -9,7 +9,7 @@ namespace ModelSetting
     /// Hosted panel with angle radio buttons and a sub-panel in pnl, whose current sub-form is
     /// reached through m_SubFormManager.
     /// </summary>
-    public class ProfileTool : Form, IFormBinderGb
+    public class ProfileTool : Form, IFormBinderTurningToolWithoutTip
     {
         public System.Windows.Forms.GroupBox grpShape;
         private Panel pnl;

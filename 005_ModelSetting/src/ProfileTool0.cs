@@ -8,7 +8,7 @@ namespace ModelSetting
   /// <summary>
   /// 段付、ステップ工具プロファイル設定画面
   /// </summary>
-  public partial class ProfileTool0 : Form, IFormBinderGb
+  public partial class ProfileTool0 : Form, IFormBinderTurningToolWithoutTip
   {
     /// <summary>
     /// コンストラクタ
@@ -25,7 +25,7 @@ namespace ModelSetting
       ActiveControl = txtL1;
     }
 
-    #region IFormBinderGb メンバ
+    #region IFormBinderTurningToolWithoutTip メンバ
 
     /// <summary>
     /// アクティブコントロールの有無を取得

@@ -1,6 +1,6 @@
 namespace ModelSetting
 {
-    public class ProfileTool625 : System.Windows.Forms.Form, IFormBinderGb
+    public class ProfileTool625 : System.Windows.Forms.Form, IFormBinderTurningToolWithoutTip
     {
         private System.Windows.Forms.PictureBox pctMain;
         private System.Windows.Forms.PictureBox pct625Main;

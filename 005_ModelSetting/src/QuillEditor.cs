@@ -8,7 +8,7 @@ namespace ModelSetting
 	/// <summary>
 	/// The quill's parameter page: QuillParamTool's fields bound to a Quill.
 	/// </summary>
-	public class QuillParam : QuillParamTool, IFormBinderCg
+	public class QuillParam : QuillParamTool, IFormBinderQuill
 	{
 		public QuillParam(IDutyMessenger parent)
 			: base(parent)
@@ -40,7 +40,7 @@ namespace ModelSetting
 	/// Quill editor, laid out as the workpiece, chuck and jaw editors; its page is shown through
 	/// SubFormSwitcherLy.
 	/// </summary>
-	public class QuillEditor : Form, IFormDataUpdaterCg, IDutyMessenger
+	public class QuillEditor : Form, IFormDataUpdaterQuill, IDutyMessenger
 	{
 		public enum OperateType
 		{

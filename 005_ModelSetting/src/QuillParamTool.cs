@@ -11,7 +11,7 @@ namespace ModelSetting
 
 
 
-	public partial class QuillParamTool : System.Windows.Forms.Form, IFormBinderCc
+	public partial class QuillParamTool : System.Windows.Forms.Form, IFormBinderOtherTool
 	{
 		private System.Windows.Forms.PictureBox pctD2;
 		private System.Windows.Forms.PictureBox pctAlpha;

@@ -8,7 +8,7 @@ namespace ModelSetting
 	/// <summary>
 	/// Summary description for Reamer.
 	/// </summary>
-	public class Reamer : System.Windows.Forms.Form, IFormBinderGa
+	public class Reamer : System.Windows.Forms.Form, IFormBinderCutter
 	{
 		private System.Windows.Forms.PictureBox pctMain;
 		private System.ComponentModel.Container components = null;

@@ -10,7 +10,7 @@ using GLViewerControl;
 
 namespace ModelSetting
 {
-	public partial class STLSelector : System.Windows.Forms.Form , IFormBinderCd
+	public partial class STLSelector : System.Windows.Forms.Form , IFormBinderHolder
 	{
 		private System.Windows.Forms.OpenFileDialog openFileDialog;
 		private System.Windows.Forms.Button btnFileSelect;
@@ -201,7 +201,7 @@ namespace ModelSetting
 		}
 		#endregion
 
-		#region Implements IFormBinderCd
+		#region Implements IFormBinderHolder
 		#region Method
 		/// <summary>
 		/// Only direct children are checked, so focus inside flwGroupType is not reported. The

@@ -6,7 +6,7 @@ using ModelSettingDoc;
 
 namespace ModelSetting
 {
-	public partial class ScrewCuttingTip : Form, IFormBinderGc
+	public partial class ScrewCuttingTip : Form, IFormBinderTurningTip
 	{
         /// <summary>
         /// アクティブになっているコントロールがあるかどうかを返す

@@ -3,7 +3,7 @@ namespace ModelSetting
 	/// <summary>
 	/// Workpiece's rotated profile page (radRotateProf).
 	/// </summary>
-	public class RotateProfile2 : PageSettingsForm, IFormBinderCh
+	public class RotateProfile2 : PageSettingsForm, IFormBinderWorkpiece
 	{
 		public RotateProfile2(IDutyMessenger parent)
 			: base(parent, ModelSettingDoc.Profile.ProfileType.ROTATE)
@@ -24,7 +24,7 @@ namespace ModelSetting
 	/// <summary>
 	/// Workpiece's extruded profile page (radExtrudeProf).
 	/// </summary>
-	public class WorkpieceExtrudeProfile : PageSettingsForm, IFormBinderCh
+	public class WorkpieceExtrudeProfile : PageSettingsForm, IFormBinderWorkpiece
 	{
 		public WorkpieceExtrudeProfile(IDutyMessenger parent)
 			: base(parent, ModelSettingDoc.Profile.ProfileType.EXTRUDE)
@@ -45,7 +45,7 @@ namespace ModelSetting
 	/// <summary>
 	/// JoeEditor's profile page (radProfile): the jaw's section, extruded.
 	/// </summary>
-	public class JoeProfile : PageSettingsForm, IFormBinderCf
+	public class JoeProfile : PageSettingsForm, IFormBinderJoe
 	{
 		public JoeProfile(IDutyMessenger parent)
 			: base(parent, ModelSettingDoc.Profile.ProfileType.EXTRUDE)
@@ -66,7 +66,7 @@ namespace ModelSetting
 	/// <summary>
 	/// Workpiece's STL page (radSTL).
 	/// </summary>
-	public class WorkpieceStlSelector : StlSelectorForm, IFormBinderCh
+	public class WorkpieceStlSelector : StlSelectorForm, IFormBinderWorkpiece
 	{
 		public WorkpieceStlSelector(IDutyMessenger parent)
 			: base(parent)
@@ -87,7 +87,7 @@ namespace ModelSetting
 	/// <summary>
 	/// JoeEditor's STL page (radSTL).
 	/// </summary>
-	public class JoeStlSelector : StlSelectorForm, IFormBinderCf
+	public class JoeStlSelector : StlSelectorForm, IFormBinderJoe
 	{
 		public JoeStlSelector(IDutyMessenger parent)
 			: base(parent)

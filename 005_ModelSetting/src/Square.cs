@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 namespace ModelSetting
 {
-    public partial class Square : System.Windows.Forms.Form, IFormBinderGa
+    public partial class Square : System.Windows.Forms.Form, IFormBinderCutter
     {
         /// <summary>
         /// Square is a borderless input panel with no control box; its fields sit inside grpShape,

@@ -8,7 +8,7 @@ namespace ModelSetting
     /// <summary>
     /// Tip panel for the dimensions of a standard tip shape.
     /// </summary>
-    public partial class StandardTip: Form, IFormBinderGc
+    public partial class StandardTip: Form, IFormBinderTurningTip
     {
         /// <summary>
         /// These values must match the integer Tags on txta, txtr, txtl, txtSmallD and txts;

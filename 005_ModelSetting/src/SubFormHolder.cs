@@ -4,13 +4,13 @@ using System.Windows.Forms;
 namespace ModelSetting
 {
 	/// <summary>
-	/// Holds a panel and an IFormBinderCd sub-form. ShowSubForm (MessengerForms.cs) sets m_sub_form,
+	/// Holds a panel and an IFormBinderHolder sub-form. ShowSubForm (MessengerForms.cs) sets m_sub_form,
 	/// so GetSubForm returns null until a form is shown.
 	/// </summary>
 	public partial class SubFormHolder : IDisposable
 	{
 		private Panel			m_panel;
-		private IFormBinderCd	m_sub_form;
+		private IFormBinderHolder	m_sub_form;
 
 		#region IDisposable
 		protected virtual void Dispose(bool disposing)
@@ -33,7 +33,7 @@ namespace ModelSetting
 		{
 		}
 
-		public IFormBinderCd GetSubForm()
+		public IFormBinderHolder GetSubForm()
 		{
 			return m_sub_form;
 		}
@@ -41,13 +41,13 @@ namespace ModelSetting
 	}
 
 	/// <summary>
-	/// Same shape as SubFormHolder but typed to IFormBinderJc. Callers such as HolderParameter use
+	/// Same shape as SubFormHolder but typed to IFormBinderShankHolder. Callers such as HolderParameter use
 	/// its result without a null check.
 	/// </summary>
 	public partial class ShankSubFormManager : IDisposable
 	{
 		private Panel			m_panel;
-		private IFormBinderJc	m_sub_form;
+		private IFormBinderShankHolder	m_sub_form;
 
 		#region IDisposable
 		protected virtual void Dispose(bool disposing)
@@ -70,7 +70,7 @@ namespace ModelSetting
 		{
 		}
 
-		public IFormBinderJc GetSubForm()
+		public IFormBinderShankHolder GetSubForm()
 		{
 			return m_sub_form;
 		}

@@ -4,19 +4,19 @@ namespace ModelSetting
     using System.Windows.Forms;
 
     /// <summary>
-    /// Holds the host panel and its current IFormBinderCf sub-form (set by ShowSubForm).
+    /// Holds the host panel and its current IFormBinderJoe sub-form (set by ShowSubForm).
     /// </summary>
     public partial class SubFormSwitcherIb : IDisposable
     {
         private Panel m_panel;
-        private IFormBinderCf m_sub_form;
+        private IFormBinderJoe m_sub_form;
 
         public SubFormSwitcherIb(Panel panel)
         {
             this.m_panel = panel;
         }
 
-        public IFormBinderCf GetSubForm()
+        public IFormBinderJoe GetSubForm()
         {
             return this.m_sub_form;
         }

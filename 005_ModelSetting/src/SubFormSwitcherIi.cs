@@ -4,19 +4,19 @@ namespace ModelSetting
     using System.Windows.Forms;
 
     /// <summary>
-    /// Holds the host panel and its current IFormBinderCe sub-form (set by ShowSubForm).
+    /// Holds the host panel and its current IFormBinderChuck sub-form (set by ShowSubForm).
     /// </summary>
     public partial class SubFormSwitcherIi : IDisposable
     {
         private Panel m_panel;
-        private IFormBinderCe m_sub_form;
+        private IFormBinderChuck m_sub_form;
 
         public SubFormSwitcherIi(Panel panel)
         {
             this.m_panel = panel;
         }
 
-        public IFormBinderCe GetSubForm()
+        public IFormBinderChuck GetSubForm()
         {
             return this.m_sub_form;
         }

@@ -4,19 +4,19 @@ namespace ModelSetting
     using System.Windows.Forms;
 
     /// <summary>
-    /// Holds the host panel and its current IFormBinderCh sub-form (set by ShowSubForm).
+    /// Holds the host panel and its current IFormBinderWorkpiece sub-form (set by ShowSubForm).
     /// </summary>
     public partial class SubFormSwitcherJf : IDisposable
     {
         private Panel m_panel;
-        private IFormBinderCh m_sub_form;
+        private IFormBinderWorkpiece m_sub_form;
 
         public SubFormSwitcherJf(Panel panel)
         {
             this.m_panel = panel;
         }
 
-        public IFormBinderCh GetSubForm()
+        public IFormBinderWorkpiece GetSubForm()
         {
             return this.m_sub_form;
         }

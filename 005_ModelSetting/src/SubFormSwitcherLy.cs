@@ -4,19 +4,19 @@ namespace ModelSetting
     using System.Windows.Forms;
 
     /// <summary>
-    /// Holds the host panel and its current IFormBinderCg sub-form (set by ShowSubForm).
+    /// Holds the host panel and its current IFormBinderQuill sub-form (set by ShowSubForm).
     /// </summary>
     public partial class SubFormSwitcherLy : IDisposable
     {
         private Panel m_panel;
-        private IFormBinderCg m_sub_form;
+        private IFormBinderQuill m_sub_form;
 
         public SubFormSwitcherLy(Panel panel)
         {
             this.m_panel = panel;
         }
 
-        public IFormBinderCg GetSubForm()
+        public IFormBinderQuill GetSubForm()
         {
             return this.m_sub_form;
         }

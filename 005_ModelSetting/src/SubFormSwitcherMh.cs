@@ -4,13 +4,13 @@ namespace ModelSetting
     using System.Windows.Forms;
 
     /// <summary>
-    /// Holds the host panel and its current IFormBinderGc sub-form. m_sub_form starts null, so
+    /// Holds the host panel and its current IFormBinderTurningTip sub-form. m_sub_form starts null, so
     /// GetSubForm can return null.
     /// </summary>
     public partial class SubFormSwitcherMh : IDisposable
     {
         private Panel m_panel;
-        private IFormBinderGc m_sub_form;
+        private IFormBinderTurningTip m_sub_form;
         
         public SubFormSwitcherMh(Panel panel)
         {
@@ -21,7 +21,7 @@ namespace ModelSetting
         {
         }
 
-        public IFormBinderGc GetSubForm()
+        public IFormBinderTurningTip GetSubForm()
         {
             return this.m_sub_form;
         }

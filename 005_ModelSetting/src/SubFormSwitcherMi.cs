@@ -4,13 +4,13 @@ namespace ModelSetting
     using System.Windows.Forms;
 
     /// <summary>
-    /// Same as the Mh switcher, but typed to IFormBinderGb. m_sub_form starts null, so GetSubForm
+    /// Same as the Mh switcher, but typed to IFormBinderTurningToolWithoutTip. m_sub_form starts null, so GetSubForm
     /// can return null.
     /// </summary>
     public partial class SubFormSwitcherMi : IDisposable
     {
         private Panel m_panel;
-        private IFormBinderGb m_sub_form;
+        private IFormBinderTurningToolWithoutTip m_sub_form;
         
         public SubFormSwitcherMi(Panel panel)
         {
@@ -21,7 +21,7 @@ namespace ModelSetting
         {
         }
 
-        public IFormBinderGb GetSubForm()
+        public IFormBinderTurningToolWithoutTip GetSubForm()
         {
             return this.m_sub_form;
         }

@@ -44,7 +44,7 @@ namespace ModelSetting
 		/// Without a panel, ShowSubForm does nothing and GetSubForm keeps returning null.
 		/// </summary>
 		private Panel m_panel = null;
-		private IFormBinderCc	m_sub_form = null;
+		private IFormBinderOtherTool	m_sub_form = null;
 
 		public SubFormHost(Panel panel)
 		{
@@ -53,9 +53,9 @@ namespace ModelSetting
 
 		/// <summary>
 		/// Returns null until a form is shown, and also when the shown form does not implement
-		/// IFormBinderCc.
+		/// IFormBinderOtherTool.
 		/// </summary>
-		public IFormBinderCc GetSubForm()
+		public IFormBinderOtherTool GetSubForm()
 		{
 			return this.m_sub_form;
 		}
@@ -110,7 +110,7 @@ namespace ModelSetting
 			nextform.Show();
 
 			//update internal parameters
-			this.m_sub_form = nextform as IFormBinderCc;
+			this.m_sub_form = nextform as IFormBinderOtherTool;
 		}
 
 	}//end class

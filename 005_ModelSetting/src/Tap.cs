@@ -8,7 +8,7 @@ namespace ModelSetting
 	/// <summary>
 	/// Summary description for Tap.
 	/// </summary>
-	public class Tap : System.Windows.Forms.Form, IFormBinderGa
+	public class Tap : System.Windows.Forms.Form, IFormBinderCutter
 	{
 		private System.Windows.Forms.PictureBox pctMain;
 		private System.ComponentModel.Container components = null;

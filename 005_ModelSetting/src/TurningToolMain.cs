@@ -9,7 +9,7 @@ namespace ModelSetting
 	/// The turning page of the tool editor: the body radios show their panel through
 	/// SubFormSwitcherMi, the tip radios through SubFormSwitcherMh.
 	/// </summary>
-	public class TurningToolMain : Form, IFormDataUpdaterCb
+	public class TurningToolMain : Form, IFormDataUpdaterTurningTool
 	{
 		private Label lblToolID;
 		private Label lblToolName;

@@ -7,7 +7,7 @@ namespace ModelSetting
 	/// <summary>
 	/// Twist drill panel (cutter radio Tag 0): diameter D, length L, flute length LC and point angle α.
 	/// </summary>
-	public class TwistDrill : System.Windows.Forms.Form, IFormBinderGa
+	public class TwistDrill : System.Windows.Forms.Form, IFormBinderCutter
 	{
 		private System.Windows.Forms.PictureBox pctMain;
 		private System.ComponentModel.Container components = null;

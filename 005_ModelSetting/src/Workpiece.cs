@@ -17,7 +17,7 @@ namespace ModelSetting
     /// <summary>
     /// 工件参数
     /// </summary>
-    public partial class Workpiece : Form, IFormDataUpdaterCh, IDutyMessenger
+    public partial class Workpiece : Form, IFormDataUpdaterWorkpiece, IDutyMessenger
     {
         private Button btnSelectLib;
         private Button btnClose;
@@ -409,7 +409,7 @@ namespace ModelSetting
 	}
 
 
-	public partial class JoeEditor : Form, IFormDataUpdaterCf, IDutyMessenger
+	public partial class JoeEditor : Form, IFormDataUpdaterJoe, IDutyMessenger
 	{
 		private RadioButton radSTL;
 		private RadioButton radProfile;
@@ -748,7 +748,7 @@ namespace ModelSetting
     /// <summary>
     /// 卡盘参数
     /// </summary>
-    public partial class ChuckSet : Form, IFormDataUpdaterCe, IDutyMessenger
+    public partial class ChuckSet : Form, IFormDataUpdaterChuck, IDutyMessenger
     {
         private System.ComponentModel.IContainer components = null;
 

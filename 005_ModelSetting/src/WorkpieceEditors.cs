@@ -58,7 +58,7 @@ namespace ModelSetting
 			// every page shows the item, so switching the shape keeps its ID and name
 			foreach (RadioButton rad in this.m_ShapeRadios)
 			{
-				((IFormBinderCh)rad.Tag).SetToForm(sp);
+				((IFormBinderWorkpiece)rad.Tag).SetToForm(sp);
 			}
 			this.m_ShapeRadios[(int)sp.Definition].Checked = true;
 		}
@@ -197,7 +197,7 @@ namespace ModelSetting
 			// every page shows the item, so switching the shape keeps its ID and name
 			foreach (RadioButton rad in this.m_ShapeRadios)
 			{
-				((IFormBinderCf)rad.Tag).SetToForm(sp);
+				((IFormBinderJoe)rad.Tag).SetToForm(sp);
 			}
 			this.m_ShapeRadios[EditorLibrary.GetShapeIndex(sp.Definition)].Checked = true;
 		}
@@ -335,7 +335,7 @@ namespace ModelSetting
 			// every page shows the item, so switching the shape keeps its ID and name
 			foreach (RadioButton rad in this.m_ShapeRadios)
 			{
-				((IFormBinderCe)rad.Tag).SetToForm(sp);
+				((IFormBinderChuck)rad.Tag).SetToForm(sp);
 			}
 			this.m_ShapeRadios[EditorLibrary.GetShapeIndex(sp.Definition)].Checked = true;
 		}

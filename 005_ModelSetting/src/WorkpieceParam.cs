@@ -2,7 +2,7 @@
 
 namespace ModelSetting
 {
-    class WorkpieceParam : System.Windows.Forms.Form, IFormBinderCh
+    class WorkpieceParam : System.Windows.Forms.Form, IFormBinderWorkpiece
     {
         private System.Windows.Forms.Panel panel;
         private System.Windows.Forms.RadioButton radCylinder;
@@ -129,14 +129,14 @@ namespace ModelSetting
             this.PerformLayout();
         }
         #endregion
-        #region IFormBinderCh メンバ            
+        #region IFormBinderWorkpiece メンバ            
         public virtual void SetToForm(ModelSettingDoc.Workpiece p)
         {
             // Every shape page shows the values; the radio of the workpiece's shape brings its page up.
             System.Windows.Forms.RadioButton[] rads = { radCylinder, radPrism, radCylinderPipe, radPrismPipe };
             foreach (System.Windows.Forms.RadioButton rad in rads)
             {
-                ((IFormBinderCh)rad.Tag).SetToForm(p);
+                ((IFormBinderWorkpiece)rad.Tag).SetToForm(p);
             }
             rads[(int)p.Kind].Checked = true;
         }
@@ -146,7 +146,7 @@ namespace ModelSetting
         //----------------------------------
         {
             // With no sub-form selected nothing is written through p and the result is false.
-            IFormBinderCh subForm = this.m_SubFormManager.GetSubForm();
+            IFormBinderWorkpiece subForm = this.m_SubFormManager.GetSubForm();
             if (subForm != null)
             {
                 // Reading is passed on to the current sub-form, which fills the record at p.

@@ -3,7 +3,7 @@ namespace ModelSetting
 	/// <summary>
 	/// WorkpieceParam's page for one shape (the radio buttons radCylinder ... radPrismPipe).
 	/// </summary>
-	public class WorkpieceShapeParam : ShapeParamForm, IFormBinderCh
+	public class WorkpieceShapeParam : ShapeParamForm, IFormBinderWorkpiece
 	{
 		private ModelSettingDoc.Workpiece.WorkpieceShape m_Kind;
 

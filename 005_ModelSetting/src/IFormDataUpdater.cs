@@ -5,35 +5,35 @@ namespace ModelSetting
 	/// Updaters refresh an already shown form from a record, without the two-way contract of the
 	/// binders.
 	/// </summary>
-	public interface IFormDataUpdaterCe
+	public interface IFormDataUpdaterChuck
 	{
 		void UpdateFormData(ModelSettingDoc.Chuck sp);
 	}
-	public interface IFormDataUpdaterCd
+	public interface IFormDataUpdaterHolder
 	{
 		void UpdateFormData(ModelSettingDoc.Holder sp);
 	}
-	public interface IFormDataUpdaterCf
+	public interface IFormDataUpdaterJoe
 	{
 		void UpdateFormData(ModelSettingDoc.Joe sp);
 	}
-	public interface IFormDataUpdaterCa
+	public interface IFormDataUpdaterMillingTool
 	{
 		void UpdateFormData(ModelSettingDoc.MillingTool sp);
 	}
-	public interface IFormDataUpdaterCc
+	public interface IFormDataUpdaterOtherTool
 	{
 		void UpdateFormData(ModelSettingDoc.OtherTool sp);
 	}
-	public interface IFormDataUpdaterCg
+	public interface IFormDataUpdaterQuill
 	{
 		void UpdateFormData(ModelSettingDoc.Quill sp);
 	}
-	public interface IFormDataUpdaterCb
+	public interface IFormDataUpdaterTurningTool
 	{
 		void UpdateFormData(ModelSettingDoc.TurningTool sp);
 	}
-	public interface IFormDataUpdaterCh
+	public interface IFormDataUpdaterWorkpiece
 	{
 		void UpdateFormData(ModelSettingDoc.Workpiece sp);
 	}

@@ -183,7 +183,7 @@ namespace ModelSetting
         {
             InitializeComponent();
             this.TopLevel = false;
-            this.m_SubFormManager = new SubFormSwitcherMi(this.pnl);
+            this.m_SubFormManager = new SubFormSwitcherTurningToolWithoutTip(this.pnl);
             this.rad91.Tag = new EndFace91(parent);
             this.radAngle.Tag = new EndFaceAngle(parent);
             foreach (Control ctrl in this.pnlAngle.Controls)
@@ -224,7 +224,7 @@ namespace ModelSetting
         public System.Windows.Forms.RadioButton rad91;
         private System.Windows.Forms.Panel pnl;
         private System.ComponentModel.Container components;
-        public SubFormSwitcherMi m_SubFormManager;
+        public SubFormSwitcherTurningToolWithoutTip m_SubFormManager;
         #endregion
     }
 }

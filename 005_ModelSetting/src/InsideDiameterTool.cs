@@ -174,7 +174,7 @@ namespace ModelSetting
         {
             InitializeComponent();
             this.TopLevel = false;
-            this.m_SubFormManager = new SubFormSwitcherMi(this.pnl);
+            this.m_SubFormManager = new SubFormSwitcherTurningToolWithoutTip(this.pnl);
             this.rad90a.Tag = new InsideDiameter90a(parent);
             this.rad90b.Tag = new InsideDiameter90b(parent);
             this.radAngle.Tag = new InsideDiameterAngle(parent);
@@ -225,7 +225,7 @@ namespace ModelSetting
         public System.Windows.Forms.RadioButton rad90a;
         private System.Windows.Forms.Panel pnl;
         private System.ComponentModel.Container components;
-        public ModelSetting.SubFormSwitcherMi m_SubFormManager;
+        public ModelSetting.SubFormSwitcherTurningToolWithoutTip m_SubFormManager;
         #endregion
     }
 }

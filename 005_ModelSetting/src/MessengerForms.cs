@@ -6,7 +6,7 @@ namespace ModelSetting
 	using System.Diagnostics;
 	using System.Windows.Forms;
 
-	public partial class SubFormSwitcherIb : IDisposable
+	public partial class SubFormSwitcherJoe : IDisposable
 	{
 		/// <summary>
 		/// ユーザ側で表示モデルを切り替える
@@ -51,7 +51,7 @@ namespace ModelSetting
 		}
 	}
 
-	public partial class SubFormSwitcherIi : IDisposable
+	public partial class SubFormSwitcherChuck : IDisposable
 	{
 		/// <summary>
 		/// ユーザ側で表示モデルを切り替える
@@ -207,7 +207,7 @@ namespace ModelSetting
 		}
 	}
 
-	public partial class SubFormSwitcherJf : IDisposable
+	public partial class SubFormSwitcherWorkpiece : IDisposable
 	{
 		/// <summary>
 		/// ユーザ側で表示モデルを切り替える
@@ -246,7 +246,7 @@ namespace ModelSetting
 		}
 	}
 
-	public partial class SubFormSwitcherLy : IDisposable
+	public partial class SubFormSwitcherQuill : IDisposable
 	{
 		/// <summary>
 		/// ユーザ側で表示モデルを切り替える
@@ -285,7 +285,7 @@ namespace ModelSetting
 		}
 	}
 
-	public partial class SubFormSwitcherMh : IDisposable
+	public partial class SubFormSwitcherTurningTip : IDisposable
 	{
 		/// <summary>
 		/// ユーザ側で表示モデルを切り替える
@@ -324,7 +324,7 @@ namespace ModelSetting
 		}
 	}
 
-	public partial class SubFormSwitcherMi : IDisposable
+	public partial class SubFormSwitcherTurningToolWithoutTip : IDisposable
 	{
 		/// <summary>
 		/// ユーザ側で表示モデルを切り替える

@@ -17,7 +17,7 @@ namespace ModelSetting
         public RadioButton radType2;
         public RadioButton radType1;
         private System.ComponentModel.Container components;
-        public SubFormSwitcherMi m_SubFormManager;
+        public SubFormSwitcherTurningToolWithoutTip m_SubFormManager;
         
         private void ReleaseResources()
         {
@@ -162,7 +162,7 @@ namespace ModelSetting
         {
             InitializeComponent();
             this.TopLevel = false;
-            this.m_SubFormManager = new SubFormSwitcherMi(this.pnl);
+            this.m_SubFormManager = new SubFormSwitcherTurningToolWithoutTip(this.pnl);
             this.radType1.Tag = new MgiToolType1(parent);
             this.radType2.Tag = new MgiToolType2(parent);
             foreach (Control ctrl in this.grpShape.Controls)

@@ -238,7 +238,7 @@ namespace ModelSetting
         {
             InitializeComponent();
             this.TopLevel = false;
-            this.m_SubFormManager = new SubFormSwitcherMi(this.pnl);
+            this.m_SubFormManager = new SubFormSwitcherTurningToolWithoutTip(this.pnl);
             this.rad90a.Tag = new OutsideDiameter90a(parent);
             this.rad90b.Tag = new OutsideDiameter90b(parent);
             this.rad90c.Tag = new OutsideDiameter90c(parent);
@@ -359,7 +359,7 @@ namespace ModelSetting
         public System.Windows.Forms.RadioButton radAngle;
         private System.Windows.Forms.Label label4;
         private System.ComponentModel.IContainer components;
-        public ModelSetting.SubFormSwitcherMi m_SubFormManager;
+        public ModelSetting.SubFormSwitcherTurningToolWithoutTip m_SubFormManager;
         #endregion
     }
 }

@@ -18,7 +18,7 @@ namespace ModelSetting
         private Label label4;
         public RadioButton radAngle60;
         private System.ComponentModel.Container components;
-        public SubFormSwitcherMi m_SubFormManager;
+        public SubFormSwitcherTurningToolWithoutTip m_SubFormManager;
         
         private void ReleaseResources()
         {
@@ -167,7 +167,7 @@ namespace ModelSetting
         {
             InitializeComponent();
             this.TopLevel = false;
-            this.m_SubFormManager = new SubFormSwitcherMi(this.pnl);
+            this.m_SubFormManager = new SubFormSwitcherTurningToolWithoutTip(this.pnl);
             this.radAngle0.Tag = new ProfileTool0(parent);
             this.radAngle60.Tag = new ProfileTool625(parent, 60);
             this.radAngle625.Tag = new ProfileTool625(parent, 625);

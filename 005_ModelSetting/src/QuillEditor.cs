@@ -38,7 +38,7 @@ namespace ModelSetting
 
 	/// <summary>
 	/// Quill editor, laid out as the workpiece, chuck and jaw editors; its page is shown through
-	/// SubFormSwitcherLy.
+	/// SubFormSwitcherQuill.
 	/// </summary>
 	public class QuillEditor : Form, IFormDataUpdaterQuill, IDutyMessenger
 	{
@@ -76,7 +76,7 @@ namespace ModelSetting
 
 		private OperateType m_OperateType;
 		private ContainerMode m_Mode;
-		private SubFormSwitcherLy m_SubFormManager;
+		private SubFormSwitcherQuill m_SubFormManager;
 		private Quill m_pData = new Quill();
 		private bool m_bOK = false;
 		private bool m_Copy = false;
@@ -92,7 +92,7 @@ namespace ModelSetting
 			this.m_Mode = mode;
 			this.InitializeComponent();
 			this.EnableSubFormsOnShown();
-			this.m_SubFormManager = new SubFormSwitcherLy(this.panel);
+			this.m_SubFormManager = new SubFormSwitcherQuill(this.panel);
 			this.radParam.Tag = new QuillParam(this);
 			this.radParam.CheckedChanged += this.m_SubFormManager.ShowSubForm;
 			this.txtID.TextChanged += this.SetDuty;

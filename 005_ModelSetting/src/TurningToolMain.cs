@@ -7,7 +7,7 @@ namespace ModelSetting
 
 	/// <summary>
 	/// The turning page of the tool editor: the body radios show their panel through
-	/// SubFormSwitcherMi, the tip radios through SubFormSwitcherMh.
+	/// SubFormSwitcherTurningToolWithoutTip, the tip radios through SubFormSwitcherTurningTip.
 	/// </summary>
 	public class TurningToolMain : Form, IFormDataUpdaterTurningTool
 	{
@@ -34,8 +34,8 @@ namespace ModelSetting
 			TurningToolWithoutTip.BodyType.Other,
 		};
 
-		private SubFormSwitcherMi m_BodySubFormManager;
-		private SubFormSwitcherMh m_TipSubFormManager;
+		private SubFormSwitcherTurningToolWithoutTip m_BodySubFormManager;
+		private SubFormSwitcherTurningTip m_TipSubFormManager;
 		private IDutyMessenger m_frmMessenger;
 
 		public TurningToolMain(IDutyMessenger parent)
@@ -43,8 +43,8 @@ namespace ModelSetting
 			this.m_frmMessenger = parent;
 			InitializeComponent();
 			this.TopLevel = false;
-			this.m_BodySubFormManager = new SubFormSwitcherMi(this.pnlBody);
-			this.m_TipSubFormManager = new SubFormSwitcherMh(this.pnlTip);
+			this.m_BodySubFormManager = new SubFormSwitcherTurningToolWithoutTip(this.pnlBody);
+			this.m_TipSubFormManager = new SubFormSwitcherTurningTip(this.pnlTip);
 
 			Form[] bodies = { new OutsideDiameterTool(parent), new InsideDiameterTool(parent), new EndFaceTool(parent), new OutsideEndFaceTool(parent), new ProfileTool(parent), new MgiTool(parent), new OtherTool(parent) };
 			for (int i = 0; i < this.m_BodyRadios.Length; i++)

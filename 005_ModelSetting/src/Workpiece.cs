@@ -46,7 +46,7 @@ namespace ModelSetting
         private OperateType m_OperateType;
 
 
-        private SubFormSwitcherJf m_SubFormManager;
+        private SubFormSwitcherWorkpiece m_SubFormManager;
         private Panel pnlShape;
         private RadioButton radParam;
         private RadioButton radExtrudeProf;
@@ -443,7 +443,7 @@ namespace ModelSetting
 		}
         private bool m_bOK = false;
         private bool m_Copy = false;
-        private SubFormSwitcherIb m_SubFormManager;
+        private SubFormSwitcherJoe m_SubFormManager;
 		private Panel pnlShape;
 		private Button btnCopyLib;
 		private RadioButton radParam;
@@ -764,7 +764,7 @@ namespace ModelSetting
         private Button btnSaveLib;
         private Panel panel;
 
-		private SubFormSwitcherIi m_SubFormManager;
+		private SubFormSwitcherChuck m_SubFormManager;
 		private RadioButton radParam;
 		private Panel pnlShape;
 		private Button btnCopyLib;

@@ -21,7 +21,7 @@ namespace ModelSetting
 			this.m_Mode = mode;
 			this.InitializeComponent();
 			this.EnableSubFormsOnShown();
-			this.m_SubFormManager = new SubFormSwitcherJf(this.panel);
+			this.m_SubFormManager = new SubFormSwitcherWorkpiece(this.panel);
 			this.m_ShapeRadios = new RadioButton[] { this.radParam, this.radRotateProf, this.radExtrudeProf, this.radSTL };
 			this.radParam.Tag = new WorkpieceParam(this);
 			this.radRotateProf.Tag = new RotateProfile2(this);
@@ -161,7 +161,7 @@ namespace ModelSetting
 			this.m_Mode = mode;
 			this.InitializeComponent();
 			this.EnableSubFormsOnShown();
-			this.m_SubFormManager = new SubFormSwitcherIb(this.panel);
+			this.m_SubFormManager = new SubFormSwitcherJoe(this.panel);
 			this.m_ShapeRadios = new RadioButton[] { this.radParam, this.radProfile, this.radSTL };
 			this.radParam.Tag = new JoeParam(this);
 			this.radProfile.Tag = new JoeProfile(this);
@@ -299,7 +299,7 @@ namespace ModelSetting
 			this.m_Mode = mode;
 			this.InitializeComponent();
 			this.EnableSubFormsOnShown();
-			this.m_SubFormManager = new SubFormSwitcherIi(this.panel);
+			this.m_SubFormManager = new SubFormSwitcherChuck(this.panel);
 			this.m_ShapeRadios = new RadioButton[] { this.radParam, this.radProfile, this.radSTL };
 			this.radParam.Tag = new ChuckParam(this);
 			this.radProfile.Tag = new PageSettingsForm(this);

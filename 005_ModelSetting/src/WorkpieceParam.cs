@@ -17,7 +17,7 @@ namespace ModelSetting
         private System.ComponentModel.Container components = null;
 
         // サブフォームマネージャ
-        private SubFormSwitcherJf m_SubFormManager;    
+        private SubFormSwitcherWorkpiece m_SubFormManager;    
 
         public WorkpieceParam(IDutyMessenger parent)
         {
@@ -25,7 +25,7 @@ namespace ModelSetting
             this.TopLevel = false;
 
             // One parameter page per shape, shown in the panel by its radio button
-            this.m_SubFormManager = new SubFormSwitcherJf(this.panel);
+            this.m_SubFormManager = new SubFormSwitcherWorkpiece(this.panel);
             SetShapePage(this.radCylinder, new WorkpieceShapeParam(parent, ModelSettingDoc.Workpiece.WorkpieceShape.Cylinder), parent);
             SetShapePage(this.radPrism, new WorkpieceShapeParam(parent, ModelSettingDoc.Workpiece.WorkpieceShape.Prism), parent);
             SetShapePage(this.radCylinderPipe, new WorkpieceShapeParam(parent, ModelSettingDoc.Workpiece.WorkpieceShape.CylinderPipe), parent);

@@ -4,19 +4,19 @@ namespace ModelSetting
     using System.Windows.Forms;
 
     /// <summary>
-    /// Holds the host panel and its current IFormBinderQuill sub-form (set by ShowSubForm).
+    /// Holds the host panel and its current IFormBinderWorkpiece sub-form (set by ShowSubForm).
     /// </summary>
-    public partial class SubFormSwitcherLy : IDisposable
+    public partial class SubFormSwitcherWorkpiece : IDisposable
     {
         private Panel m_panel;
-        private IFormBinderQuill m_sub_form;
+        private IFormBinderWorkpiece m_sub_form;
 
-        public SubFormSwitcherLy(Panel panel)
+        public SubFormSwitcherWorkpiece(Panel panel)
         {
             this.m_panel = panel;
         }
 
-        public IFormBinderQuill GetSubForm()
+        public IFormBinderWorkpiece GetSubForm()
         {
             return this.m_sub_form;
         }

@@ -4,19 +4,19 @@ namespace ModelSetting
     using System.Windows.Forms;
 
     /// <summary>
-    /// Holds the host panel and its current IFormBinderJoe sub-form (set by ShowSubForm).
+    /// Holds the host panel and its current IFormBinderQuill sub-form (set by ShowSubForm).
     /// </summary>
-    public partial class SubFormSwitcherIb : IDisposable
+    public partial class SubFormSwitcherQuill : IDisposable
     {
         private Panel m_panel;
-        private IFormBinderJoe m_sub_form;
+        private IFormBinderQuill m_sub_form;
 
-        public SubFormSwitcherIb(Panel panel)
+        public SubFormSwitcherQuill(Panel panel)
         {
             this.m_panel = panel;
         }
 
-        public IFormBinderJoe GetSubForm()
+        public IFormBinderQuill GetSubForm()
         {
             return this.m_sub_form;
         }

@@ -4,15 +4,15 @@ namespace ModelSetting
     using System.Windows.Forms;
 
     /// <summary>
-    /// Holds the host panel and its current IFormBinderTurningTip sub-form. m_sub_form starts null, so
-    /// GetSubForm can return null.
+    /// Same as the turning tip switcher, but typed to IFormBinderTurningToolWithoutTip. m_sub_form starts null, so GetSubForm
+    /// can return null.
     /// </summary>
-    public partial class SubFormSwitcherMh : IDisposable
+    public partial class SubFormSwitcherTurningToolWithoutTip : IDisposable
     {
         private Panel m_panel;
-        private IFormBinderTurningTip m_sub_form;
+        private IFormBinderTurningToolWithoutTip m_sub_form;
         
-        public SubFormSwitcherMh(Panel panel)
+        public SubFormSwitcherTurningToolWithoutTip(Panel panel)
         {
             this.m_panel = panel;
         }
@@ -21,7 +21,7 @@ namespace ModelSetting
         {
         }
 
-        public IFormBinderTurningTip GetSubForm()
+        public IFormBinderTurningToolWithoutTip GetSubForm()
         {
             return this.m_sub_form;
         }

@@ -4,19 +4,19 @@ namespace ModelSetting
     using System.Windows.Forms;
 
     /// <summary>
-    /// Holds the host panel and its current IFormBinderWorkpiece sub-form (set by ShowSubForm).
+    /// Holds the host panel and its current IFormBinderChuck sub-form (set by ShowSubForm).
     /// </summary>
-    public partial class SubFormSwitcherJf : IDisposable
+    public partial class SubFormSwitcherChuck : IDisposable
     {
         private Panel m_panel;
-        private IFormBinderWorkpiece m_sub_form;
+        private IFormBinderChuck m_sub_form;
 
-        public SubFormSwitcherJf(Panel panel)
+        public SubFormSwitcherChuck(Panel panel)
         {
             this.m_panel = panel;
         }
 
-        public IFormBinderWorkpiece GetSubForm()
+        public IFormBinderChuck GetSubForm()
         {
             return this.m_sub_form;
         }

@@ -4,19 +4,19 @@ namespace ModelSetting
     using System.Windows.Forms;
 
     /// <summary>
-    /// Holds the host panel and its current IFormBinderChuck sub-form (set by ShowSubForm).
+    /// Holds the host panel and its current IFormBinderJoe sub-form (set by ShowSubForm).
     /// </summary>
-    public partial class SubFormSwitcherIi : IDisposable
+    public partial class SubFormSwitcherJoe : IDisposable
     {
         private Panel m_panel;
-        private IFormBinderChuck m_sub_form;
+        private IFormBinderJoe m_sub_form;
 
-        public SubFormSwitcherIi(Panel panel)
+        public SubFormSwitcherJoe(Panel panel)
         {
             this.m_panel = panel;
         }
 
-        public IFormBinderChuck GetSubForm()
+        public IFormBinderJoe GetSubForm()
         {
             return this.m_sub_form;
         }

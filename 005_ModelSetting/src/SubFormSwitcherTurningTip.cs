@@ -4,15 +4,15 @@ namespace ModelSetting
     using System.Windows.Forms;
 
     /// <summary>
-    /// Same as the Mh switcher, but typed to IFormBinderTurningToolWithoutTip. m_sub_form starts null, so GetSubForm
-    /// can return null.
+    /// Holds the host panel and its current IFormBinderTurningTip sub-form. m_sub_form starts null, so
+    /// GetSubForm can return null.
     /// </summary>
-    public partial class SubFormSwitcherMi : IDisposable
+    public partial class SubFormSwitcherTurningTip : IDisposable
     {
         private Panel m_panel;
-        private IFormBinderTurningToolWithoutTip m_sub_form;
+        private IFormBinderTurningTip m_sub_form;
         
-        public SubFormSwitcherMi(Panel panel)
+        public SubFormSwitcherTurningTip(Panel panel)
         {
             this.m_panel = panel;
         }
@@ -21,7 +21,7 @@ namespace ModelSetting
         {
         }
 
-        public IFormBinderTurningToolWithoutTip GetSubForm()
+        public IFormBinderTurningTip GetSubForm()
         {
             return this.m_sub_form;
         }

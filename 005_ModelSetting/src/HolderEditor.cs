@@ -201,7 +201,7 @@ namespace ModelSetting
 			try
 			{
 				viewer.SetNumProgram(this.mNumProgram);
-				viewer.AddFixturePanel(new LibraryListForm3(Libraries.Holders, this.m_pData.ID), this.Text);
+				viewer.AddFixturePanel(new LibraryListFormHolder(Libraries.Holders, this.m_pData.ID), this.Text);
 				viewer.ShowDialog(this);
 				ModelSettingDoc.Holder holder = new ModelSettingDoc.Holder();
 				if (viewer.IsOK() && viewer.GetSelectedFixtureData(holder))

@@ -5,8 +5,8 @@ using ModelSettingDoc;
 namespace ModelSetting
 {
 	/// <summary>
-	/// Body of the list panels that have no file of their own (LibraryListForm, LibraryListForm4,
-	/// LibraryListFormAlt, ChuckLibraryPanel): the same form as LibraryListForm2 and LibraryListForm3.
+	/// Body of the list panels that have no file of their own (LibraryListForm, LibraryListFormChuck,
+	/// LibraryListFormJoe, ChuckLibraryPanel): the same form as LibraryListFormTurningTool and LibraryListFormHolder.
 	/// </summary>
 	public class LibraryListPanel<T> : Form, ILibraryListPanel where T : Shape
 	{

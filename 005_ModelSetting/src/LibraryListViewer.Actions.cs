@@ -165,17 +165,17 @@ namespace ModelSetting
 				Control list = page.Controls[0];
 				if (list is LibraryListForm)
 					kinds |= ModelSettingMain.enLibType.enMillingTool;
-				else if (list is LibraryListForm2)
+				else if (list is LibraryListFormTurningTool)
 					kinds |= ModelSettingMain.enLibType.enTurningTool;
-				else if (list is LibraryListFormVariant)
+				else if (list is LibraryListFormOtherTool)
 					kinds |= ModelSettingMain.enLibType.enOtherTool;
-				else if (list is LibraryListForm3)
+				else if (list is LibraryListFormHolder)
 					kinds |= ModelSettingMain.enLibType.enHolder;
 				else if (list is LibraryListPickerForm)
 					kinds |= ModelSettingMain.enLibType.enWorkpiece;
-				else if (list is LibraryListForm4)
+				else if (list is LibraryListFormChuck)
 					kinds |= ModelSettingMain.enLibType.enChuck;
-				else if (list is LibraryListFormAlt)
+				else if (list is LibraryListFormJoe)
 					kinds |= ModelSettingMain.enLibType.Joe;
 				else if (list is ChuckLibraryPanel)
 					kinds |= ModelSettingMain.enLibType.enQuill;

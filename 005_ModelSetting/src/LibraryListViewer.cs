@@ -113,7 +113,7 @@ namespace ModelSetting
             }
         }
 
-        public void AddToolPanel(LibraryListForm2 list, string sTitle)
+        public void AddToolPanel(LibraryListFormTurningTool list, string sTitle)
         {
             this.tabLibrary.TabPages.Add(sTitle);
             int count = this.tabLibrary.TabPages.Count;
@@ -133,7 +133,7 @@ namespace ModelSetting
             }
         }
 
-        public void AddHolderPanel(LibraryListFormVariant list, string sTitle)
+        public void AddHolderPanel(LibraryListFormOtherTool list, string sTitle)
         {
             this.tabLibrary.TabPages.Add(sTitle);
             int count = this.tabLibrary.TabPages.Count;
@@ -153,7 +153,7 @@ namespace ModelSetting
             }
         }
 
-        public void AddFixturePanel(LibraryListForm3 list, string sTitle)
+        public void AddFixturePanel(LibraryListFormHolder list, string sTitle)
         {
             this.tabLibrary.TabPages.Add(sTitle);
             int count = this.tabLibrary.TabPages.Count;
@@ -193,7 +193,7 @@ namespace ModelSetting
             }
         }
 
-        public void AddInsertPanel(LibraryListForm4 list, string sTitle)
+        public void AddInsertPanel(LibraryListFormChuck list, string sTitle)
         {
             this.tabLibrary.TabPages.Add(sTitle);
             int count = this.tabLibrary.TabPages.Count;
@@ -213,7 +213,7 @@ namespace ModelSetting
             }
         }
 
-        public void AddShapePanel(LibraryListFormAlt list, string sTitle)
+        public void AddShapePanel(LibraryListFormJoe list, string sTitle)
         {
             this.tabLibrary.TabPages.Add(sTitle);
             int count = this.tabLibrary.TabPages.Count;
@@ -273,7 +273,7 @@ namespace ModelSetting
         {
             foreach (TabPage page in this.tabLibrary.TabPages)
             {
-                LibraryListForm2 list = page.Controls[0] as LibraryListForm2;
+                LibraryListFormTurningTool list = page.Controls[0] as LibraryListFormTurningTool;
                 if (list != null)
                 {
                     list.UpdateFormData();
@@ -285,7 +285,7 @@ namespace ModelSetting
         {
             foreach (TabPage page in this.tabLibrary.TabPages)
             {
-                LibraryListFormVariant list = page.Controls[0] as LibraryListFormVariant;
+                LibraryListFormOtherTool list = page.Controls[0] as LibraryListFormOtherTool;
                 if (list != null)
                 {
                     list.UpdateFormData();
@@ -297,7 +297,7 @@ namespace ModelSetting
         {
             foreach (TabPage page in this.tabLibrary.TabPages)
             {
-                LibraryListForm3 list = page.Controls[0] as LibraryListForm3;
+                LibraryListFormHolder list = page.Controls[0] as LibraryListFormHolder;
                 if (list != null)
                 {
                     list.UpdateFormData();
@@ -309,7 +309,7 @@ namespace ModelSetting
         {
             foreach (TabPage page in this.tabLibrary.TabPages)
             {
-                LibraryListForm4 list = page.Controls[0] as LibraryListForm4;
+                LibraryListFormChuck list = page.Controls[0] as LibraryListFormChuck;
                 if (list != null)
                 {
                     list.UpdateFormData();
@@ -321,7 +321,7 @@ namespace ModelSetting
         {
             foreach (TabPage page in this.tabLibrary.TabPages)
             {
-                LibraryListFormAlt list = page.Controls[0] as LibraryListFormAlt;
+                LibraryListFormJoe list = page.Controls[0] as LibraryListFormJoe;
                 if (list != null)
                 {
                     list.UpdateFormData();
@@ -632,7 +632,7 @@ namespace ModelSetting
         /// </summary>
         public bool GetSelectedShapeData(ModelSettingDoc.Joe sp)
         {
-            LibraryListFormAlt list = this.tabLibrary.TabPages[this.tabLibrary.SelectedIndex].Controls[0] as LibraryListFormAlt;
+            LibraryListFormJoe list = this.tabLibrary.TabPages[this.tabLibrary.SelectedIndex].Controls[0] as LibraryListFormJoe;
             if (list == null)
             {
                 return false;
@@ -642,7 +642,7 @@ namespace ModelSetting
 
         public bool GetSelectedInsertData(ModelSettingDoc.Chuck sp)
         {
-            LibraryListForm4 list = this.tabLibrary.TabPages[this.tabLibrary.SelectedIndex].Controls[0] as LibraryListForm4;
+            LibraryListFormChuck list = this.tabLibrary.TabPages[this.tabLibrary.SelectedIndex].Controls[0] as LibraryListFormChuck;
             if (list == null)
             {
                 return false;
@@ -652,7 +652,7 @@ namespace ModelSetting
 
         public bool GetSelectedFixtureData(ModelSettingDoc.Holder sp)
         {
-            LibraryListForm3 list = this.tabLibrary.TabPages[this.tabLibrary.SelectedIndex].Controls[0] as LibraryListForm3;
+            LibraryListFormHolder list = this.tabLibrary.TabPages[this.tabLibrary.SelectedIndex].Controls[0] as LibraryListFormHolder;
             if (list == null)
             {
                 return false;
@@ -682,7 +682,7 @@ namespace ModelSetting
 
         public bool GetSelectedToolData(ModelSettingDoc.TurningTool sp)
         {
-            LibraryListForm2 list = this.tabLibrary.TabPages[this.tabLibrary.SelectedIndex].Controls[0] as LibraryListForm2;
+            LibraryListFormTurningTool list = this.tabLibrary.TabPages[this.tabLibrary.SelectedIndex].Controls[0] as LibraryListFormTurningTool;
             if (list == null)
             {
                 return false;
@@ -692,7 +692,7 @@ namespace ModelSetting
 
         public bool GetSelectedHolderData(ModelSettingDoc.OtherTool sp)
         {
-            LibraryListFormVariant list = this.tabLibrary.TabPages[this.tabLibrary.SelectedIndex].Controls[0] as LibraryListFormVariant;
+            LibraryListFormOtherTool list = this.tabLibrary.TabPages[this.tabLibrary.SelectedIndex].Controls[0] as LibraryListFormOtherTool;
             if (list == null)
             {
                 return false;
@@ -725,7 +725,7 @@ namespace ModelSetting
 
         public void SetSelectedToolData(ModelSettingDoc.TurningTool sp, string itemName)
         {
-            LibraryListForm2 list = this.tabLibrary.TabPages[this.tabLibrary.SelectedIndex].Controls[0] as LibraryListForm2;
+            LibraryListFormTurningTool list = this.tabLibrary.TabPages[this.tabLibrary.SelectedIndex].Controls[0] as LibraryListFormTurningTool;
             if (list != null)
             {
                 list.SetSelectedData(sp, itemName);
@@ -734,7 +734,7 @@ namespace ModelSetting
 
         public void SetSelectedHolderData(ModelSettingDoc.OtherTool sp, string itemName)
         {
-            LibraryListFormVariant list = this.tabLibrary.TabPages[this.tabLibrary.SelectedIndex].Controls[0] as LibraryListFormVariant;
+            LibraryListFormOtherTool list = this.tabLibrary.TabPages[this.tabLibrary.SelectedIndex].Controls[0] as LibraryListFormOtherTool;
             if (list != null)
             {
                 list.SetSelectedData(sp, itemName);
@@ -743,7 +743,7 @@ namespace ModelSetting
 
         public void SetSelectedFixtureData(ModelSettingDoc.Holder sp, string itemName)
         {
-            LibraryListForm3 list = this.tabLibrary.TabPages[this.tabLibrary.SelectedIndex].Controls[0] as LibraryListForm3;
+            LibraryListFormHolder list = this.tabLibrary.TabPages[this.tabLibrary.SelectedIndex].Controls[0] as LibraryListFormHolder;
             if (list != null)
             {
                 list.SetSelectedData(sp, itemName);
@@ -761,7 +761,7 @@ namespace ModelSetting
 
         public void SetSelectedInsertData(ModelSettingDoc.Chuck sp, string itemName)
         {
-            LibraryListForm4 list = this.tabLibrary.TabPages[this.tabLibrary.SelectedIndex].Controls[0] as LibraryListForm4;
+            LibraryListFormChuck list = this.tabLibrary.TabPages[this.tabLibrary.SelectedIndex].Controls[0] as LibraryListFormChuck;
             if (list != null)
             {
                 list.SetSelectedData(sp, itemName);
@@ -779,7 +779,7 @@ namespace ModelSetting
 
         public void SetSelectedShapeData(ModelSettingDoc.Joe sp, string itemName)
         {
-            LibraryListFormAlt list = this.tabLibrary.TabPages[this.tabLibrary.SelectedIndex].Controls[0] as LibraryListFormAlt;
+            LibraryListFormJoe list = this.tabLibrary.TabPages[this.tabLibrary.SelectedIndex].Controls[0] as LibraryListFormJoe;
             if (list != null)
             {
                 list.SetSelectedData(sp, itemName);
@@ -945,27 +945,27 @@ namespace ModelSetting
                         list.UpdateFormData();
                     }
                 }
-                else if (form.GetType() == typeof(LibraryListForm2))
+                else if (form.GetType() == typeof(LibraryListFormTurningTool))
                 {
-                    LibraryListForm2 list2 = page.Controls[0] as LibraryListForm2;
+                    LibraryListFormTurningTool list2 = page.Controls[0] as LibraryListFormTurningTool;
                     if (list2 != null)
                     {
                         list2.SetNumProgram(nProgram);
                         list2.UpdateFormData();
                     }
                 }
-                else if (form.GetType() == typeof(LibraryListFormVariant))
+                else if (form.GetType() == typeof(LibraryListFormOtherTool))
                 {
-                    LibraryListFormVariant list3 = page.Controls[0] as LibraryListFormVariant;
+                    LibraryListFormOtherTool list3 = page.Controls[0] as LibraryListFormOtherTool;
                     if (list3 != null)
                     {
                         list3.SetNumProgram(nProgram);
                         list3.UpdateFormData();
                     }
                 }
-                else if (form.GetType() == typeof(LibraryListForm3))
+                else if (form.GetType() == typeof(LibraryListFormHolder))
                 {
-                    LibraryListForm3 list4 = page.Controls[0] as LibraryListForm3;
+                    LibraryListFormHolder list4 = page.Controls[0] as LibraryListFormHolder;
                     if (list4 != null)
                     {
                         list4.SetNumProgram(nProgram);

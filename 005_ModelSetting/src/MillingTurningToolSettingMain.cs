@@ -452,11 +452,11 @@ namespace ModelSetting
 				}
 				else if (type == MillingTurningToolSettingMain.MillingTurningType.TURNING)
 				{
-					viewer.AddToolPanel(new LibraryListForm2(Libraries.TurningTools, this.m_pTurning != null ? this.m_pTurning.ID : "", this.mNumProgram), this.tabPageTurning.Text);
+					viewer.AddToolPanel(new LibraryListFormTurningTool(Libraries.TurningTools, this.m_pTurning != null ? this.m_pTurning.ID : "", this.mNumProgram), this.tabPageTurning.Text);
 				}
 				else
 				{
-					viewer.AddHolderPanel(new LibraryListFormVariant(Libraries.OtherTools, this.m_pOther != null ? this.m_pOther.ID : "", this.mNumProgram), this.tabPageOther.Text);
+					viewer.AddHolderPanel(new LibraryListFormOtherTool(Libraries.OtherTools, this.m_pOther != null ? this.m_pOther.ID : "", this.mNumProgram), this.tabPageOther.Text);
 				}
 				viewer.ShowDialog(this);
 				if (!viewer.IsOK())

@@ -929,7 +929,7 @@ namespace ModelSetting
             frm = new LibraryListViewer(ContainerMode.PROGRAM);
             if (libType == enLibType.enHolder)
             {
-                frm.AddFixturePanel(new LibraryListForm3(ModelSettingDoc.Libraries.Holders, ""), "ホルダ");
+                frm.AddFixturePanel(new LibraryListFormHolder(ModelSettingDoc.Libraries.Holders, ""), "ホルダ");
             }
             else if (libType == enLibType.enWorkpiece)
             {
@@ -937,11 +937,11 @@ namespace ModelSetting
             }
             else if (libType == enLibType.enChuck)
             {
-                frm.AddInsertPanel(new LibraryListForm4(ModelSettingDoc.Libraries.Chucks, ""), "チャック");
+                frm.AddInsertPanel(new LibraryListFormChuck(ModelSettingDoc.Libraries.Chucks, ""), "チャック");
             }
             else if (libType == enLibType.Joe)
             {
-                frm.AddShapePanel(new LibraryListFormAlt(ModelSettingDoc.Libraries.Joes, ""), "ジョー");
+                frm.AddShapePanel(new LibraryListFormJoe(ModelSettingDoc.Libraries.Joes, ""), "ジョー");
             }
             else if (libType == enLibType.enQuill)
             {
@@ -950,8 +950,8 @@ namespace ModelSetting
             else
             {
                 frm.AddProgramPanel(new LibraryListForm(ModelSettingDoc.Libraries.MillingTools, ""), "ミリング工具");
-                frm.AddToolPanel(new LibraryListForm2(ModelSettingDoc.Libraries.TurningTools, ""), "旋盤工具");
-                frm.AddHolderPanel(new LibraryListFormVariant(ModelSettingDoc.Libraries.OtherTools, ""), "その他工具");
+                frm.AddToolPanel(new LibraryListFormTurningTool(ModelSettingDoc.Libraries.TurningTools, ""), "旋盤工具");
+                frm.AddHolderPanel(new LibraryListFormOtherTool(ModelSettingDoc.Libraries.OtherTools, ""), "その他工具");
             }
             frm.Show();
             frm.Activate();

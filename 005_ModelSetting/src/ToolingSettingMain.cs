@@ -385,7 +385,7 @@ namespace ModelSetting
 			using (LibraryListViewer viewer = new LibraryListViewer(ContainerMode.TOOLING))
 			{
 				viewer.SetNumProgram((ushort)m_nTurret);
-				viewer.AddFixturePanel(new LibraryListForm3(Libraries.Holders, station.HolderID), btnHolder.Text);
+				viewer.AddFixturePanel(new LibraryListFormHolder(Libraries.Holders, station.HolderID), btnHolder.Text);
 				viewer.ShowDialog(this);
 				Holder holder = new Holder();
 				if (!viewer.IsOK() || !viewer.GetSelectedFixtureData(holder))

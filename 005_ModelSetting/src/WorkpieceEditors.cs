@@ -250,7 +250,7 @@ namespace ModelSetting
 			LibraryListViewer viewer = new LibraryListViewer(this.m_Mode);
 			try
 			{
-				viewer.AddShapePanel(new LibraryListFormAlt(Libraries.Joes, this.m_pData.ID), this.Text);
+				viewer.AddShapePanel(new LibraryListFormJoe(Libraries.Joes, this.m_pData.ID), this.Text);
 				viewer.ShowDialog(this);
 				ModelSettingDoc.Joe data = this.m_pData;
 				if (viewer.IsOK() && viewer.GetSelectedShapeData(data))
@@ -388,7 +388,7 @@ namespace ModelSetting
 			LibraryListViewer viewer = new LibraryListViewer(this.m_Mode);
 			try
 			{
-				viewer.AddInsertPanel(new LibraryListForm4(Libraries.Chucks, this.m_pData.ID), this.Text);
+				viewer.AddInsertPanel(new LibraryListFormChuck(Libraries.Chucks, this.m_pData.ID), this.Text);
 				viewer.ShowDialog(this);
 				ModelSettingDoc.Chuck data = this.m_pData;
 				if (viewer.IsOK() && viewer.GetSelectedInsertData(data))

@@ -30,7 +30,7 @@ public class LibraryTests : IDisposable
 	LibraryListViewer OpenHolders(ContainerMode mode)
 	{
 		viewer = new LibraryListViewer(mode);
-		viewer.AddFixturePanel(new LibraryListForm3(Libraries.Holders, "H1"), "Holder");
+		viewer.AddFixturePanel(new LibraryListFormHolder(Libraries.Holders, "H1"), "Holder");
 		if (mode == ContainerMode.PROGRAM)
 		{
 			viewer.Show();

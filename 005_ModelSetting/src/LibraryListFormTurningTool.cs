@@ -6,7 +6,7 @@ namespace ModelSetting
     /// <summary>
     /// ワークリスト・工具リストを一覧表示するためのフォーム
     /// </summary>
-    public partial class LibraryListForm2 : Form
+    public partial class LibraryListFormTurningTool : Form
     {
         /// <summary>
         /// ライブラリリスト表示の種類を表す列挙型
@@ -50,7 +50,7 @@ namespace ModelSetting
         /// <summary>
         /// コンストラクタ
         /// </summary>
-		public LibraryListForm2(ModelSettingDoc.Library<ModelSettingDoc.TurningTool> pList, string sDefaultID)
+		public LibraryListFormTurningTool(ModelSettingDoc.Library<ModelSettingDoc.TurningTool> pList, string sDefaultID)
         {
             m_pList = pList;
             m_sDefaultID = sDefaultID;
@@ -385,7 +385,7 @@ namespace ModelSetting
 		/// <summary>
 		/// コンストラクタ(プログラム稼働軸数指定)
 		/// </summary>
-		public LibraryListForm2(ModelSettingDoc.Library<ModelSettingDoc.TurningTool> pList, string sDefaultID, ushort NumProgram)
+		public LibraryListFormTurningTool(ModelSettingDoc.Library<ModelSettingDoc.TurningTool> pList, string sDefaultID, ushort NumProgram)
 		{
 			m_pList = pList;
 			m_sDefaultID = sDefaultID;

@@ -5,14 +5,14 @@ namespace ModelSetting
 	/// <summary>
 	/// ジョーライブラリの一覧
 	/// </summary>
-	public class LibraryListFormAlt : LibraryListPanel<Joe>
+	public class LibraryListFormJoe : LibraryListPanel<Joe>
 	{
-		public LibraryListFormAlt(Library<Joe> pList, string sDefaultID)
+		public LibraryListFormJoe(Library<Joe> pList, string sDefaultID)
 			: this(pList, sDefaultID, 0)
 		{
 		}
 
-		public LibraryListFormAlt(Library<Joe> pList, string sDefaultID, ushort NumProgram)
+		public LibraryListFormJoe(Library<Joe> pList, string sDefaultID, ushort NumProgram)
 			: base(pList, sDefaultID, NumProgram, typeof(Joe.JoeType), x => (int)x.Type, false)
 		{
 		}

@@ -1,6 +1,6 @@
 namespace ModelSetting
 {
-	public partial class LibraryListForm2 : ILibraryListPanel
+	public partial class LibraryListFormOtherTool : ILibraryListPanel
 	{
 		private LibraryListFinder m_finder;
 
@@ -11,7 +11,7 @@ namespace ModelSetting
 		{
 			Util.StringTable.Apply(this);
 			LibraryListData.InitializeColumns(list, true);
-			m_finder = new LibraryListFinder(table, typeof(ModelSettingDoc.TurningTipType.Type));
+			m_finder = new LibraryListFinder(table, typeof(ModelSettingDoc.OtherTool.OtherToolType));
 		}
 
 		/// <summary>
@@ -19,10 +19,10 @@ namespace ModelSetting
 		/// </summary>
 		public void UpdateFormData()
 		{
-			LibraryListData.Fill(list, m_pList, m_sDefaultID, m_finder, x => (int)x.Tip.Type, x => LibraryListData.StationText(mNumProgram, x.ID, false));
+			LibraryListData.Fill(list, m_pList, m_sDefaultID, m_finder, x => (int)x.Type, x => LibraryListData.StationText(mNumProgram, x.ID, false));
 		}
 
-		public bool GetSelectedData(ModelSettingDoc.TurningTool sp)
+		public bool GetSelectedData(ModelSettingDoc.OtherTool sp)
 		{
 			return LibraryListData.GetSelectedData(list, sp);
 		}

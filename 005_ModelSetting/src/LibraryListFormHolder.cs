@@ -9,7 +9,7 @@ namespace ModelSetting
     /// <summary>
     /// ライブラリリストクラス
     /// </summary>
-    public partial class LibraryListForm3 : System.Windows.Forms.Form
+    public partial class LibraryListFormHolder : System.Windows.Forms.Form
     {
         //========================================================================================
         // 定義
@@ -42,7 +42,7 @@ namespace ModelSetting
         private ushort mNumProgram;
 
         //========================================================================================
-        public LibraryListForm3(ModelSettingDoc.Library<ModelSettingDoc.Holder> pList, string sDefaultID)
+        public LibraryListFormHolder(ModelSettingDoc.Library<ModelSettingDoc.Holder> pList, string sDefaultID)
         {
             // The list and the default ID are stored before InitializeComponent and
             // UpdateFormData run, so they are already set when the list is first filled.

@@ -1,6 +1,6 @@
 namespace ModelSetting
 {
-	public partial class LibraryListForm3 : ILibraryListPanel
+	public partial class LibraryListFormHolder : ILibraryListPanel
 	{
 		private LibraryListFinder m_finder;
 

@@ -6,7 +6,7 @@ namespace ModelSetting
     /// <summary>
     /// ワークリスト・工具リストを一覧表示するためのフォーム
     /// </summary>
-    public partial class LibraryListFormVariant : Form
+    public partial class LibraryListFormOtherTool : Form
     {
         /// <summary>
         /// ライブラリリスト表示の種類を表す列挙型
@@ -50,7 +50,7 @@ namespace ModelSetting
         /// <summary>
         /// コンストラクタ
         /// </summary>
-		public LibraryListFormVariant(ModelSettingDoc.Library<ModelSettingDoc.OtherTool> pList, string sDefaultID)
+		public LibraryListFormOtherTool(ModelSettingDoc.Library<ModelSettingDoc.OtherTool> pList, string sDefaultID)
         {
             m_pList = pList;
             m_sDefaultID = sDefaultID;
@@ -385,7 +385,7 @@ namespace ModelSetting
 		/// <summary>
 		/// コンストラクタ(プログラム稼働軸数指定)
 		/// </summary>
-		public LibraryListFormVariant(ModelSettingDoc.Library<ModelSettingDoc.OtherTool> pList, string sDefaultID, ushort NumProgram)
+		public LibraryListFormOtherTool(ModelSettingDoc.Library<ModelSettingDoc.OtherTool> pList, string sDefaultID, ushort NumProgram)
 		{
 			m_pList = pList;
 			m_sDefaultID = sDefaultID;

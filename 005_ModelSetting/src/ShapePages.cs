@@ -3,9 +3,9 @@ namespace ModelSetting
 	/// <summary>
 	/// Workpiece's rotated profile page (radRotateProf).
 	/// </summary>
-	public class RotateProfile2 : PageSettingsForm, IFormBinderWorkpiece
+	public class WorkpieceRotateProfile : PageSettingsForm, IFormBinderWorkpiece
 	{
-		public RotateProfile2(IDutyMessenger parent)
+		public WorkpieceRotateProfile(IDutyMessenger parent)
 			: base(parent, ModelSettingDoc.Profile.ProfileType.ROTATE)
 		{
 		}

@@ -290,7 +290,7 @@ namespace ModelSetting
             // Both Tags are read with hard casts, so a Tag holding any other type throws
             // InvalidCastException here, before any key code is checked. A null Tag is allowed and
             // only disables the profile commands below.
-            RotateProfile2 _profileEditor = (RotateProfile2)this.radRotateProf.Tag;
+            WorkpieceRotateProfile _profileEditor = (WorkpieceRotateProfile)this.radRotateProf.Tag;
             WorkpieceExtrudeProfile _extrudeEditor = (WorkpieceExtrudeProfile)this.radExtrudeProf.Tag;
 
             if (strKeyCode == "btnOK")

@@ -24,7 +24,7 @@ namespace ModelSetting
 			this.m_SubFormManager = new SubFormSwitcherWorkpiece(this.panel);
 			this.m_ShapeRadios = new RadioButton[] { this.radParam, this.radRotateProf, this.radExtrudeProf, this.radSTL };
 			this.radParam.Tag = new WorkpieceParam(this);
-			this.radRotateProf.Tag = new RotateProfile2(this);
+			this.radRotateProf.Tag = new WorkpieceRotateProfile(this);
 			this.radExtrudeProf.Tag = new WorkpieceExtrudeProfile(this);
 			this.radSTL.Tag = new WorkpieceStlSelector(this);
 			foreach (RadioButton rad in this.m_ShapeRadios)

@@ -1818,7 +1818,7 @@ namespace GNavi.Core
             // The FA table is read in one of two key forms. The single-index form "FA{n}" (n =
             // 1..32) is stored under group 1. The two-index form "FA{n}{g}" is stored under group
             // g.
-            Dictionary<Int16, Dictionary<Int16, RelayItem>> obj = new Dictionary<short, Dictionary<short, RelayItem>>();
+            Dictionary<Int16, Dictionary<Int16, RelayItem>> faTable = new Dictionary<short, Dictionary<short, RelayItem>>();
             // The single-index form is probed first. Any hit claims the table for that form, and
             // the two-index loop below is skipped.
             for(Int16 i = 0; i < 32; ++i)
@@ -1826,22 +1826,22 @@ namespace GNavi.Core
                 Int16 j = (Int16)(i + 1);
                 if(Ini.IniFileKeyExists(filePath, Section, string.Format("FA{0}", j)))
                 {
-                    if(!obj.ContainsKey(1)) { obj[1] = new Dictionary<short, RelayItem>(); }
+                    if(!faTable.ContainsKey(1)) { faTable[1] = new Dictionary<short, RelayItem>(); }
                     RelayItem item = new RelayItem();
                     item.LoadIniFile(filePath, Section, string.Format("FA{0}", j));
                     // AutoDelete is cleared before the item goes into a grouped table, so the
                     // wrapper is not the one that frees the native item handed over to SetFAap.
                     item.AutoDelete = false;
-                    obj[1][j] = item;
+                    faTable[1][j] = item;
                 }
-                else if(i == 8 && obj.Count == 0)
+                else if(i == 8 && faTable.Count == 0)
                 {
                     break;
                 }
             }
 
             // This is reached only when no single-index FA key was found among those probed.
-            if(obj.Count == 0)
+            if(faTable.Count == 0)
             {
                 for(Int16 i = 0; i < 9; ++i)
                 {
@@ -1854,23 +1854,23 @@ namespace GNavi.Core
                         // below keeps the first item made for any one (g, n) pair.
                         if(Ini.IniFileKeyExists(filePath, Section, string.Format("FA{0}{1}", _j, _i)))
                         {
-                            if(!obj.ContainsKey(_i)) { obj[_i] = new Dictionary<short, RelayItem>(); }
-                            if(!obj[_i].ContainsKey(_j))
+                            if(!faTable.ContainsKey(_i)) { faTable[_i] = new Dictionary<short, RelayItem>(); }
+                            if(!faTable[_i].ContainsKey(_j))
                             {
                                 RelayItem item = new RelayItem();
                                 item.LoadIniFile(filePath, Section, string.Format("FA{0}{1}", _j, _i));
                                 item.AutoDelete = false;
-                                obj[_i][_j] = item;
+                                faTable[_i][_j] = item;
                             }
                         }
                     }
                 }
             }
-            SetFAap(obj);
+            SetFAap(faTable);
 
             // DS keys are DS1..DS9, keyed by their digit. Absent keys leave gaps, and an empty
             // dictionary is still passed on.
-            Dictionary<Int16, RelayItem> obj2 = new Dictionary<short, RelayItem>();
+            Dictionary<Int16, RelayItem> dsTable = new Dictionary<short, RelayItem>();
             for(Int16 i = 0; i < 9; ++i)
             {
                 Int16 _i = (Int16)(i + 1);
@@ -1879,18 +1879,18 @@ namespace GNavi.Core
                     RelayItem relayItem = new RelayItem();
                     relayItem.LoadIniFile(filePath, Section, string.Format("DS{0}", _i));
                     relayItem.AutoDelete = false;
-                    obj2[_i] = relayItem;
+                    dsTable[_i] = relayItem;
                 }
             }
-            SetDSp(obj2);
+            SetDSp(dsTable);
 
             FrsItem.LoadIniFile(filePath, Section, "FRS");
             FrfItem.LoadIniFile(filePath, Section, "FRF");
 
             // The MS key is written item-first, then group: "MS{item}{group}" with item 1..8 and
-            // group 1..9. It is stored as obj3[group][item]. For example, "MS32" lands at
-            // obj3[2][3].
-            Dictionary<Int16, Dictionary<Int16, RelayItem>> obj3 = new Dictionary<short, Dictionary<short, RelayItem>>();
+            // group 1..9. It is stored as msTable[group][item]. For example, "MS32" lands at
+            // msTable[2][3].
+            Dictionary<Int16, Dictionary<Int16, RelayItem>> msTable = new Dictionary<short, Dictionary<short, RelayItem>>();
             for(Int16 i = 0; i < 9; ++i)
             {
                 for(Int16 j = 0; j < 8; ++j)
@@ -1899,15 +1899,15 @@ namespace GNavi.Core
                     Int16 _j = (Int16)(i + 1);
                     if(Ini.IniFileKeyExists(filePath, Section, string.Format("MS{0}{1}", _i, _j)))
                     {
-                        if(!obj3.ContainsKey(_j)) { obj3[_j] = new Dictionary<short, RelayItem>(); }
+                        if(!msTable.ContainsKey(_j)) { msTable[_j] = new Dictionary<short, RelayItem>(); }
                         RelayItem relayItem2 = new RelayItem();
                         relayItem2.LoadIniFile(filePath, Section, string.Format("MS{0}{1}", _i, _j));
                         relayItem2.AutoDelete = false;
-                        obj3[_j][_i] = relayItem2;
+                        msTable[_j][_i] = relayItem2;
                     }
                 }
             }
-            SetMSsp(obj3);
+            SetMSsp(msTable);
 
             if(Ini.IniFileKeyExists(filePath, Section, "MSS"))
             {
@@ -1924,8 +1924,8 @@ namespace GNavi.Core
             }
 
             // The MC key is "MC{a}{b}{c}", with a = 1..9, b = 1..8 and c = 1..9. It is stored
-            // outermost-last, as obj4[c][b][a]. For example, "MC123" lands at obj4[3][2][1].
-            Dictionary<Int16, Dictionary<Int16, Dictionary<Int16, RelayItem>>> obj4 = new Dictionary<short, Dictionary<short, Dictionary<short, RelayItem>>>();
+            // outermost-last, as mcTable[c][b][a]. For example, "MC123" lands at mcTable[3][2][1].
+            Dictionary<Int16, Dictionary<Int16, Dictionary<Int16, RelayItem>>> mcTable = new Dictionary<short, Dictionary<short, Dictionary<short, RelayItem>>>();
             for(Int16 i = 0; i < 9; ++i)
             {
                 for(Int16 j = 0; j < 8; ++j)
@@ -1937,17 +1937,17 @@ namespace GNavi.Core
                         Int16 _k = (Int16)(i + 1);
                         if(Ini.IniFileKeyExists(filePath, Section, string.Format("MC{0}{1}{2}", _i, _j, _k)))
                         {
-                            if(!obj4.ContainsKey(_k)) { obj4[_k] = new Dictionary<short, Dictionary<short, RelayItem>>(); }
-                            if(!obj4[_k].ContainsKey(_j)) { obj4[_k][_j] = new Dictionary<short, RelayItem>(); }
+                            if(!mcTable.ContainsKey(_k)) { mcTable[_k] = new Dictionary<short, Dictionary<short, RelayItem>>(); }
+                            if(!mcTable[_k].ContainsKey(_j)) { mcTable[_k][_j] = new Dictionary<short, RelayItem>(); }
                             RelayItem relayItem5 = new RelayItem();
                             relayItem5.LoadIniFile(filePath, Section, string.Format("MC{0}{1}{2}", _i, _j, _k));
                             relayItem5.AutoDelete = false;
-                            obj4[_k][_j][_i] = relayItem5;
+                            mcTable[_k][_j][_i] = relayItem5;
                         }
                     }
                 }
             }
-            SetMCcsp(obj4);
+            SetMCcsp(mcTable);
 
             if(Ini.IniFileKeyExists(filePath, Section, "MCS"))
             {
@@ -1973,7 +1973,7 @@ namespace GNavi.Core
             // AF keys have the same item-then-group layout as FA: item 1..32 and group 1..9.
             // Single digits and two-digit items can spell the same key, so the later loop pass
             // overwrites the earlier one.
-            Dictionary<Int16, Dictionary<Int16, RelayItem>> obj5 = new Dictionary<short, Dictionary<short, RelayItem>>();
+            Dictionary<Int16, Dictionary<Int16, RelayItem>> afTable = new Dictionary<short, Dictionary<short, RelayItem>>();
             for(Int16 i = 0; i < 9; ++i)
             {
                 for(Int16 j = 0; j < 32; ++j)
@@ -1982,17 +1982,17 @@ namespace GNavi.Core
                     Int16 _i = (Int16)(i + 1);
                     if(Ini.IniFileKeyExists(filePath, Section, string.Format("AF{0}{1}", _j, _i)))
                     {
-                        if(!obj5.ContainsKey(_i)) { obj5[_i] = new Dictionary<short, RelayItem>(); }
+                        if(!afTable.ContainsKey(_i)) { afTable[_i] = new Dictionary<short, RelayItem>(); }
                         RelayItem relayItem9 = new RelayItem();
                         relayItem9.LoadIniFile(filePath, Section, string.Format("AF{0}{1}", _j, _i));
                         relayItem9.AutoDelete = false;
-                        obj5[_i][_j] = relayItem9;
+                        afTable[_i][_j] = relayItem9;
                     }
                 }
             }
-            SetAFap(obj5);
+            SetAFap(afTable);
 
-            Dictionary<Int16, Dictionary<Int16, RelayItem>> obj6 = new Dictionary<short, Dictionary<short, RelayItem>>();
+            Dictionary<Int16, Dictionary<Int16, RelayItem>> asTable = new Dictionary<short, Dictionary<short, RelayItem>>();
             for(Int16 i = 0; i < 9; ++i)
             {
                 for(Int16 j = 0; j < 8; ++j)
@@ -2001,19 +2001,19 @@ namespace GNavi.Core
                     Int16 _i = (Int16)(i + 1);
                     if(Ini.IniFileKeyExists(filePath, Section, string.Format("AS{0}{1}", _j, _i)))
                     {
-                        if(!obj6.ContainsKey(_i)) { obj6[_i] = new Dictionary<short, RelayItem>(); }
+                        if(!asTable.ContainsKey(_i)) { asTable[_i] = new Dictionary<short, RelayItem>(); }
                         RelayItem item0 = new RelayItem();
                         item0.LoadIniFile(filePath, Section, string.Format("AS{0}{1}", _j, _i));
                         item0.AutoDelete = false;
-                        obj6[_i][_j] = item0;
+                        asTable[_i][_j] = item0;
                     }
                 }
             }
-            SetASsp(obj6);
+            SetASsp(asTable);
 
             // AC keys use the same three-level layout as MC: "AC{k}{j}{i}" is stored at
-            // obj7[i][j][k].
-            Dictionary<Int16, Dictionary<Int16, Dictionary<Int16, RelayItem>>> obj7 = new Dictionary<short, Dictionary<short, Dictionary<short, RelayItem>>>();
+            // acTable[i][j][k].
+            Dictionary<Int16, Dictionary<Int16, Dictionary<Int16, RelayItem>>> acTable = new Dictionary<short, Dictionary<short, Dictionary<short, RelayItem>>>();
             for(Int16 i = 0; i < 9; ++i)
             {
                 for(Int16 j = 0; j < 8; ++j)
@@ -2025,17 +2025,17 @@ namespace GNavi.Core
                         Int16 _i = (Int16)(i + 1);
                         if(Ini.IniFileKeyExists(filePath, Section, string.Format("AC{0}{1}{2}", _k, _j, _i)))
                         {
-                            if(!obj7.ContainsKey(_i)) { obj7[_i] = new Dictionary<short, Dictionary<short, RelayItem>>(); }
-                            if(!obj7[_i].ContainsKey(_j)) { obj7[_i][_j] = new Dictionary<short, RelayItem>(); }
+                            if(!acTable.ContainsKey(_i)) { acTable[_i] = new Dictionary<short, Dictionary<short, RelayItem>>(); }
+                            if(!acTable[_i].ContainsKey(_j)) { acTable[_i][_j] = new Dictionary<short, RelayItem>(); }
                             RelayItem relayItem10 = new RelayItem();
                             relayItem10.LoadIniFile(filePath, Section, string.Format("AC{0}{1}{2}", _k, _j, _i));
                             relayItem10.AutoDelete = false;
-                            obj7[_i][_j][_k] = relayItem10;
+                            acTable[_i][_j][_k] = relayItem10;
                         }
                     }
                 }
             }
-            SetACcsp(obj7);
+            SetACcsp(acTable);
 
             if(Ini.IniFileKeyExists(filePath, Section, "AFC"))
             {
@@ -2084,7 +2084,7 @@ namespace GNavi.Core
             GrsItem.LoadIniFile(filePath, Section, "GRS");
             GrfItem.LoadIniFile(filePath, Section, "GRF");
 
-            Dictionary<Int16, Dictionary<Int16, RelayItem>> obj8 = new Dictionary<short, Dictionary<short, RelayItem>>();
+            Dictionary<Int16, Dictionary<Int16, RelayItem>> scTable = new Dictionary<short, Dictionary<short, RelayItem>>();
             for(Int16 i = 0; i < 9; ++i)
             {
                 for(Int16 j = 0; j < 8; ++j)
@@ -2093,17 +2093,17 @@ namespace GNavi.Core
                     Int16 _i = (Int16)(i + 1);
                     if(Ini.IniFileKeyExists(filePath, Section, string.Format("SC{0}{1}", _j, _i)))
                     {
-                        if(!obj8.ContainsKey(_i)) { obj8[_i] = new Dictionary<short, RelayItem>(); }
+                        if(!scTable.ContainsKey(_i)) { scTable[_i] = new Dictionary<short, RelayItem>(); }
                         RelayItem relayItem17 = new RelayItem();
                         relayItem17.LoadIniFile(filePath, Section, string.Format("SC{0}{1}", _j, _i));
                         relayItem17.AutoDelete = false;
-                        obj8[_i][_j] = relayItem17;
+                        scTable[_i][_j] = relayItem17;
                     }
                 }
             }
-            SetSCsp(obj8);
+            SetSCsp(scTable);
 
-            Dictionary<Int16, Dictionary<Int16, RelayItem>> obj9 = new Dictionary<short, Dictionary<short, RelayItem>>();
+            Dictionary<Int16, Dictionary<Int16, RelayItem>> spTable = new Dictionary<short, Dictionary<short, RelayItem>>();
             for(Int16 i = 0; i < 9; ++i)
             {
                 for(Int16 j = 0; j < 8; ++j)
@@ -2112,17 +2112,17 @@ namespace GNavi.Core
                     Int16 _i = (Int16)(i + 1);
                     if(Ini.IniFileKeyExists(filePath, Section, string.Format("SP{0}{1}", _j, _i)))
                     {
-                        if(!obj9.ContainsKey(_i)) { obj9[_i] = new Dictionary<short, RelayItem>(); }
+                        if(!spTable.ContainsKey(_i)) { spTable[_i] = new Dictionary<short, RelayItem>(); }
                         RelayItem relayItem18 = new RelayItem();
                         relayItem18.LoadIniFile(filePath, Section, string.Format("SP{0}{1}", _j, _i));
                         relayItem18.AutoDelete = false;
-                        obj9[_i][_j] = relayItem18;
+                        spTable[_i][_j] = relayItem18;
                     }
                 }
             }
-            SetSPsp(obj9);
+            SetSPsp(spTable);
 
-            Dictionary<Int16, Dictionary<Int16, RelayItem>> obj10 = new Dictionary<short, Dictionary<short, RelayItem>>();
+            Dictionary<Int16, Dictionary<Int16, RelayItem>> stTable = new Dictionary<short, Dictionary<short, RelayItem>>();
             for(Int16 i = 0; i < 9; ++i)
             {
                 for(Int16 j = 0; j < 8; ++j)
@@ -2131,15 +2131,15 @@ namespace GNavi.Core
                     Int16 _i = (Int16)(i + 1);
                     if(Ini.IniFileKeyExists(filePath, Section, string.Format("ST{0}{1}", _j, _i)))
                     {
-                        if(!obj10.ContainsKey(_i)) { obj10[_i] = new Dictionary<short, RelayItem>(); }
+                        if(!stTable.ContainsKey(_i)) { stTable[_i] = new Dictionary<short, RelayItem>(); }
                         RelayItem relayItem19 = new RelayItem();
                         relayItem19.LoadIniFile(filePath, Section, string.Format("ST{0}{1}", _j, _i));
                         relayItem19.AutoDelete = false;
-                        obj10[_i][_j] = relayItem19;
+                        stTable[_i][_j] = relayItem19;
                     }
                 }
             }
-            SetSTsp(obj10);
+            SetSTsp(stTable);
 
             // SO keys must run without gaps from SO1. Reading stops at the first missing number,
             // so keys after a gap are never loaded. If SO1 is missing, an empty array is passed.
@@ -2159,7 +2159,7 @@ namespace GNavi.Core
             }
             SetSOn(list.ToArray());
 
-            Dictionary<Int16, Dictionary<Int16, RelayItem>> obj11 = new Dictionary<short, Dictionary<short, RelayItem>>();
+            Dictionary<Int16, Dictionary<Int16, RelayItem>> ssTable = new Dictionary<short, Dictionary<short, RelayItem>>();
             for(Int16 i = 0; i < 9; ++i)
             {
                 for(Int16 j = 0; j < 8; ++j)
@@ -2168,15 +2168,15 @@ namespace GNavi.Core
                     Int16 _i = (Int16)(i + 1);
                     if(Ini.IniFileKeyExists(filePath, Section, string.Format("SS{0}{1}", _j, _i)))
                     {
-                        if(!obj11.ContainsKey(_i)) { obj11[_i] = new Dictionary<short, RelayItem>(); }
+                        if(!ssTable.ContainsKey(_i)) { ssTable[_i] = new Dictionary<short, RelayItem>(); }
                         RelayItem relayItem21 = new RelayItem();
                         relayItem21.LoadIniFile(filePath, Section, string.Format("SS{0}{1}", _j, _i));
                         relayItem21.AutoDelete = false;
-                        obj11[_i][_j] = relayItem21;
+                        ssTable[_i][_j] = relayItem21;
                     }
                 }
             }
-            SetSSsp(obj11);
+            SetSSsp(ssTable);
 
             // PP keys carry no fixed numbering, so the file is scanned line by line instead of
             // probed by name. The list keeps the order in which the lines appear in the file.
@@ -2210,7 +2210,7 @@ namespace GNavi.Core
             SetPPn(list2.ToArray());
 
             // CL keys use the same three-level layout as MC and AC.
-            Dictionary<Int16, Dictionary<Int16, Dictionary<Int16, RelayItem>>> obj12 = new Dictionary<short, Dictionary<short, Dictionary<short, RelayItem>>>();
+            Dictionary<Int16, Dictionary<Int16, Dictionary<Int16, RelayItem>>> clTable = new Dictionary<short, Dictionary<short, Dictionary<short, RelayItem>>>();
             for(Int16 i = 0; i < 9; ++i)
             {
                 for(Int16 j = 0; j < 8; ++j)
@@ -2222,20 +2222,20 @@ namespace GNavi.Core
                         Int16 _i = (Int16)(i + 1);
                         if(Ini.IniFileKeyExists(filePath, Section, string.Format("CL{0}{1}{2}", _k, _j, _i)))
                         {
-                            if(!obj12.ContainsKey(_i)) { obj12[_i] = new Dictionary<short, Dictionary<short, RelayItem>>(); }
-                            if(!obj12[_i].ContainsKey(_j)) { obj12[_i][_j] = new Dictionary<short, RelayItem>(); }
+                            if(!clTable.ContainsKey(_i)) { clTable[_i] = new Dictionary<short, Dictionary<short, RelayItem>>(); }
+                            if(!clTable[_i].ContainsKey(_j)) { clTable[_i][_j] = new Dictionary<short, RelayItem>(); }
                             RelayItem item = new RelayItem();
                             item.LoadIniFile(filePath, Section, string.Format("CL{0}{1}{2}", _k, _j, _i));
                             item.AutoDelete = false;
-                            obj12[_i][_j][_k] = item;
+                            clTable[_i][_j][_k] = item;
                         }
                     }
                 }
             }
-            SetCLcsp(obj12);
+            SetCLcsp(clTable);
 
             // PM, TC, TM, TN, AN and TT are single-digit tables, 1..9, keyed by that digit.
-            Dictionary<Int16, RelayItem> obj20 = new Dictionary<short, RelayItem>();
+            Dictionary<Int16, RelayItem> pmTable = new Dictionary<short, RelayItem>();
             for(Int16 i = 0; i < 9; ++i)
             {
                 Int16 j = (Int16)(i + 1);
@@ -2244,10 +2244,10 @@ namespace GNavi.Core
                     RelayItem item = new RelayItem();
                     item.LoadIniFile(filePath, Section, string.Format("PM{0}", j));
                     item.AutoDelete = false;
-                    obj20[j] = item;
+                    pmTable[j] = item;
                 }
             }
-            SetPMp(obj20);
+            SetPMp(pmTable);
 
             if(Ini.IniFileKeyExists(filePath, Section, "SOM"))
             {
@@ -2256,7 +2256,7 @@ namespace GNavi.Core
                 SomItem = item;
             }
 
-            Dictionary<Int16, RelayItem> obj21 = new Dictionary<short, RelayItem>();
+            Dictionary<Int16, RelayItem> tcTable = new Dictionary<short, RelayItem>();
             for(Int16 i = 0; i < 9; ++i)
             {
                 Int16 j = (Int16)(i + 1);
@@ -2265,12 +2265,12 @@ namespace GNavi.Core
                     RelayItem item = new RelayItem();
                     item.LoadIniFile(filePath, Section, string.Format("TC{0}", j));
                     item.AutoDelete = false;
-                    obj21[j] = item;
+                    tcTable[j] = item;
                 }
             }
-            SetTCp(obj21);
+            SetTCp(tcTable);
 
-            Dictionary<Int16, RelayItem> obj22 = new Dictionary<short, RelayItem>();
+            Dictionary<Int16, RelayItem> tmTable = new Dictionary<short, RelayItem>();
             for(Int16 i = 0; i < 9; ++i)
             {
                 Int16 j = (Int16)(i + 1);
@@ -2279,12 +2279,12 @@ namespace GNavi.Core
                     RelayItem item = new RelayItem();
                     item.LoadIniFile(filePath, Section, string.Format("TM{0}", j));
                     item.AutoDelete = false;
-                    obj22[j] = item;
+                    tmTable[j] = item;
                 }
             }
-            SetTMp(obj22);
+            SetTMp(tmTable);
 
-            Dictionary<Int16, RelayItem> obj23 = new Dictionary<short, RelayItem>();
+            Dictionary<Int16, RelayItem> tnTable = new Dictionary<short, RelayItem>();
             for(Int16 i = 0; i < 9; ++i)
             {
                 Int16 j = (Int16)(i + 1);
@@ -2293,10 +2293,10 @@ namespace GNavi.Core
                     RelayItem item = new RelayItem();
                     item.LoadIniFile(filePath, Section, string.Format("TN{0}", j));
                     item.AutoDelete = false;
-                    obj23[j] = item;
+                    tnTable[j] = item;
                 }
             }
-            SetTNp(obj23);
+            SetTNp(tnTable);
 
             if(Ini.IniFileKeyExists(filePath, Section, "TRN"))
             {
@@ -2382,7 +2382,7 @@ namespace GNavi.Core
                 Rf2Item = item;
             }
 
-            Dictionary<Int16, RelayItem> obj24 = new Dictionary<short, RelayItem>();
+            Dictionary<Int16, RelayItem> anTable = new Dictionary<short, RelayItem>();
             for(Int16 i = 0; i < 9; ++i)
             {
                 Int16 j = (Int16)(i + 1);
@@ -2391,10 +2391,10 @@ namespace GNavi.Core
                     RelayItem item = new RelayItem();
                     item.LoadIniFile(filePath, Section, string.Format("AN{0}", j));
                     item.AutoDelete = false;
-                    obj24[j] = item;
+                    anTable[j] = item;
                 }
             }
-            SetANp(obj24);
+            SetANp(anTable);
 
             if(Ini.IniFileKeyExists(filePath, Section, "ARN"))
             {
@@ -2476,7 +2476,7 @@ namespace GNavi.Core
             }
 
             // AD and AP keys use the same three-level layout as MC.
-            Dictionary<Int16, Dictionary<Int16, Dictionary<Int16, RelayItem>>> obj15 = new Dictionary<short, Dictionary<short, Dictionary<short, RelayItem>>>();
+            Dictionary<Int16, Dictionary<Int16, Dictionary<Int16, RelayItem>>> adTable = new Dictionary<short, Dictionary<short, Dictionary<short, RelayItem>>>();
             for(Int16 i = 0; i < 9; ++i)
             {
                 for(Int16 j = 0; j < 8; ++j)
@@ -2488,19 +2488,19 @@ namespace GNavi.Core
                         Int16 _i = (Int16)(i + 1);
                         if(Ini.IniFileKeyExists(filePath, Section, string.Format("AD{0}{1}{2}", _k, _j, _i)))
                         {
-                            if(!obj15.ContainsKey(_i)) { obj15[_i] = new Dictionary<short, Dictionary<short, RelayItem>>(); }
-                            if(!obj15[_i].ContainsKey(_j)) { obj15[_i][_j] = new Dictionary<short, RelayItem>(); }
+                            if(!adTable.ContainsKey(_i)) { adTable[_i] = new Dictionary<short, Dictionary<short, RelayItem>>(); }
+                            if(!adTable[_i].ContainsKey(_j)) { adTable[_i][_j] = new Dictionary<short, RelayItem>(); }
                             RelayItem item = new RelayItem();
                             item.LoadIniFile(filePath, Section, string.Format("AD{0}{1}{2}", _k, _j, _i));
                             item.AutoDelete = false;
-                            obj15[_i][_j][_k] = item;
+                            adTable[_i][_j][_k] = item;
                         }
                     }
                 }
             }
-            SetADasp(obj15);
+            SetADasp(adTable);
 
-            Dictionary<Int16, Dictionary<Int16, Dictionary<Int16, RelayItem>>> obj16 = new Dictionary<short, Dictionary<short, Dictionary<short, RelayItem>>>();
+            Dictionary<Int16, Dictionary<Int16, Dictionary<Int16, RelayItem>>> apTable = new Dictionary<short, Dictionary<short, Dictionary<short, RelayItem>>>();
             for(Int16 i = 0; i < 9; ++i)
             {
                 for(Int16 j = 0; j < 8; ++j)
@@ -2512,19 +2512,19 @@ namespace GNavi.Core
                         Int16 _i = (Int16)(i + 1);
                         if(Ini.IniFileKeyExists(filePath, Section, string.Format("AP{0}{1}{2}", _k, _j, _i)))
                         {
-                            if(!obj16.ContainsKey(_i)) { obj16[_i] = new Dictionary<short, Dictionary<short, RelayItem>>(); }
-                            if(!obj16[_i].ContainsKey(_j)) { obj16[_i][_j] = new Dictionary<short, RelayItem>(); }
+                            if(!apTable.ContainsKey(_i)) { apTable[_i] = new Dictionary<short, Dictionary<short, RelayItem>>(); }
+                            if(!apTable[_i].ContainsKey(_j)) { apTable[_i][_j] = new Dictionary<short, RelayItem>(); }
                             RelayItem item = new RelayItem();
                             item.LoadIniFile(filePath, Section, string.Format("AP{0}{1}{2}", _k, _j, _i));
                             item.AutoDelete = false;
-                            obj16[_i][_j][_k] = item;
+                            apTable[_i][_j][_k] = item;
                         }
                     }
                 }
             }
-            SetAPasp(obj16);
+            SetAPasp(apTable);
 
-            Dictionary<Int16, Dictionary<Int16, RelayItem>> obj25 = new Dictionary<short, Dictionary<short, RelayItem>>();
+            Dictionary<Int16, Dictionary<Int16, RelayItem>> agTable = new Dictionary<short, Dictionary<short, RelayItem>>();
             for(Int16 i = 0; i < 9; ++i)
             {
                 for(Int16 j = 0; j < 8; ++j)
@@ -2533,15 +2533,15 @@ namespace GNavi.Core
                     Int16 _i = (Int16)(i + 1);
                     if(Ini.IniFileKeyExists(filePath, Section, string.Format("AG{0}{1}", _j, _i)))
                     {
-                        if(!obj25.ContainsKey(_i)) { obj25[_i] = new Dictionary<short, RelayItem>(); }
+                        if(!agTable.ContainsKey(_i)) { agTable[_i] = new Dictionary<short, RelayItem>(); }
                         RelayItem item = new RelayItem();
                         item.LoadIniFile(filePath, Section, string.Format("AG{0}{1}", _j, _i));
                         item.AutoDelete = false;
-                        obj25[_i][_j] = item;
+                        agTable[_i][_j] = item;
                     }
                 }
             }
-            SetAGsp(obj25);
+            SetAGsp(agTable);
 
             if(Ini.IniFileKeyExists(filePath, Section, "AGS"))
             {
@@ -2573,8 +2573,8 @@ namespace GNavi.Core
 
             // An EN key is "EN" followed by only digits, at least three of them. The first digit
             // is w, the last digit is y, and everything in between is x. For example, "EN1234"
-            // gives w = 1, x = 23, y = 4, and is stored at obj13[4][23][1].
-            Dictionary<Int16, Dictionary<Int16, Dictionary<Int16, RelayItem>>> obj13 = new Dictionary<short, Dictionary<short, Dictionary<short, RelayItem>>>();
+            // gives w = 1, x = 23, y = 4, and is stored at enTable[4][23][1].
+            Dictionary<Int16, Dictionary<Int16, Dictionary<Int16, RelayItem>>> enTable = new Dictionary<short, Dictionary<short, Dictionary<short, RelayItem>>>();
             using(StreamReader sr = new StreamReader(filePath, Encoding.Default, true))
             {
                 Boolean b = false;
@@ -2602,23 +2602,23 @@ namespace GNavi.Core
                             // that aborts the whole load.
                             Int16 x = Int16.Parse(text2.Substring(3, text2.Length - 4));
                             Int16 y = Int16.Parse(text2.Substring(text2.Length - 1, 1));
-                            if(!obj13.ContainsKey(y)) { obj13[y] = new Dictionary<short, Dictionary<short, RelayItem>>(); }
-                            if(!obj13[y].ContainsKey(x)) { obj13[y][x] = new Dictionary<short, RelayItem>(); }
+                            if(!enTable.ContainsKey(y)) { enTable[y] = new Dictionary<short, Dictionary<short, RelayItem>>(); }
+                            if(!enTable[y].ContainsKey(x)) { enTable[y][x] = new Dictionary<short, RelayItem>(); }
                             RelayItem item = new RelayItem();
                             item.LoadIniFile(filePath, Section, text2);
                             item.AutoDelete = false;
                             // A repeated key overwrites the earlier item at the same position.
-                            obj13[y][x][w] = item;
+                            enTable[y][x][w] = item;
                         }
                     }
                 }
             }
-            SetENnap(obj13);
+            SetENnap(enTable);
 
             // EP, MA and AA keys share one form. After the two letters come at least two digits.
             // The last digit is the group, and the rest is the index. For example, "EP123" gives w
-            // = 12 and x = 3, and is stored at obj14[3][12].
-            Dictionary<Int16, Dictionary<Int16, RelayItem>> obj14 = new Dictionary<short, Dictionary<short, RelayItem>>();
+            // = 12 and x = 3, and is stored at epTable[3][12].
+            Dictionary<Int16, Dictionary<Int16, RelayItem>> epTable = new Dictionary<short, Dictionary<short, RelayItem>>();
             using(StreamReader sr = new StreamReader(filePath, Encoding.Default, true))
             {
                 Boolean b = false;
@@ -2641,16 +2641,16 @@ namespace GNavi.Core
                         {
                             Int16 w = Int16.Parse(text2.Substring(2, text2.Length - 3));
                             Int16 x = Int16.Parse(text2.Substring(text2.Length - 1, 1));
-                            if(!obj14.ContainsKey(x)) { obj14[x] = new Dictionary<short, RelayItem>(); }
+                            if(!epTable.ContainsKey(x)) { epTable[x] = new Dictionary<short, RelayItem>(); }
                             RelayItem item = new RelayItem();
                             item.LoadIniFile(filePath, Section, text2);
                             item.AutoDelete = false;
-                            obj14[x][w] = item;
+                            epTable[x][w] = item;
                         }
                     }
                 }
             }
-            SetEPap(obj14);
+            SetEPap(epTable);
 
             if(Ini.IniFileKeyExists(filePath, Section, "PCC"))
             {
@@ -2680,7 +2680,7 @@ namespace GNavi.Core
                 RcmItem = relayItem25;
             }
 
-            Dictionary<Int16, RelayItem> obj17 = new Dictionary<short, RelayItem>();
+            Dictionary<Int16, RelayItem> ttTable = new Dictionary<short, RelayItem>();
             for(Int16 i = 0; i < 9; ++i)
             {
                 Int16 j = (Int16)(i + 1);
@@ -2689,12 +2689,12 @@ namespace GNavi.Core
                     RelayItem relayItem26 = new RelayItem();
                     relayItem26.LoadIniFile(filePath, Section, string.Format("TT{0}", j));
                     relayItem26.AutoDelete = false;
-                    obj17[j] = relayItem26;
+                    ttTable[j] = relayItem26;
                 }
             }
-            SetTTp(obj17);
+            SetTTp(ttTable);
 
-            Dictionary<Int16, Dictionary<Int16, RelayItem>> obj18 = new Dictionary<short, Dictionary<short, RelayItem>>();
+            Dictionary<Int16, Dictionary<Int16, RelayItem>> maTable = new Dictionary<short, Dictionary<short, RelayItem>>();
             using(StreamReader sr = new StreamReader(filePath, Encoding.Default, true))
             {
                 Boolean b = false;
@@ -2717,16 +2717,16 @@ namespace GNavi.Core
                         {
                             Int16 w = Int16.Parse(text2.Substring(2, text2.Length - 3));
                             Int16 x = Int16.Parse(text2.Substring(text2.Length - 1, 1));
-                            if(!obj18.ContainsKey(x)) { obj18[x] = new Dictionary<short, RelayItem>(); }
+                            if(!maTable.ContainsKey(x)) { maTable[x] = new Dictionary<short, RelayItem>(); }
                             RelayItem item = new RelayItem();
                             item.LoadIniFile(filePath, Section, text2);
                             item.AutoDelete = false;
-                            obj18[x][w] = item;
+                            maTable[x][w] = item;
                         }
                     }
                 }
             }
-            SetMAap(obj18);
+            SetMAap(maTable);
 
             if(Ini.IniFileKeyExists(filePath, Section, "MAS"))
             {
@@ -2742,7 +2742,7 @@ namespace GNavi.Core
                 MafItem = relayItem28;
             }
 
-            Dictionary<Int16, Dictionary<Int16, RelayItem>> obj19 = new Dictionary<short, Dictionary<short, RelayItem>>();
+            Dictionary<Int16, Dictionary<Int16, RelayItem>> aaTable = new Dictionary<short, Dictionary<short, RelayItem>>();
             using(StreamReader sr = new StreamReader(filePath, Encoding.Default, true))
             {
                 Boolean b = false;
@@ -2765,16 +2765,16 @@ namespace GNavi.Core
                         {
                             Int16 w = Int16.Parse(text2.Substring(2, text2.Length - 3));
                             Int16 x = Int16.Parse(text2.Substring(text2.Length - 1, 1));
-                            if(!obj19.ContainsKey(x)) { obj19[x] = new Dictionary<short, RelayItem>(); }
+                            if(!aaTable.ContainsKey(x)) { aaTable[x] = new Dictionary<short, RelayItem>(); }
                             RelayItem item = new RelayItem();
                             item.LoadIniFile(filePath, Section, text2);
                             item.AutoDelete = false;
-                            obj19[x][w] = item;
+                            aaTable[x][w] = item;
                         }
                     }
                 }
             }
-            SetAAap(obj19);
+            SetAAap(aaTable);
 
             if(Ini.IniFileKeyExists(filePath, Section, "SWE"))
             {

@@ -66,8 +66,7 @@ namespace GNavi.Core
 		[return: MarshalAs(UnmanagedType.U1)]
 		public bool GetOwnership()
 		{
-			Mutex obj = mutex;
-			if (obj == null)
+			if (mutex == null)
 			{
 				throw new InvalidOperationException("this->mutex == nullptr");
 			}
@@ -77,15 +76,13 @@ namespace GNavi.Core
 				throw new InvalidOperationException("this->owned");
 			}
 			// A zero timeout returns at once; false means another holder already has the mutex.
-			bool flag = obj.WaitOne(0, false);
-			owned = flag;
-			return flag;
+			owned = mutex.WaitOne(0, false);
+			return owned;
 		}
 
 		public void ReleaseOwnership()
 		{
-			Mutex obj = mutex;
-			if (obj == null)
+			if (mutex == null)
 			{
 				throw new InvalidOperationException("this->mutex == nullptr");
 			}
@@ -93,7 +90,7 @@ namespace GNavi.Core
 			// owned.
 			if (owned)
 			{
-				obj.ReleaseMutex();
+				mutex.ReleaseMutex();
 				owned = false;
 			}
 		}

@@ -164,7 +164,7 @@ namespace ModelSetting
                 }
             }
             // When no input here has focus, the current sub form answers.
-            return ((m_SubFormManager.GetSubForm().IsActiveControl()) ? true : false);
+            return m_SubFormManager.GetSubForm().IsActiveControl();
         }
 
         /// <summary>

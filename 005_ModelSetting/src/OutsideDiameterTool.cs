@@ -228,7 +228,7 @@ namespace ModelSetting
                     disposable.Dispose();
                 }
             }
-            return ((m_SubFormManager.GetSubForm().IsActiveControl()) ? true : false);
+            return m_SubFormManager.GetSubForm().IsActiveControl();
         }
 
         /// <summary>

@@ -32,20 +32,20 @@ namespace GNavi.Core
 			// Seeds the executable-folder path from the location of this assembly, so SaveWork has
 			// a default before any INI file is read.
 			sbyte* ansi = (sbyte*)(void*)Marshal.StringToHGlobalAnsi(Path.GetDirectoryName(new Uri(Assembly.GetExecutingAssembly().CodeBase).LocalPath));				//ExecutingAssemblyの既定値は、GNav.exeがあるフォルダ
-			Module1.aqp((NativeFilePath*)((nint)native + 4), ansi);
+			Module1.assign((NativeFilePath*)((nint)native + 4), ansi);
 			System.Runtime.InteropServices.Marshal.FreeHGlobal((System.IntPtr)(void*)ansi);
 		}
 		
 		public unsafe string ExecutingAssembly
 		{
 			get {
-				return Marshal.PtrToStringAnsi((System.IntPtr)Module1.aqk((NativeFilePath*)((nint)native + 4)));
+				return Marshal.PtrToStringAnsi((System.IntPtr)Module1.c_str((NativeFilePath*)((nint)native + 4)));
 			}
 			set {
 				// The ANSI copy is freed right after the native call, so the native side has to
 				// copy the text rather than keep the pointer.
 				sbyte* ansi = (sbyte*)(void*)Marshal.StringToHGlobalAnsi(value);
-				Module1.aqp((NativeFilePath*)((nint)native + 4), ansi);
+				Module1.assign((NativeFilePath*)((nint)native + 4), ansi);
 				Marshal.FreeHGlobal((System.IntPtr)(void*)ansi);
 			}
 		}
@@ -53,14 +53,14 @@ namespace GNavi.Core
 		public unsafe string Log
 		{
 			get {
-				return Marshal.PtrToStringAnsi((System.IntPtr)Module1.aqk((NativeFilePath*)((nint)native + 32)));
+				return Marshal.PtrToStringAnsi((System.IntPtr)Module1.c_str((NativeFilePath*)((nint)native + 32)));
 			}
 			set {
 				sbyte* ansi = (sbyte*)(void*)Marshal.StringToHGlobalAnsi(value);
 				// The path and the modified flag change only when the native compare call reports
 				// a difference, so setting the same path again does not mark the settings dirty.
-				if (Module1.aqs((NativeFilePath*)((nint)native + 32), ansi)) {
-					Module1.aqp((NativeFilePath*)((nint)native + 32), ansi);
+				if (Module1.not_equal((NativeFilePath*)((nint)native + 32), ansi)) {
+					Module1.assign((NativeFilePath*)((nint)native + 32), ansi);
 					modified = true;
 				}
 				Marshal.FreeHGlobal((System.IntPtr)(void*)ansi);
@@ -70,12 +70,12 @@ namespace GNavi.Core
 		public unsafe string SaveWork
 		{
 			get {
-				return Marshal.PtrToStringAnsi((System.IntPtr)Module1.aqk((NativeFilePath*)((nint)native + 60)));
+				return Marshal.PtrToStringAnsi((System.IntPtr)Module1.c_str((NativeFilePath*)((nint)native + 60)));
 			}
 			set {
 				sbyte* ansi = (sbyte*)(void*)Marshal.StringToHGlobalAnsi(value);
-				if (Module1.aqs((NativeFilePath*)((nint)native + 60), ansi)) {
-					Module1.aqp((NativeFilePath*)((nint)native + 60), ansi);
+				if (Module1.not_equal((NativeFilePath*)((nint)native + 60), ansi)) {
+					Module1.assign((NativeFilePath*)((nint)native + 60), ansi);
 					modified = true;
 				}
 				Marshal.FreeHGlobal((System.IntPtr)(void*)ansi);
@@ -106,7 +106,7 @@ namespace GNavi.Core
 
 			string key = "SaveWork";
 			// The SaveWork default is the executable folder stored in the constructor.
-			string dir = Ini.GetIniFileString(filePath, Section, key, false, Marshal.PtrToStringAnsi((System.IntPtr)Module1.aqk((NativeFilePath*)((nint)native + 4))));
+			string dir = Ini.GetIniFileString(filePath, Section, key, false, Marshal.PtrToStringAnsi((System.IntPtr)Module1.c_str((NativeFilePath*)((nint)native + 4))));
 
 			if (Directory.Exists(dir) == false) {
 				throw new FileOpenFailedException("", dir);
@@ -125,8 +125,8 @@ namespace GNavi.Core
 				// differs from the executable folder; otherwise the key stays absent and the
 				// default applies on the next load.
 				if (Ini.GetIniFileString(filePath, Section, "SaveWork", false, string.Empty) != string.Empty ||
-					Marshal.PtrToStringAnsi((System.IntPtr)Module1.aqk((NativeFilePath*)((nint)native + 60))) != Marshal.PtrToStringAnsi((System.IntPtr)Module1.aqk((NativeFilePath*)((nint)native + 4)))) {
-					string saveWork = Marshal.PtrToStringAnsi((System.IntPtr)Module1.aqk((NativeFilePath*)((nint)native + 60)));
+					Marshal.PtrToStringAnsi((System.IntPtr)Module1.c_str((NativeFilePath*)((nint)native + 60))) != Marshal.PtrToStringAnsi((System.IntPtr)Module1.c_str((NativeFilePath*)((nint)native + 4)))) {
+					string saveWork = Marshal.PtrToStringAnsi((System.IntPtr)Module1.c_str((NativeFilePath*)((nint)native + 60)));
 
 					Ini.SetIniFileString(filePath, Section, "SaveWork", saveWork);
 				}

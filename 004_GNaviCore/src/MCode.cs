@@ -35,11 +35,11 @@ namespace GNavi.Core
 		public unsafe string FilePath
 		{
 			get {
-				return Marshal.PtrToStringAnsi((System.IntPtr)Module1.aqk((NativeFilePath*)((nint)native + 4)));
+				return Marshal.PtrToStringAnsi((System.IntPtr)Module1.c_str((NativeFilePath*)((nint)native + 4)));
 			}
 			set {
 				sbyte* ansi = (sbyte*)(void*)Marshal.StringToHGlobalAnsi(value);
-				Module1.aqp((NativeFilePath*)((nint)native + 4), ansi);
+				Module1.assign((NativeFilePath*)((nint)native + 4), ansi);
 				Marshal.FreeHGlobal((System.IntPtr)(void*)ansi);
 			}
 		}

@@ -45,7 +45,7 @@ public class PmcException : GNaviException
 	{
 		// The cast does no range check, so an unknown status code passes through as its raw value.
 		this.status = (PmcStatus)(*(short*)((nint)e + 40));
-		this.functionName = Marshal.PtrToStringAnsi(new IntPtr((void*)Module1.aqk((global::std.NativeFilePath*)((nint)e + 44))));
+		this.functionName = Marshal.PtrToStringAnsi(new IntPtr((void*)Module1.c_str((global::std.NativeFilePath*)((nint)e + 44))));
 	}
 
 	public PmcStatus Status

@@ -38,7 +38,7 @@ namespace GNavi.Core
 			gnsim.RelayItem* ptr;
 			try {
 				if (mem != null) {
-					ptr = Module1.asd(mem);
+					ptr = Module1.construct(mem);
 					flag = true;
 				} else {
 					ptr = null;
@@ -87,7 +87,7 @@ namespace GNavi.Core
 					fixed (gnsim.RelayItem** inW = &native) {
 						if (*inW != null) {
 							gnsim.RelayItem* item = (gnsim.RelayItem*)*inW;
-							Module1.aqm((NativeFilePath*)item);
+							Module1.destroy((NativeFilePath*)item);
 							Module1.delete((void*)item);
 							*inW = null;
 						}
@@ -102,11 +102,11 @@ namespace GNavi.Core
 		public unsafe string Name
 		{
 			get {
-				return Marshal.PtrToStringAnsi((System.IntPtr)Module1.aqk((NativeFilePath*)native));
+				return Marshal.PtrToStringAnsi((System.IntPtr)Module1.c_str((NativeFilePath*)native));
 			}
 			set {
 				sbyte* ansi = (sbyte*)(void*)Marshal.StringToHGlobalAnsi(value);
-				Module1.aqp((NativeFilePath*)native, ansi);
+				Module1.assign((NativeFilePath*)native, ansi);
 				Marshal.FreeHGlobal((System.IntPtr)(void*)ansi);
 			}
 		}
@@ -171,7 +171,7 @@ namespace GNavi.Core
 			sbyte* sbyte_key = (sbyte*)(void*)Marshal.StringToHGlobalAnsi(key);
 			// The key is stored as the item's name before the value is read, so the name is set
 			// even if the lookup throws.
-			Module1.aqp((NativeFilePath*)native, sbyte_key);
+			Module1.assign((NativeFilePath*)native, sbyte_key);
 			Marshal.FreeHGlobal((System.IntPtr)(void*)sbyte_key);
 
 			string str = Ini.GetIniFileString(filePath, section, key);

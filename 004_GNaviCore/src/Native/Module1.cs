@@ -16,31 +16,31 @@ namespace GNavi.Core
 		}
 
 		/// <summary>c_str()</summary>
-		public static sbyte* aqk(NativeFilePath* text)
+		public static sbyte* c_str(NativeFilePath* text)
 		{
 			return text->c_str();
 		}
 
 		/// <summary>assign()</summary>
-		public static void aqp(NativeFilePath* text, sbyte* value)
+		public static void assign(NativeFilePath* text, sbyte* value)
 		{
 			text->assign(value);
 		}
 
 		/// <summary>operator!=</summary>
-		public static bool aqs(NativeFilePath* text, sbyte* value)
+		public static bool not_equal(NativeFilePath* text, sbyte* value)
 		{
 			return text->compare(value) != 0;
 		}
 
 		/// <summary>~basic_string()</summary>
-		public static void aqm(NativeFilePath* text)
+		public static void destroy(NativeFilePath* text)
 		{
 			text->destroy();
 		}
 
 		/// <summary>RelayItem constructor (memory comes zeroed from new).</summary>
-		public static gnsim.RelayItem* asd(gnsim.RelayItem* item)
+		public static gnsim.RelayItem* construct(gnsim.RelayItem* item)
 		{
 			return item;
 		}

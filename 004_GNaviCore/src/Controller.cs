@@ -24,7 +24,7 @@ public partial class Controller : IController, IDisposable
 
 	private void Destroy()
 	{
-		this.avj();
+		this.ReleaseNative();
 	}
 
 	[SpecialName]
@@ -60,10 +60,10 @@ public partial class Controller : IController, IDisposable
 	{
 		if (disposing)
 		{
-			this.avj();
+			this.ReleaseNative();
 			return;
 		}
-		this.avj();
+		this.ReleaseNative();
 	}
 
 	public virtual event EventHandler<GNaviExceptionEventArgs> WarningRaised

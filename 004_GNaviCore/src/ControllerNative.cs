@@ -22,12 +22,12 @@ namespace GNavi.Core
 				// Connecting was given up: report the last error.
 				GNaviException exception = GNaviException.Create(error);
 				gnsim.CncLink.DeleteError(error);
-				avj();
+				ReleaseNative();
 				throw exception;
 			}
 		}
 
-		private unsafe void avj()
+		private unsafe void ReleaseNative()
 		{
 			if (native != null)
 			{

@@ -24,7 +24,7 @@ public partial class DummyController : IController, IDisposable
 
 	private void Destroy()
 	{
-		this.avo();
+		this.ReleaseNative();
 	}
 
 	[SpecialName]
@@ -60,10 +60,10 @@ public partial class DummyController : IController, IDisposable
 	{
 		if (disposing)
 		{
-			this.avo();
+			this.ReleaseNative();
 			return;
 		}
-		this.avo();
+		this.ReleaseNative();
 	}
 
 	public virtual event EventHandler<GNaviExceptionEventArgs> WarningRaised

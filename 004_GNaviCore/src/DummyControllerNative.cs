@@ -19,7 +19,7 @@ namespace GNavi.Core
 			gnsim.CncLink.Open(&native->cnc, Marshal.GetFunctionPointerForDelegate(retry), Marshal.GetFunctionPointerForDelegate(warning));
 		}
 
-		private unsafe void avo()
+		private unsafe void ReleaseNative()
 		{
 			if (native != null)
 			{

@@ -10,7 +10,7 @@ public partial class Simulator : ISimulator, IDisposable
 {
 	private void Destroy()
 	{
-		this.avl();
+		this.ReleaseNative();
 	}
 
 	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -20,7 +20,7 @@ public partial class Simulator : ISimulator, IDisposable
 			this.Destroy();
 			return;
 		}
-		this.avl();
+		this.ReleaseNative();
 	}
 
 	/// <summary>

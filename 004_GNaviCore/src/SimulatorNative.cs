@@ -25,7 +25,7 @@ namespace GNavi.Core
 			Dispose(false);
 		}
 
-		private unsafe void avl()
+		private unsafe void ReleaseNative()
 		{
 			if (native != null)
 			{
